@@ -1,0 +1,11 @@
+using frwsys;
+
+namespace frwsys.LivelloMeta {
+	/// <summary>
+	/// Single member at zero, so the default value is EntitaData.
+	/// </summary>
+	public enum EntitaBaseData {
+		[EnumNome("EntitaData")]
+		EntitaData = 0
+	}
+}

@@ -1,0 +1,5 @@
+using System;
+namespace ComFacadeGUI.FacadeComune
+{
+	public delegate void DistruzioneBrokerFacade (object mittente, EventArgs argomenti);	
+}

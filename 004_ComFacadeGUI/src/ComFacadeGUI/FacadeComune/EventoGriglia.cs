@@ -1,0 +1,27 @@
+using System;
+
+namespace ComFacadeGUI.FacadeComune
+{
+	/// <summary>
+	/// Le famiglie di eventi generati dalla Griglia
+	/// </summary>
+	[Serializable()] 
+	public enum EventoGriglia
+	{
+		CELLAMODIFICATA = 0,
+		RIGAMODIFICATA,
+		CREAASSOCIAZIONE,
+		TABELLAMODIFICATA,
+		GETFOCUSRIGA,
+		LOSTFOCUSRIGA,
+		APERTURADETTAGLIO,
+		CLICKCOLONNA,
+		SELEZIONECOLMODIFICATA,
+		CLICKCONTESTOCOLONNA,
+		CARICERCA,
+		ORDINAMENTOMODIFICATO,
+		FILTROMODIFICATO,
+		DIMENSIONECOLONNAMODIFICATA,
+		RICHIESTAPAGINA
+    }
+}

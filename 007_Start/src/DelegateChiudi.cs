@@ -1,0 +1,7 @@
+namespace Start
+{
+    /// <summary>
+    /// Delegate per chiudere un form
+    /// </summary>
+    public delegate void DelegateChiudi();
+}

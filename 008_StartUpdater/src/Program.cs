@@ -1,0 +1,60 @@
+using System;
+using System.Threading;
+using System.IO;
+using System.Reflection;
+
+namespace StartUpdater
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            try
+            {
+                // The pause gives the process that started this helper time to exit and release
+                // its files; no handshake is made, so a slower exit leaves the target locked.
+                Thread.Sleep(2000);
+                string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+                if (args != null && args.Length > 0)
+                {
+                    // args[0] is a comma-separated list of names relative to this folder; a name
+                    // without a ".new" copy is skipped.
+                    foreach (string current in args[0].Split(','))
+                    {
+                        string text = Path.Combine(path, current);
+                        string text2 = Path.Combine(path, current + ".new");
+                        if (File.Exists(text2))
+                        {
+                            if (File.Exists(text))
+                            {
+                                // File.Move throws if the destination exists, so the old file is
+                                // deleted first.
+                                File.Delete(text);
+                            }
+                            Thread.Sleep(500);
+                            File.Move(text2, text);
+                        }
+                    }
+                }
+                Thread.Sleep(1000);
+                {
+                    System.Diagnostics.Process process = new System.Diagnostics.Process();
+                    process.StartInfo.FileName = string.Format("{0}\\{1}", path, "Start.exe");
+                    process.StartInfo.WorkingDirectory = path;
+                    process.Start();
+                }
+            }
+            catch (Exception ex)
+            {
+                try
+                {
+                    // Logging failures are swallowed so the helper still exits quietly.
+                    System.Diagnostics.EventLog.WriteEntry("StartUpdater", string.Format("Eccezione aggiornamento: {0}", ex.ToString()), System.Diagnostics.EventLogEntryType.Error);
+                }
+                catch
+                {
+                }
+            }
+        }
+    }
+}
