@@ -60,7 +60,7 @@ namespace garbeTo
             // interface other than SERIALE gets the Ethernet message.
             if (!res && IsLanciaEccezioneInErrore)
             {
-                if (mInterfaccia == garbeTo.GestoreStampantiPOS.TipoInterfaccia.SERIALE)
+                if (mInterfaccia == garbeTo.GestoreStampantiPOS.TipoInterfaccia.Seriale)
                 {
                     throw new Exception(GetRisorsa("ErrAperturaPortaSeriale"));
                 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO.Ports;
 using System.Threading;
-using Microsoft.PointOfService;
 
 namespace garbeTo
 {

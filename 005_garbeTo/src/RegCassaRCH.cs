@@ -5,7 +5,6 @@ using System.Threading;
 using System.Xml;
 using System.Reflection;
 using System.IO;
-using Microsoft.PointOfService;
 
 namespace garbeTo
 {

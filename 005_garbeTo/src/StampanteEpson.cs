@@ -1,6 +1,5 @@
 namespace garbeTo
 {
-	using Microsoft.PointOfService;
 	using System;
 	using System.IO.Ports;
 	using System.Collections.Generic;

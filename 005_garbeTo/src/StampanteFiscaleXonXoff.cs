@@ -10,9 +10,7 @@ namespace garbeTo
     using System.Xml;
     using System.Xml.Schema;
 
-    using Microsoft.PointOfService;
 
-    using StampaXML.StampeXML;
 
     /// <summary>
     /// Impplementazione di gestore stampante con protocollo epson seriale

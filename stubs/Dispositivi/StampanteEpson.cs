@@ -1,0 +1,127 @@
+// Stand-in for an Epson fiscal printer in Ethernet mode (a device these machines lack).
+// Frames: STX, two-digit counter, 'E', command, two-digit checksum, ETX. Each good frame is
+// acknowledged with ACK and answered with STX counter 'E' command "00" data checksum ETX; a frame
+// with a wrong checksum gets NAK; a command that the receipt state does not allow gets error 10
+// (comando non eseguibile). A lone ACK from the driver is read and dropped.
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace Dispositivi
+{
+    public class StampanteEpson : DispositivoTcp
+    {
+        public enum Stato { Libera, ScontrinoFiscale, NonFiscale }
+
+        private readonly StringBuilder mFrame = new StringBuilder();
+        private bool mInFrame;
+
+        public Stato StatoCorrente { get; private set; }
+
+        /// <summary>Comandi ricevuti (senza contatore ne' checksum), in ordine.</summary>
+        public List<string> Comandi { get; } = new List<string>();
+
+        /// <summary>Totale e pagato dello scontrino in corso, in centesimi.</summary>
+        public long Totale { get; private set; }
+
+        public long Pagato { get; private set; }
+
+        public int NumeroScontrino { get; private set; }
+
+        protected override byte[] Ricevi(byte dato)
+        {
+            if (dato == 0x02)
+            {
+                mInFrame = true;
+                mFrame.Clear();
+                return null;
+            }
+            if (!mInFrame)
+                return null;
+            if (dato != 0x03)
+            {
+                mFrame.Append((char)dato);
+                return null;
+            }
+            mInFrame = false;
+            string frame = mFrame.ToString();
+            if (frame.Length < 6 || Checksum(frame.Substring(0, frame.Length - 2)) != frame.Substring(frame.Length - 2))
+                return new byte[] { 0x15 };
+            string contatore = frame.Substring(0, 2);
+            string comando = frame.Substring(3, frame.Length - 5);
+            Comandi.Add(comando);
+            int errore;
+            string dati = Esegui(comando, out errore);
+            string corpo = errore == 0
+                ? contatore + "E" + comando.Substring(0, 4) + "00" + dati
+                : contatore + "E" + "0000" + "0" + errore.ToString("00");
+            return Bytes("\x06\x02" + corpo + Checksum(corpo) + "\x03");
+        }
+
+        private static string Checksum(string testo)
+        {
+            int somma = 0;
+            foreach (char c in testo)
+                somma += c;
+            string s = somma.ToString("00");
+            return s.Substring(s.Length - 2);
+        }
+
+        private string Esegui(string comando, out int errore)
+        {
+            errore = 0;
+            // comando: codice (4), operatore (2), parametri
+            string parametri = comando.Length > 6 ? comando.Substring(6) : string.Empty;
+            switch (comando.Substring(0, 4))
+            {
+                case "1074":
+                    // posizioni 20, 21 e 23 della risposta: stampante, giornale, documento in corso
+                    char documento = StatoCorrente == Stato.ScontrinoFiscale ? '0' : StatoCorrente == Stato.NonFiscale ? '2' : '1';
+                    return "0000000000" + "00" + "0" + documento;
+                case "1070":
+                    return NumeroScontrino.ToString("0000") + "0";
+                case "1080":
+                    if (StatoCorrente == Stato.NonFiscale)
+                    {
+                        errore = 10;
+                        break;
+                    }
+                    // descrizione (25), quantita' in millesimi (7), prezzo in centesimi (9), reparto (2)
+                    long quantita = long.Parse(parametri.Substring(25, 7));
+                    long prezzo = long.Parse(parametri.Substring(32, 9));
+                    StatoCorrente = Stato.ScontrinoFiscale;
+                    Totale += quantita * prezzo / 1000;
+                    break;
+                case "1084":
+                    if (StatoCorrente != Stato.ScontrinoFiscale)
+                    {
+                        errore = 10;
+                        break;
+                    }
+                    // descrizione (25), importo in centesimi (9): il pagamento che copre il totale chiude lo scontrino
+                    Pagato += long.Parse(parametri.Substring(25, 9));
+                    if (Pagato >= Totale)
+                    {
+                        StatoCorrente = Stato.Libera;
+                        NumeroScontrino++;
+                        Totale = 0;
+                        Pagato = 0;
+                    }
+                    break;
+                case "1063":
+                    if (StatoCorrente != Stato.Libera)
+                        errore = 10;
+                    else
+                        StatoCorrente = Stato.NonFiscale;
+                    break;
+                case "1065":
+                    if (StatoCorrente != Stato.NonFiscale)
+                        errore = 10;
+                    else
+                        StatoCorrente = Stato.Libera;
+                    break;
+            }
+            return string.Empty;
+        }
+    }
+}
