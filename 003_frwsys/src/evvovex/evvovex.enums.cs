@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace evvovex
+namespace frwsys
 {
     /// <summary>
     /// Classe di stringhe per i nomi dell'enumerazione TipoArrotondamento.
     /// </summary>
-    public static class evvovexTipoArrotondamentoNome
+    public static class frwsysTipoArrotondamentoNome
     {
         /// <summary>
         /// Order here decides the order of names in ToNome's combined output, and the stack
@@ -347,10 +347,10 @@ namespace evvovex
     /// <summary>
     /// Classe di stringhe per i nomi dell'enumerazione OperatoriOrdinamento.
     /// </summary>
-    public static class evvovexOperatoriOrdinamentoNome
+    public static class frwsysOperatoriOrdinamentoNome
     {
         /// <summary>
-        /// Same role as in evvovexTipoArrotondamentoNome: this order sets the order of names in
+        /// Same role as in frwsysTipoArrotondamentoNome: this order sets the order of names in
         /// combined output, and the stack capacity of 5 matches its length. A new member also needs
         /// a case in mToNome and checks in mToEnum and mIs.
         /// </summary>
@@ -688,7 +688,7 @@ namespace evvovex
     /// <summary>
     /// Classe di stringhe per i nomi dell'enumerazione PrefissoIDRisorse.
     /// </summary>
-    public static class evvovexPrefissoIDRisorseNome
+    public static class frwsysPrefissoIDRisorseNome
     {
         /// <summary>
         /// Same role as in the other two classes: this order sets the order of names in combined

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using frwi18n;
 
 namespace frwsys
 {
@@ -181,9 +180,9 @@ namespace frwsys
             switch (tipologia)
             {
                 case TipologiaRisorsa.Meta:
-                    return new[] { Keywords.META.ToLower(), LinguaSigla.GetSigla(lingua), ".resx" }.CombineFullExtension();
+                    return PathExtension.CombineFullExtension(Keywords.META.ToLower(), LinguaSigla.GetSigla(lingua), ".resx");
                 case TipologiaRisorsa.Svincolata:
-                    return new[] { LinguaSigla.GetSigla(lingua), ".resx" }.CombineFullExtension();
+                    return PathExtension.CombineFullExtension(LinguaSigla.GetSigla(lingua), ".resx");
                 default:
                     // Any other tipologia throws, so a new TipologiaRisorsa value needs its own
                     // case here.

@@ -108,7 +108,7 @@ namespace frwsys
 		/// <returns>Il tipo di enumerativo corrispondente a quella sigla</returns>
 		public static VersioneDB ToEnum(string nome)
 		{
-			if (string.IsNullOrEmpty("nome"))
+			if (string.IsNullOrEmpty(nome))
 			{
 				throw new ArgumentNullException("nome");
 			}
@@ -135,7 +135,7 @@ namespace frwsys
 		/// <returns></returns>
 		public static bool Is(string nome, VersioneDB? enumeration)
 		{
-			if (string.IsNullOrEmpty("nome"))
+			if (string.IsNullOrEmpty(nome))
 			{
 				throw new ArgumentNullException("nome");
 			}
@@ -154,7 +154,7 @@ namespace frwsys
 		/// <returns></returns>
 		public static bool Is(string nome)
 		{
-			if (string.IsNullOrEmpty("nome"))
+			if (string.IsNullOrEmpty(nome))
 			{
 				throw new ArgumentNullException("nome");
 			}

@@ -1,4 +1,4 @@
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
     /// <summary>
     /// Questa enumerazione descrive le entità base solo per le griglie FUI

@@ -1,7 +1,8 @@
-namespace evvovex.LivelloMeta {
+namespace frwsys.LivelloMeta {
     using System.Xml.Serialization;
     using System.Collections.Generic;
     using System.Linq;
+    using frwsys.Extension;
     
     
     /// <remarks/>
@@ -428,7 +429,7 @@ namespace evvovex.LivelloMeta {
 		/// </summary>
 		public override TipoMetadati TipoMetadati {
 			get {
-				return evvovex.LivelloMeta.TipoMetadati.MetaFUI;
+				return frwsys.LivelloMeta.TipoMetadati.MetaFUI;
 			}
 		}
 
@@ -662,11 +663,11 @@ namespace evvovex.LivelloMeta {
 		/// <returns></returns>
 		public static bool IsFinestraBindabile(string nomeFinestra) { 
 			
-			if (evvovexLivelloMetaTipoFinestraNomeEntitaBase.IsfrwsysLivelloMetaTipoFinestraNomeEntitaBase(nomeFinestra)) { 
+			if (frwsysLivelloMetaTipoFinestraNomeEntitaBase.IsfrwsysLivelloMetaTipoFinestraNomeEntitaBase(nomeFinestra)) { 
 
-				if (evvovexLivelloMetaTipoFinestraNomeEntitaBase.IsfrwsysLivelloMetaTipoFinestraNomeEntitaBase(nomeFinestra, TipoFinestra.Semplice) ||
-				    evvovexLivelloMetaTipoFinestraNomeEntitaBase.IsfrwsysLivelloMetaTipoFinestraNomeEntitaBase(nomeFinestra, TipoFinestra.DialogoSemplice) ||
-				    evvovexLivelloMetaTipoFinestraNomeEntitaBase.IsfrwsysLivelloMetaTipoFinestraNomeEntitaBase(nomeFinestra, TipoFinestra.Indagine)) { 
+				if (frwsysLivelloMetaTipoFinestraNomeEntitaBase.IsfrwsysLivelloMetaTipoFinestraNomeEntitaBase(nomeFinestra, TipoFinestra.Semplice) ||
+				    frwsysLivelloMetaTipoFinestraNomeEntitaBase.IsfrwsysLivelloMetaTipoFinestraNomeEntitaBase(nomeFinestra, TipoFinestra.DialogoSemplice) ||
+				    frwsysLivelloMetaTipoFinestraNomeEntitaBase.IsfrwsysLivelloMetaTipoFinestraNomeEntitaBase(nomeFinestra, TipoFinestra.Indagine)) { 
 					return false;
 				}
 			}
@@ -687,7 +688,7 @@ namespace evvovex.LivelloMeta {
 		}
 
 		public static bool IsTipoFinestaBindabile(string tipoFinestra) { 
-			TipoFinestra? TipoFinestraEnum = evvovexLivelloMetaTipoFinestraNome.ToEnumFromfrwsysLivelloMetaTipoFinestraNomeNullable(tipoFinestra);
+			TipoFinestra? TipoFinestraEnum = frwsysLivelloMetaTipoFinestraNome.ToEnumFromfrwsysLivelloMetaTipoFinestraNomeNullable(tipoFinestra);
 			
 			if (!TipoFinestraEnum.HasValue) {
 				throw new System.Exception("Il tipo " + tipoFinestra + " non è valido.");
@@ -782,7 +783,7 @@ namespace evvovex.LivelloMeta {
         [XmlIgnore]
         public bool IsFinestraBase {
             get {
-                return evvovexLivelloMetaEntitaBaseFUIFinestraNome.IsfrwsysLivelloMetaEntitaBaseFUIFinestraNome(this.nomeClasse);
+                return frwsysLivelloMetaEntitaBaseFUIFinestraNome.IsfrwsysLivelloMetaEntitaBaseFUIFinestraNome(this.nomeClasse);
             }
         }
 
@@ -827,7 +828,7 @@ namespace evvovex.LivelloMeta {
         [XmlIgnore]
         public TipoFinestra Tipo {
             get {
-                return evvovexLivelloMetaTipoFinestraNome.ToEnumFromfrwsysLivelloMetaTipoFinestraNome(this.tipoFinestra);
+                return frwsysLivelloMetaTipoFinestraNome.ToEnumFromfrwsysLivelloMetaTipoFinestraNome(this.tipoFinestra);
             }
         }
 

@@ -1,4 +1,4 @@
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
 
     /// <summary>

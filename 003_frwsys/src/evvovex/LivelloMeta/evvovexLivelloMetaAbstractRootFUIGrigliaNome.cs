@@ -2,14 +2,14 @@ using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
 
     /// <summary>
     /// Questa extension class viene usata per assegnare delle funzionalità di conversione di stringhe in enumerazioni
     /// e viceversa all'enumerazione AbstractRootFUIGriglia.
     /// </summary>
-    public static class evvovexLivelloMetaAbstractRootFUIGrigliaNome
+    public static class frwsysLivelloMetaAbstractRootFUIGrigliaNome
     {
         /// <summary>
         /// Array contenente tutti i singoli valori di enumerazione cui è associato change##.
@@ -43,7 +43,7 @@ namespace evvovex.LivelloMeta
         {
             switch (abstractRootFUIGriglia)
             {
-                case AbstractRootFUIGriglia.Griglia: return evvovexLivelloMetaAbstractRootFUIGrigliaNome.Griglia;
+                case AbstractRootFUIGriglia.Griglia: return frwsysLivelloMetaAbstractRootFUIGrigliaNome.Griglia;
                 default: return null;
             }
         }
@@ -136,7 +136,7 @@ namespace evvovex.LivelloMeta
         {
             if (string.IsNullOrEmpty(value))
                 throw new System.InvalidCastException("il valore di enumerazione null o String.Empty non è convertibile in nessun valore Nome per l'enumerazione AbstractRootFUIGriglia.");
-            if (value.Equals(evvovexLivelloMetaAbstractRootFUIGrigliaNome.Griglia, stringComparison)) return AbstractRootFUIGriglia.Griglia;
+            if (value.Equals(frwsysLivelloMetaAbstractRootFUIGrigliaNome.Griglia, stringComparison)) return AbstractRootFUIGriglia.Griglia;
             throw new System.InvalidCastException("il valore " + value + " non è un valore di Nome valido per l'enumerazione AbstractRootFUIGriglia.");
         }
 
@@ -148,7 +148,7 @@ namespace evvovex.LivelloMeta
         {
             if (string.IsNullOrEmpty(value))
                 return false;
-            if (value.Equals(evvovexLivelloMetaAbstractRootFUIGrigliaNome.Griglia, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaAbstractRootFUIGrigliaNome.Griglia, stringComparison)) return true;
             return false;
         }
 

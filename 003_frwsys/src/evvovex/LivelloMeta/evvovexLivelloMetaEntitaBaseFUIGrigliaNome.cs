@@ -1,14 +1,14 @@
 using System.Linq;
 using System.Text;
 using System.Collections.Generic;
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
 
     /// <summary>
     /// Questa extension class viene usata per assegnare delle funzionalità di conversione di stringhe in enumerazioni
     /// e viceversa all'enumerazione EntitaBaseFUIGriglia.
     /// </summary>
-    public static class evvovexLivelloMetaEntitaBaseFUIGrigliaNome
+    public static class frwsysLivelloMetaEntitaBaseFUIGrigliaNome
     {
         /// <summary>
         /// Array contenente tutti i singoli valori di enumerazione cui è associato change##.
@@ -58,9 +58,9 @@ namespace evvovex.LivelloMeta
         {
             switch (entitaBaseFUIGriglia)
             {
-                case EntitaBaseFUIGriglia.GrigliaSemplice: return evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaSemplice;
-                case EntitaBaseFUIGriglia.GrigliaDetail: return evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaDetail;
-                case EntitaBaseFUIGriglia.GrigliaAssociativa: return evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaAssociativa;
+                case EntitaBaseFUIGriglia.GrigliaSemplice: return frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaSemplice;
+                case EntitaBaseFUIGriglia.GrigliaDetail: return frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaDetail;
+                case EntitaBaseFUIGriglia.GrigliaAssociativa: return frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaAssociativa;
                 default: return null;
             }
         }
@@ -156,9 +156,9 @@ namespace evvovex.LivelloMeta
         {
             if (string.IsNullOrEmpty(value))
                 throw new System.InvalidCastException("il valore di enumerazione null o String.Empty non è convertibile in nessun valore Nome per l'enumerazione EntitaBaseFUIGriglia.");
-            if (value.Equals(evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaSemplice, stringComparison)) return EntitaBaseFUIGriglia.GrigliaSemplice;
-            if (value.Equals(evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaDetail, stringComparison)) return EntitaBaseFUIGriglia.GrigliaDetail;
-            if (value.Equals(evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaAssociativa, stringComparison)) return EntitaBaseFUIGriglia.GrigliaAssociativa;
+            if (value.Equals(frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaSemplice, stringComparison)) return EntitaBaseFUIGriglia.GrigliaSemplice;
+            if (value.Equals(frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaDetail, stringComparison)) return EntitaBaseFUIGriglia.GrigliaDetail;
+            if (value.Equals(frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaAssociativa, stringComparison)) return EntitaBaseFUIGriglia.GrigliaAssociativa;
             throw new System.InvalidCastException("il valore " + value + " non è un valore di Nome valido per l'enumerazione EntitaBaseFUIGriglia.");
         }
 
@@ -170,9 +170,9 @@ namespace evvovex.LivelloMeta
         {
             if (string.IsNullOrEmpty(value))
                 return false;
-            if (value.Equals(evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaSemplice, stringComparison)) return true;
-            if (value.Equals(evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaDetail, stringComparison)) return true;
-            if (value.Equals(evvovexLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaAssociativa, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaSemplice, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaDetail, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaEntitaBaseFUIGrigliaNome.GrigliaAssociativa, stringComparison)) return true;
             return false;
         }
 

@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
     /// <summary>
     /// Two-way mapping between TipoGUI2 values and their column titles. Titles may be joined with
     /// '|' to stand for a bitwise combination of several types. Only the 17 types whose constant
     /// below is not null take part in any conversion or check.
     /// </summary>
-    public static class evvovexLivelloMetaTipoGUI2TitoloColonna
+    public static class frwsysLivelloMetaTipoGUI2TitoloColonna
     {
         /// <summary>
         /// A null constant means the type has no column title. mToTitoloColonna throws for such
@@ -76,221 +76,221 @@ namespace evvovex.LivelloMeta
         /// returns null. ToTitoloColonna relies on that null to tell a combination apart from a
         /// single value.
         /// </summary>
-        private static string mToTitoloColonna(this global::evvovex.LivelloMeta.TipoGUI2 tipoGUI2)
+        private static string mToTitoloColonna(this global::frwsys.LivelloMeta.TipoGUI2 tipoGUI2)
         {
             switch (tipoGUI2)
             {
-                case global::evvovex.LivelloMeta.TipoGUI2.ALFANUMERICO:
+                case global::frwsys.LivelloMeta.TipoGUI2.ALFANUMERICO:
                     {
                         return ALFANUMERICO;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.NUMERICOPIENO:
+                case global::frwsys.LivelloMeta.TipoGUI2.NUMERICOPIENO:
                     {
                         return NUMERICOPIENO;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.NUMERICOINTERO:
+                case global::frwsys.LivelloMeta.TipoGUI2.NUMERICOINTERO:
                     {
                         return NUMERICOINTERO;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.NUMERICODECIMALE:
+                case global::frwsys.LivelloMeta.TipoGUI2.NUMERICODECIMALE:
                     {
                         return NUMERICODECIMALE;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.NUMERICOUDM:
+                case global::frwsys.LivelloMeta.TipoGUI2.NUMERICOUDM:
                     {
                         return NUMERICOUDM;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.DATA:
+                case global::frwsys.LivelloMeta.TipoGUI2.DATA:
                     {
                         return DATA;
                     }
                 // Every type whose title constant is null throws here rather than returning null.
                 // A null return is kept for values that match no case.
-                case global::evvovex.LivelloMeta.TipoGUI2.ETICHETTA:
+                case global::frwsys.LivelloMeta.TipoGUI2.ETICHETTA:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.BOTTONE:
+                case global::frwsys.LivelloMeta.TipoGUI2.BOTTONE:
                     {
                         return BOTTONE;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCHECK:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCHECK:
                     {
                         return CONTROLLOCHECK;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCOMBO:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCOMBO:
                     {
                         return CONTROLLOCOMBO;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOASSOCIAZIONE:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOASSOCIAZIONE:
                     {
                         return CONTROLLOASSOCIAZIONE;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLORADIO:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLORADIO:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.ETICHETTALINK:
+                case global::frwsys.LivelloMeta.TipoGUI2.ETICHETTALINK:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.LISTA:
+                case global::frwsys.LivelloMeta.TipoGUI2.LISTA:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.GRIGLIA:
+                case global::frwsys.LivelloMeta.TipoGUI2.GRIGLIA:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.GRIGLIAASSOCIATIVA:
+                case global::frwsys.LivelloMeta.TipoGUI2.GRIGLIAASSOCIATIVA:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.LISTAALBERO:
+                case global::frwsys.LivelloMeta.TipoGUI2.LISTAALBERO:
                     {
                         return LISTAALBERO;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.LISTAALBEROTAB:
+                case global::frwsys.LivelloMeta.TipoGUI2.LISTAALBEROTAB:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.ELEMENTOGRAFICO:
+                case global::frwsys.LivelloMeta.TipoGUI2.ELEMENTOGRAFICO:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.DESIGNER:
+                case global::frwsys.LivelloMeta.TipoGUI2.DESIGNER:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOGRAFICO:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOGRAFICO:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.COMBOALBERO:
+                case global::frwsys.LivelloMeta.TipoGUI2.COMBOALBERO:
                     {
                         return COMBOALBERO;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOSTAMPA:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOSTAMPA:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOFILE:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOFILE:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.TASTIERATOUCH:
+                case global::frwsys.LivelloMeta.TipoGUI2.TASTIERATOUCH:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOPLANIMETRICO:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOPLANIMETRICO:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCOLORE:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCOLORE:
                     {
                         return CONTROLLOCOLORE;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOPATH:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOPATH:
                     {
                         return CONTROLLOPATH;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.TASTIERAPOS:
+                case global::frwsys.LivelloMeta.TipoGUI2.TASTIERAPOS:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.INPUTPOS:
+                case global::frwsys.LivelloMeta.TipoGUI2.INPUTPOS:
                     {
                         return INPUTPOS;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.LETTOREBIO:
+                case global::frwsys.LivelloMeta.TipoGUI2.LETTOREBIO:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.LETTOREPOS:
+                case global::frwsys.LivelloMeta.TipoGUI2.LETTOREPOS:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTENITOREIMMAGINE:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTENITOREIMMAGINE:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.MEXALDESK:
+                case global::frwsys.LivelloMeta.TipoGUI2.MEXALDESK:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.BARRAPROGRESSIONE:
+                case global::frwsys.LivelloMeta.TipoGUI2.BARRAPROGRESSIONE:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.PLANNING:
+                case global::frwsys.LivelloMeta.TipoGUI2.PLANNING:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.PLANNINGADV:
+                case global::frwsys.LivelloMeta.TipoGUI2.PLANNINGADV:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.LISTAPLUS:
+                case global::frwsys.LivelloMeta.TipoGUI2.LISTAPLUS:
                     {
                         return LISTAPLUS;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.BOTTONEROTONDO:
+                case global::frwsys.LivelloMeta.TipoGUI2.BOTTONEROTONDO:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOBIOMETRICO:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOBIOMETRICO:
                     {
                         return CONTROLLOBIOMETRICO;
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.RAGGRUPPAMENTO:
+                case global::frwsys.LivelloMeta.TipoGUI2.RAGGRUPPAMENTO:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOMESSAGEBOX:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOMESSAGEBOX:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.PLANNINGTIMELINE:
+                case global::frwsys.LivelloMeta.TipoGUI2.PLANNINGTIMELINE:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.COMPONENTERFID:
+                case global::frwsys.LivelloMeta.TipoGUI2.COMPONENTERFID:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOWEBCAM:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOWEBCAM:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOQUESTIONARIO:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOQUESTIONARIO:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOGALLERIAIMMAGINI:
+                case global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOGALLERIAIMMAGINI:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.EDITORHTML:
+                case global::frwsys.LivelloMeta.TipoGUI2.EDITORHTML:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.BROWSER:
+                case global::frwsys.LivelloMeta.TipoGUI2.BROWSER:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.CASHMATIC:
+                case global::frwsys.LivelloMeta.TipoGUI2.CASHMATIC:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.BARCODESCANNER:
+                case global::frwsys.LivelloMeta.TipoGUI2.BARCODESCANNER:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.PLANNINGDG:
+                case global::frwsys.LivelloMeta.TipoGUI2.PLANNINGDG:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
-                case global::evvovex.LivelloMeta.TipoGUI2.DISPLAYPOS:
+                case global::frwsys.LivelloMeta.TipoGUI2.DISPLAYPOS:
                     {
                         throw new System.InvalidCastException("Il valore " + tipoGUI2.ToString() + " non possiede una propria conversione TitoloColonna.");
                     }
@@ -305,7 +305,7 @@ namespace evvovex.LivelloMeta
         /// the titles of its convertible bits joined by '|'. Bits of types that have no title are
         /// dropped without error, as long as at least one convertible bit is set.
         /// </summary>
-        public static string ToTitoloColonna(this global::evvovex.LivelloMeta.TipoGUI2 tipoGUI2)
+        public static string ToTitoloColonna(this global::frwsys.LivelloMeta.TipoGUI2 tipoGUI2)
         {
             {
                 string result = mToTitoloColonna(tipoGUI2);
@@ -314,11 +314,11 @@ namespace evvovex.LivelloMeta
             }
             // 53 is only the starting capacity. The stack only ever receives entries from
             // ValoriConvertibili.
-            Stack<global::evvovex.LivelloMeta.TipoGUI2> stack = new Stack<global::evvovex.LivelloMeta.TipoGUI2>(53);
+            Stack<global::frwsys.LivelloMeta.TipoGUI2> stack = new Stack<global::frwsys.LivelloMeta.TipoGUI2>(53);
             // Values are pushed in the order of ValoriConvertibili and popped last-first, so the
             // text lists titles in reverse array order. For example, ALFANUMERICO combined with
             // DATA gives "Data|Alfanumerico". The order therefore depends on the array order.
-            foreach (global::evvovex.LivelloMeta.TipoGUI2 enumValue in ValoriConvertibili)
+            foreach (global::frwsys.LivelloMeta.TipoGUI2 enumValue in ValoriConvertibili)
                 if ((tipoGUI2 & enumValue) != 0)
                     stack.Push(enumValue);
             // No convertible bit is set, so there is nothing to write.
@@ -339,7 +339,7 @@ namespace evvovex.LivelloMeta
                 }
                 // Enumerating a Stack yields items in pop order without removing them, so the
                 // last-first order carries on after the first title.
-                foreach (global::evvovex.LivelloMeta.TipoGUI2 enumValue in stack)
+                foreach (global::frwsys.LivelloMeta.TipoGUI2 enumValue in stack)
                 {
                     // Each remaining entry is a single value from ValoriConvertibili, so this call
                     // returns at the direct path above.
@@ -356,7 +356,7 @@ namespace evvovex.LivelloMeta
         /// <summary>
         /// A missing value maps to null instead of throwing.
         /// </summary>
-        public static string ToTitoloColonna(this global::evvovex.LivelloMeta.TipoGUI2? tipoGUI2)
+        public static string ToTitoloColonna(this global::frwsys.LivelloMeta.TipoGUI2? tipoGUI2)
         {
             if (!tipoGUI2.HasValue) return null;
             return ToTitoloColonna(tipoGUI2.Value);
@@ -367,27 +367,27 @@ namespace evvovex.LivelloMeta
         /// does not match "Data". The list of checks must be kept in step with mIs and
         /// ValoriConvertibili.
         /// </summary>
-        private static global::evvovex.LivelloMeta.TipoGUI2 mToEnum(string value, StringComparison stringComparison)
+        private static global::frwsys.LivelloMeta.TipoGUI2 mToEnum(string value, StringComparison stringComparison)
         {
             // Also reached for empty segments of a '|' list, such as the trailing part of "Data|".
             if (string.IsNullOrEmpty(value)) throw new System.InvalidCastException("il valore di enumerazione null o String.Empty non è convertibile in nessun valore TitoloColonna per l'enumerazione TipoGUI2.");
-            if (string.Equals(value, ALFANUMERICO, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.ALFANUMERICO;
-            if (string.Equals(value, NUMERICOPIENO, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.NUMERICOPIENO;
-            if (string.Equals(value, NUMERICOINTERO, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.NUMERICOINTERO;
-            if (string.Equals(value, NUMERICODECIMALE, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.NUMERICODECIMALE;
-            if (string.Equals(value, NUMERICOUDM, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.NUMERICOUDM;
-            if (string.Equals(value, DATA, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.DATA;
-            if (string.Equals(value, BOTTONE, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.BOTTONE;
-            if (string.Equals(value, CONTROLLOCHECK, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCHECK;
-            if (string.Equals(value, CONTROLLOCOMBO, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCOMBO;
-            if (string.Equals(value, CONTROLLOASSOCIAZIONE, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOASSOCIAZIONE;
-            if (string.Equals(value, LISTAALBERO, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.LISTAALBERO;
-            if (string.Equals(value, COMBOALBERO, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.COMBOALBERO;
-            if (string.Equals(value, CONTROLLOCOLORE, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCOLORE;
-            if (string.Equals(value, CONTROLLOPATH, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOPATH;
-            if (string.Equals(value, INPUTPOS, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.INPUTPOS;
-            if (string.Equals(value, LISTAPLUS, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.LISTAPLUS;
-            if (string.Equals(value, CONTROLLOBIOMETRICO, stringComparison)) return global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOBIOMETRICO;
+            if (string.Equals(value, ALFANUMERICO, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.ALFANUMERICO;
+            if (string.Equals(value, NUMERICOPIENO, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.NUMERICOPIENO;
+            if (string.Equals(value, NUMERICOINTERO, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.NUMERICOINTERO;
+            if (string.Equals(value, NUMERICODECIMALE, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.NUMERICODECIMALE;
+            if (string.Equals(value, NUMERICOUDM, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.NUMERICOUDM;
+            if (string.Equals(value, DATA, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.DATA;
+            if (string.Equals(value, BOTTONE, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.BOTTONE;
+            if (string.Equals(value, CONTROLLOCHECK, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCHECK;
+            if (string.Equals(value, CONTROLLOCOMBO, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCOMBO;
+            if (string.Equals(value, CONTROLLOASSOCIAZIONE, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOASSOCIAZIONE;
+            if (string.Equals(value, LISTAALBERO, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.LISTAALBERO;
+            if (string.Equals(value, COMBOALBERO, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.COMBOALBERO;
+            if (string.Equals(value, CONTROLLOCOLORE, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCOLORE;
+            if (string.Equals(value, CONTROLLOPATH, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOPATH;
+            if (string.Equals(value, INPUTPOS, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.INPUTPOS;
+            if (string.Equals(value, LISTAPLUS, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.LISTAPLUS;
+            if (string.Equals(value, CONTROLLOBIOMETRICO, stringComparison)) return global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOBIOMETRICO;
             throw new System.InvalidCastException("il valore " + value + " non è un valore di TitoloColonna valido per l'enumerazione TipoGUI2.");
         }
 
@@ -420,7 +420,7 @@ namespace evvovex.LivelloMeta
         /// <summary>
         /// Defaults to Ordinal, which is exact and case-sensitive.
         /// </summary>
-        public static global::evvovex.LivelloMeta.TipoGUI2 ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonna(this string value)
+        public static global::frwsys.LivelloMeta.TipoGUI2 ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonna(this string value)
         {
             return ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonna(value, System.StringComparison.Ordinal);
         }
@@ -429,17 +429,17 @@ namespace evvovex.LivelloMeta
         /// bitwise OR, so their order does not matter: "Data|Bottone" and "Bottone|Data" give the
         /// same value. Spaces around a '|' stay part of the segment, so the segment does not match.
         /// </summary>
-        public static global::evvovex.LivelloMeta.TipoGUI2 ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonna(this string value, StringComparison stringComparison)
+        public static global::frwsys.LivelloMeta.TipoGUI2 ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonna(this string value, StringComparison stringComparison)
         {
             if (!string.IsNullOrEmpty(value) && value.Contains('|'))
             {
                 // Because the text contains at least one '|', Split always returns two or more
                 // segments.
                 string[] multiValues = value.Split(new char[] { '|' });
-                global::evvovex.LivelloMeta.TipoGUI2? temp = null;
+                global::frwsys.LivelloMeta.TipoGUI2? temp = null;
                 foreach (string singleValue in multiValues)
                 {
-                    global::evvovex.LivelloMeta.TipoGUI2? tempFlag;
+                    global::frwsys.LivelloMeta.TipoGUI2? tempFlag;
                     try
                     {
                         tempFlag = mToEnum(singleValue, stringComparison);
@@ -461,14 +461,14 @@ namespace evvovex.LivelloMeta
             // The single-title path. Null or empty text throws from mToEnum.
             return mToEnum(value, stringComparison);
         }
-        public static global::evvovex.LivelloMeta.TipoGUI2? ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonnaNullable(this string value)
+        public static global::frwsys.LivelloMeta.TipoGUI2? ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonnaNullable(this string value)
         {
             return ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonnaNullable(value, System.StringComparison.Ordinal);
         }
         /// <summary>
         /// Null or empty text gives null instead of throwing. Any other invalid text still throws.
         /// </summary>
-        public static global::evvovex.LivelloMeta.TipoGUI2? ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonnaNullable(this string value, StringComparison stringComparison)
+        public static global::frwsys.LivelloMeta.TipoGUI2? ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonnaNullable(this string value, StringComparison stringComparison)
         {
             if (string.IsNullOrEmpty(value)) return null;
             return ToEnumFromfrwsysLivelloMetaTipoGUI2TitoloColonna(value, stringComparison);
@@ -491,7 +491,7 @@ namespace evvovex.LivelloMeta
             
             return true;
         }
-        public static bool IsfrwsysLivelloMetaTipoGUI2TitoloColonna(this string value,  global::evvovex.LivelloMeta.TipoGUI2 tipoGUI2)
+        public static bool IsfrwsysLivelloMetaTipoGUI2TitoloColonna(this string value,  global::frwsys.LivelloMeta.TipoGUI2 tipoGUI2)
         {
             return IsfrwsysLivelloMetaTipoGUI2TitoloColonna(value,tipoGUI2, System.StringComparison.Ordinal);
         }
@@ -499,7 +499,7 @@ namespace evvovex.LivelloMeta
         /// True when the text denotes exactly tipoGUI2. A list naming only part of the flags in
         /// tipoGUI2 returns false.
         /// </summary>
-        public static bool IsfrwsysLivelloMetaTipoGUI2TitoloColonna(this string value, global::evvovex.LivelloMeta.TipoGUI2 tipoGUI2, StringComparison stringComparison)
+        public static bool IsfrwsysLivelloMetaTipoGUI2TitoloColonna(this string value, global::frwsys.LivelloMeta.TipoGUI2 tipoGUI2, StringComparison stringComparison)
         {
             if (string.IsNullOrEmpty(value))
                 return false;
@@ -509,7 +509,7 @@ namespace evvovex.LivelloMeta
             // text without '|', so the result is false.
             if (!value.Contains('|'))
                 return string.Equals(value, tipoGUI2.ToTitoloColonna(),stringComparison);
-            global::evvovex.LivelloMeta.TipoGUI2 temp;
+            global::frwsys.LivelloMeta.TipoGUI2 temp;
             try
             {
                 // A list is parsed and compared by value instead of as text, so the order of the
@@ -529,10 +529,10 @@ namespace evvovex.LivelloMeta
         /// <summary>
         ///Array dei valori convertibili in TitoloColonna dell'enumerazione TipoGUI2
         /// </summary>
-        public static global::evvovex.LivelloMeta.TipoGUI2[] ValoriConvertibili = new global::evvovex.LivelloMeta.TipoGUI2[] { global::evvovex.LivelloMeta.TipoGUI2.ALFANUMERICO, global::evvovex.LivelloMeta.TipoGUI2.NUMERICOPIENO, global::evvovex.LivelloMeta.TipoGUI2.NUMERICOINTERO, global::evvovex.LivelloMeta.TipoGUI2.NUMERICODECIMALE, global::evvovex.LivelloMeta.TipoGUI2.NUMERICOUDM, global::evvovex.LivelloMeta.TipoGUI2.DATA, global::evvovex.LivelloMeta.TipoGUI2.BOTTONE, global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCHECK, global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCOMBO, global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOASSOCIAZIONE, global::evvovex.LivelloMeta.TipoGUI2.LISTAALBERO, global::evvovex.LivelloMeta.TipoGUI2.COMBOALBERO, global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOCOLORE, global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOPATH, global::evvovex.LivelloMeta.TipoGUI2.INPUTPOS, global::evvovex.LivelloMeta.TipoGUI2.LISTAPLUS, global::evvovex.LivelloMeta.TipoGUI2.CONTROLLOBIOMETRICO };
+        public static global::frwsys.LivelloMeta.TipoGUI2[] ValoriConvertibili = new global::frwsys.LivelloMeta.TipoGUI2[] { global::frwsys.LivelloMeta.TipoGUI2.ALFANUMERICO, global::frwsys.LivelloMeta.TipoGUI2.NUMERICOPIENO, global::frwsys.LivelloMeta.TipoGUI2.NUMERICOINTERO, global::frwsys.LivelloMeta.TipoGUI2.NUMERICODECIMALE, global::frwsys.LivelloMeta.TipoGUI2.NUMERICOUDM, global::frwsys.LivelloMeta.TipoGUI2.DATA, global::frwsys.LivelloMeta.TipoGUI2.BOTTONE, global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCHECK, global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCOMBO, global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOASSOCIAZIONE, global::frwsys.LivelloMeta.TipoGUI2.LISTAALBERO, global::frwsys.LivelloMeta.TipoGUI2.COMBOALBERO, global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOCOLORE, global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOPATH, global::frwsys.LivelloMeta.TipoGUI2.INPUTPOS, global::frwsys.LivelloMeta.TipoGUI2.LISTAPLUS, global::frwsys.LivelloMeta.TipoGUI2.CONTROLLOBIOMETRICO };
         /// <summary>
         ///Array dei valori TitoloColonna dell'enumerazione TipoGUI2 corrispondente all'array ValoriConvertibili
         /// </summary>
-        public static string[] TitoloColonna = new string[] { global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.ALFANUMERICO, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.NUMERICOPIENO, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.NUMERICOINTERO, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.NUMERICODECIMALE, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.NUMERICOUDM, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.DATA, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.BOTTONE, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.CONTROLLOCHECK, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.CONTROLLOCOMBO, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.CONTROLLOASSOCIAZIONE, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.LISTAALBERO, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.COMBOALBERO, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.CONTROLLOCOLORE, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.CONTROLLOPATH, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.INPUTPOS, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.LISTAPLUS, global::evvovex.LivelloMeta.evvovexLivelloMetaTipoGUI2TitoloColonna.CONTROLLOBIOMETRICO };
+        public static string[] TitoloColonna = new string[] { global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.ALFANUMERICO, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.NUMERICOPIENO, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.NUMERICOINTERO, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.NUMERICODECIMALE, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.NUMERICOUDM, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.DATA, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.BOTTONE, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.CONTROLLOCHECK, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.CONTROLLOCOMBO, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.CONTROLLOASSOCIAZIONE, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.LISTAALBERO, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.COMBOALBERO, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.CONTROLLOCOLORE, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.CONTROLLOPATH, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.INPUTPOS, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.LISTAPLUS, global::frwsys.LivelloMeta.frwsysLivelloMetaTipoGUI2TitoloColonna.CONTROLLOBIOMETRICO };
     }
 }

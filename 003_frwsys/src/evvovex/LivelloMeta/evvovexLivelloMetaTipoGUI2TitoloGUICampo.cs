@@ -11,7 +11,7 @@
 
 #endregion
 
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
 	using System;
 	using System.Collections.Generic;
@@ -25,7 +25,7 @@ namespace evvovex.LivelloMeta
     /// CONTROLLOCOLORE and LETTOREBIO have a title, so only those two values, or combinations of
     /// their flags, can be converted.
     /// </summary>
-    public static class evvovexLivelloMetaTipoGUI2TitoloGUICampo
+    public static class frwsysLivelloMetaTipoGUI2TitoloGUICampo
     {
 
         #region Constants

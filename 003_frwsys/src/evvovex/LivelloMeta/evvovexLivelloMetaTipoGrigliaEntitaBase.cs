@@ -1,14 +1,14 @@
 using System.Linq;
 using System.Text;
 using System.Collections.Generic;
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
 
     /// <summary>
     /// Questa extension class viene usata per assegnare delle funzionalità di conversione di stringhe in enumerazioni
     /// e viceversa all'enumerazione TipoGriglia.
     /// </summary>
-    public static class evvovexLivelloMetaTipoGrigliaEntitaBase
+    public static class frwsysLivelloMetaTipoGrigliaEntitaBase
     {
         /// <summary>
         /// Array contenente tutti i singoli valori di enumerazione cui è associato change##.
@@ -59,9 +59,9 @@ namespace evvovex.LivelloMeta
         {
             switch (tipoGriglia)
             {
-                case TipoGriglia.Semplice: return evvovexLivelloMetaTipoGrigliaEntitaBase.Semplice;
-                case TipoGriglia.Detail: return evvovexLivelloMetaTipoGrigliaEntitaBase.Detail;
-                case TipoGriglia.Associativa: return evvovexLivelloMetaTipoGrigliaEntitaBase.Associativa;
+                case TipoGriglia.Semplice: return frwsysLivelloMetaTipoGrigliaEntitaBase.Semplice;
+                case TipoGriglia.Detail: return frwsysLivelloMetaTipoGrigliaEntitaBase.Detail;
+                case TipoGriglia.Associativa: return frwsysLivelloMetaTipoGrigliaEntitaBase.Associativa;
                 default: return null;
             }
         }
@@ -147,16 +147,16 @@ namespace evvovex.LivelloMeta
 
         /// <summary>
         /// Accepts only the prefixed texts, so "Detail" throws here even though
-        /// evvovexLivelloMetaTipoGrigliaNome accepts it. Null or empty also throws
+        /// frwsysLivelloMetaTipoGrigliaNome accepts it. Null or empty also throws
         /// InvalidCastException, and nothing is trimmed.
         /// </summary>
         private static TipoGriglia mToEnum(this string value, System.StringComparison stringComparison)
         {
             if (string.IsNullOrEmpty(value))
                 throw new System.InvalidCastException("il valore di enumerazione null o String.Empty non è convertibile in nessun valore EntitaBase per l'enumerazione TipoGriglia.");
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaEntitaBase.Semplice, stringComparison)) return TipoGriglia.Semplice;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaEntitaBase.Detail, stringComparison)) return TipoGriglia.Detail;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaEntitaBase.Associativa, stringComparison)) return TipoGriglia.Associativa;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaEntitaBase.Semplice, stringComparison)) return TipoGriglia.Semplice;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaEntitaBase.Detail, stringComparison)) return TipoGriglia.Detail;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaEntitaBase.Associativa, stringComparison)) return TipoGriglia.Associativa;
             throw new System.InvalidCastException("il valore " + value + " non è un valore di EntitaBase valido per l'enumerazione TipoGriglia.");
         }
 
@@ -168,9 +168,9 @@ namespace evvovex.LivelloMeta
         {
             if (string.IsNullOrEmpty(value))
                 return false;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaEntitaBase.Semplice, stringComparison)) return true;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaEntitaBase.Detail, stringComparison)) return true;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaEntitaBase.Associativa, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaEntitaBase.Semplice, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaEntitaBase.Detail, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaEntitaBase.Associativa, stringComparison)) return true;
             return false;
         }
 

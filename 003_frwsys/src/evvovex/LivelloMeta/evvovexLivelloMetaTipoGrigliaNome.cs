@@ -2,14 +2,14 @@ using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
 
     /// <summary>
     /// Questa extension class viene usata per assegnare delle funzionalità di conversione di stringhe in enumerazioni
     /// e viceversa all'enumerazione TipoGriglia.
     /// </summary>
-    public static class evvovexLivelloMetaTipoGrigliaNome
+    public static class frwsysLivelloMetaTipoGrigliaNome
     {
         /// <summary>
         /// Array contenente tutti i singoli valori di enumerazione cui è associato change##.
@@ -58,9 +58,9 @@ namespace evvovex.LivelloMeta
         {
             switch (tipoGriglia)
             {
-                case TipoGriglia.Semplice: return evvovexLivelloMetaTipoGrigliaNome.Semplice;
-                case TipoGriglia.Detail: return evvovexLivelloMetaTipoGrigliaNome.Detail;
-                case TipoGriglia.Associativa: return evvovexLivelloMetaTipoGrigliaNome.Associativa;
+                case TipoGriglia.Semplice: return frwsysLivelloMetaTipoGrigliaNome.Semplice;
+                case TipoGriglia.Detail: return frwsysLivelloMetaTipoGrigliaNome.Detail;
+                case TipoGriglia.Associativa: return frwsysLivelloMetaTipoGrigliaNome.Associativa;
                 default: return null;
             }
         }
@@ -144,16 +144,16 @@ namespace evvovex.LivelloMeta
 
         /// <summary>
         /// Strict single-name parse against the short names only. The "Griglia"-prefixed names are
-        /// parsed by evvovexLivelloMetaTipoGrigliaEntitaBase, not here. Null, empty, or unknown
+        /// parsed by frwsysLivelloMetaTipoGrigliaEntitaBase, not here. Null, empty, or unknown
         /// text throws InvalidCastException, and nothing is trimmed.
         /// </summary>
         private static TipoGriglia mToEnum(this string value, System.StringComparison stringComparison)
         {
             if (string.IsNullOrEmpty(value))
                 throw new System.InvalidCastException("il valore di enumerazione null o String.Empty non è convertibile in nessun valore Nome per l'enumerazione TipoGriglia.");
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaNome.Semplice, stringComparison)) return TipoGriglia.Semplice;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaNome.Detail, stringComparison)) return TipoGriglia.Detail;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaNome.Associativa, stringComparison)) return TipoGriglia.Associativa;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Semplice, stringComparison)) return TipoGriglia.Semplice;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Detail, stringComparison)) return TipoGriglia.Detail;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Associativa, stringComparison)) return TipoGriglia.Associativa;
             throw new System.InvalidCastException("il valore " + value + " non è un valore di Nome valido per l'enumerazione TipoGriglia.");
         }
 
@@ -165,9 +165,9 @@ namespace evvovex.LivelloMeta
         {
             if (string.IsNullOrEmpty(value))
                 return false;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaNome.Semplice, stringComparison)) return true;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaNome.Detail, stringComparison)) return true;
-            if (value.Equals(evvovexLivelloMetaTipoGrigliaNome.Associativa, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Semplice, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Detail, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Associativa, stringComparison)) return true;
             return false;
         }
 

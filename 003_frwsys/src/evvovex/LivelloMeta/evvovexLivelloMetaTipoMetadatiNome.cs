@@ -11,7 +11,7 @@
 
 #endregion
 
-namespace evvovex.LivelloMeta
+namespace frwsys.LivelloMeta
 {
 	using System;
 	using System.Collections.Generic;
@@ -24,7 +24,7 @@ namespace evvovex.LivelloMeta
     /// Extension methods that convert TipoMetadati to and from its Nome text. Every listed value
     /// has a name equal to its enum member name.
     /// </summary>
-    public static class evvovexLivelloMetaTipoMetadatiNome
+    public static class frwsysLivelloMetaTipoMetadatiNome
     {
 
         #region Constants

@@ -18,7 +18,13 @@ namespace frwsys.LivelloMeta
         Semplice,
         
         [EnumNome("DettaglioEntita"), EnumNomeAlternativo("EntitaBase","SchedaEntita")]
-        DettaglioEntita
+        DettaglioEntita,
+
+        /// <summary>
+        /// Scheda generata automaticamente, non bindabile.
+        /// </summary>
+        [EnumNome("AUT")]
+        AUT
     }
 
     /// <summary>
@@ -39,7 +45,13 @@ namespace frwsys.LivelloMeta
         Detail,
         
         [EnumNome("Associativa"), EnumNomeAlternativo("EntitaBase","GrigliaAssociativa")]
-        Associativa
+        Associativa,
+
+        /// <summary>
+        /// Griglia generata automaticamente, non bindabile.
+        /// </summary>
+        [EnumNome("AUT")]
+        AUT
     }
 
     /// <summary>

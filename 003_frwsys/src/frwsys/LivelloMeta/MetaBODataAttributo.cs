@@ -188,13 +188,13 @@ namespace frwsys.LivelloMeta {
         		return string.Empty;
         	}
         	if(nomeAttributo.Length>1){
-        		if(inizialeNomeFisico == InizialeNomeFisico.quelloImpostato) {
+        		if(inizialeNomeFisico == InizialeNomeFisico.maiuscola) {
         			return char.ToUpperInvariant(nomeAttributo[0]) + nomeAttributo.Substring(1);
         		} else {
         			return char.ToLowerInvariant(nomeAttributo[0]) + nomeAttributo.Substring(1);
         		}        		
         	}
-        	if(inizialeNomeFisico == InizialeNomeFisico.quelloImpostato) {
+        	if(inizialeNomeFisico == InizialeNomeFisico.maiuscola) {
                 char carattereMaiuscolo = char.ToUpperInvariant(nomeAttributo[0]);
                 return carattereMaiuscolo.ToString();
         	} else {

@@ -234,7 +234,7 @@ namespace frwsys.LivelloMeta {
                         metaEntita.Tabella.isPrimaria = false;
                         break;
                     default:
-                        throw new System.ArgumentNullException("L'Entità Data è figlia ma ha un Tipo di Gerarchia non supportato: " + TipoGerarchiaNome.ToNome(tipoGerarchia));
+                        throw new System.ArgumentNullException("L'Entità Data è figlia ma ha un Tipo di Gerarchia non supportato: " + frwsysLivelloMetaTipoGerarchiaNome.ToNome(tipoGerarchia));
                 }
             } else { // Entità non figlia
                 if (string.IsNullOrEmpty(nomeTabella)) {

@@ -7,6 +7,7 @@ namespace frwsys.LivelloMeta
     using System;
     using System.Linq;
     using System.IO;
+    using frwsys.Extension;
 
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.1")]

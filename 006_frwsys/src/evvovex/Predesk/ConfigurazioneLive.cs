@@ -4,7 +4,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.IO;
 
-namespace evvovex.Predesk
+namespace frwsys.Predesk
 {
     /// <summary>
     /// Settings read from PreDesk.xml in the application folder, exposed as a lazily created

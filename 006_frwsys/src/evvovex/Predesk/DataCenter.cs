@@ -1,6 +1,6 @@
 using System.Data.Entity;
 
-namespace evvovex.Predesk
+namespace frwsys.Predesk
 {
     /// <summary>
     /// Data transfer objects with plain properties only. They hold no validation, so the caller
