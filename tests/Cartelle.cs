@@ -13,3 +13,18 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    static class Porte
+    {
+        public static int Libera()
+        {
+            System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int porta = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return porta;
+        }
+    }
+}

@@ -10,6 +10,10 @@ namespace frwsys
 	/// </summary>
 	public enum Lingua : int
 	{
+		/// <summary>
+		/// Nessuna lingua impostata (file di configurazione disabilitato).
+		/// </summary>
+		Default = 0,
 		ARABO = 1,
 		BULGARO = 2,
 		DANESE = 3,

@@ -52,8 +52,6 @@ namespace TraduttoreXmlSql
 			// Reading to the end drives validation, and the handler fires on each error.
 			XmlTextReader xmlText = new XmlTextReader(new StringReader(sXML));
 			XmlValidatingReader xmlValidate = new XmlValidatingReader(xmlText);
-			// With a null resolver, external entities and DTDs are not fetched.
-			xmlValidate.XmlResolver = null;
 			xmlValidate.Schemas.Add(formXMLSchemas);
 			xmlValidate.ValidationEventHandler += new ValidationEventHandler(this.ValidationException);
 			while (xmlValidate.Read()){};
@@ -76,7 +74,6 @@ namespace TraduttoreXmlSql
 			
 			XmlTextReader xmlText = new XmlTextReader(new StringReader(mXml));
 			XmlValidatingReader xmlValidate = new XmlValidatingReader(xmlText);
-			xmlValidate.XmlResolver = null;
 			xmlValidate.Schemas.Add(formXMLSchemas);
 			xmlValidate.ValidationEventHandler += new ValidationEventHandler(this.ValidationException);
 			while (xmlValidate.Read()){};
@@ -99,7 +96,6 @@ namespace TraduttoreXmlSql
 			}
 			XmlTextReader xmlText = new XmlTextReader(new StringReader(sXML));
 			XmlValidatingReader xmlValidate = new XmlValidatingReader(xmlText);
-			xmlValidate.XmlResolver = null;
 			xmlValidate.Schemas.Add(formXMLSchemas);
 			xmlValidate.ValidationEventHandler += new ValidationEventHandler(this.ValidationCallBack);
 			while (xmlValidate.Read()){};
@@ -122,7 +118,6 @@ namespace TraduttoreXmlSql
 			}			
 			XmlTextReader xmlText = new XmlTextReader(new StringReader(mXml));
 			XmlValidatingReader xmlValidate = new XmlValidatingReader(xmlText);			
-			xmlValidate.XmlResolver = null;
 			xmlValidate.ValidationType = ValidationType.Schema;
 			xmlValidate.Schemas.Add(formXMLSchemas);
 			xmlValidate.ValidationEventHandler += new ValidationEventHandler(this.ValidationCallBack);

@@ -257,13 +257,13 @@ namespace frwsys {
 							dc.AutoIncrementSeed = 0;
 						}
 
-						// Uses reflection on private DataTable fields ("indexes", "IndexFields",
+						// Uses reflection on private DataTable fields ("_indexes", "_indexFields",
 						// "Column") to drop any index that refers to a removed column.
-						object indices = dt.GetFieldValue("indexes");
+						object indices = dt.GetFieldValue("_indexes");
 						ArrayList eliminaIndici = new ArrayList();
 
 						foreach (Object indice in (IList)indices) {
-							IList colonne = (IList)indice.GetFieldValue("IndexFields");
+							IList colonne = (IList)indice.GetFieldValue("_indexFields");
 
 							foreach (ValueType colonna in colonne) {
 								object c2 = colonna.WrapIfValueType();

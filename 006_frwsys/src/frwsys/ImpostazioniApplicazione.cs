@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using frwsys.Predesk;
-using frwsys.Utility;
+using static frwsys.Utility;
 
 namespace frwsys
 {
@@ -497,8 +497,8 @@ namespace frwsys
                             // The decrypted text is split at the first separator into user and
                             // password; a text without the separator makes IndexOf return -1 and
                             // Substring throw.
-                            mProxy.Utente = cred.Substring(0, cred.IndexOf(Utility.Utility.SeparatoreCryInfo));
-                            mProxy.Password = cred.Substring(cred.IndexOf(Utility.Utility.SeparatoreCryInfo) + Utility.Utility.SeparatoreCryInfo.Length);
+                            mProxy.Utente = cred.Substring(0, cred.IndexOf(Utility.SeparatoreCryInfo));
+                            mProxy.Password = cred.Substring(cred.IndexOf(Utility.SeparatoreCryInfo) + Utility.SeparatoreCryInfo.Length);
                         }
 
                     }
@@ -542,8 +542,8 @@ namespace frwsys
                         // As with the proxy, encrypted credentials replace any plain ut and pw on
                         // the same connection.
                         permessi=CryInfo.Decripta(permessi);
-                        utente=permessi.Substring(0, permessi.IndexOf(Utility.Utility.SeparatoreCryInfo));
-                        password=permessi.Substring(permessi.IndexOf(Utility.Utility.SeparatoreCryInfo)+Utility.Utility.SeparatoreCryInfo.Length);
+                        utente=permessi.Substring(0, permessi.IndexOf(Utility.SeparatoreCryInfo));
+                        password=permessi.Substring(permessi.IndexOf(Utility.SeparatoreCryInfo)+Utility.SeparatoreCryInfo.Length);
                     }
 
                     // The database type attribute is read by its literal name and matched case
@@ -901,7 +901,7 @@ namespace frwsys
                 }
                 catch (Exception e)
                 {
-                    System.Diagnostics.Trace.WriteLineIf(frwsys.Utility.Diagnostica.traceSwitch.TraceError,
+                    System.Diagnostics.Trace.WriteLineIf(frwsys.Diagnostica.traceSwitch.TraceError,
                       string.Format("Impossibile trovare nella cartella '{0}' le DLL di aggiornamento del client. Dettagli: {1}", CartellaClient, e.ToString()));
                     // Returning null means the client update package is not available; callers
                     // must handle null rather than an exception.
