@@ -34,8 +34,8 @@ namespace ComFacadeGUI
 			}
 			ret = resourceManager.GetString(id);
 
-            if (string.IsNullOrEmpty(ret) && lingua != Lingua.Italiano)
-                ret = GetRisorsa(id, Lingua.Italiano);
+            if (string.IsNullOrEmpty(ret) && lingua != Lingua.ITALIANO)
+                ret = GetRisorsa(id, Lingua.ITALIANO);
 
 			return ret;		
 		}

@@ -8,6 +8,7 @@ namespace frwsys
     IIS,
     WindowsService,
     Debug,
-    Gestore
+    Gestore,
+    Client
   }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
@@ -29,6 +31,34 @@ namespace frwsys
         public static ulong GetRAM()
         {
             return new Microsoft.VisualBasic.Devices.ComputerInfo().TotalPhysicalMemory / 1024;
+        }
+
+        private static readonly Dictionary<Type, Array> mValoriEnum = new Dictionary<Type, Array>();
+
+        /// <summary>
+        /// Enum.GetValues con i valori tenuti in memoria per tipo: l'array restituito e' condiviso e
+        /// non va modificato.
+        /// </summary>
+        public static Array EnumGetValuesFast(Type tipoEnum)
+        {
+            lock (mValoriEnum)
+            {
+                Array valori;
+                if (!mValoriEnum.TryGetValue(tipoEnum, out valori))
+                {
+                    valori = Enum.GetValues(tipoEnum);
+                    mValoriEnum.Add(tipoEnum, valori);
+                }
+                return valori;
+            }
+        }
+
+        /// <summary>
+        /// Parti di un path separate dal separatore indicato; le parti vuote sono scartate.
+        /// </summary>
+        public static IList DividiPath(string path, string separatore)
+        {
+            return new ArrayList(path.Split(new string[] { separatore }, StringSplitOptions.RemoveEmptyEntries));
         }
 
         /// <summary>

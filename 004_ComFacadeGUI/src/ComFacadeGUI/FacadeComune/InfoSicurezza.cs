@@ -34,7 +34,7 @@ namespace ComFacadeGUI.FacadeComune
             return new InfoSicurezza
             {
                 abilitaCompressione = false,
-                livelloCriptazione = frwsys.LivelloCriptazione.None
+                livelloCriptazione = frwsys.LivelloCriptazione.Disabilitata
             };
         }
 

@@ -14,7 +14,6 @@ using System.Security.Cryptography;
 using System.Reflection;
 using System.Runtime.Serialization.Formatters;
 
-using garbeTo.DatiGrafici;
 using garbeTo;
 
 using ComFacadeGUI.FacadeComune.Protocollo;
@@ -166,7 +165,7 @@ namespace ComFacadeGUI.FacadeComune
 
                 // set a key for none-level security
                 p = new KeyProvider_Basic();
-                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.None.ToString(), p);
+                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.Disabilitata.ToString(), p);
 
                 // set a key for known symmetric-level security
                 simAlg = new DESCryptoServiceProvider();
@@ -175,11 +174,11 @@ namespace ComFacadeGUI.FacadeComune
                 simAlg.Mode = CipherMode.ECB;
 
                 IKeyProvider p1 = new KeyProvider_KnownSymmetric(simAlg);
-                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.Known.ToString(), p1);
+                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.Media.ToString(), p1);
 
                 // set a key for self-established session level security
                 IKeyProvider p2 = new KeyProvider_SelfEstablishingSymmetric();
-                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.SelfEstablishing.ToString(), p2);
+                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.Alta.ToString(), p2);
             }
 
             ChannelServices.RegisterChannel(canale, false);
@@ -239,7 +238,7 @@ namespace ComFacadeGUI.FacadeComune
 
             switch (ImpostazioniApplicazione.CanaleRemoto.tipo)
             {
-                case TipoCanale.GenuineTcp:
+                case TipoCanale.GTcp:
                     properties["port"] = ImpostazioniApplicazione.CanaleRemoto.porta.ToString();
                     properties["NoSizeChecking"] = "true";
 
@@ -278,7 +277,7 @@ namespace ComFacadeGUI.FacadeComune
             IChannel canale; 
             switch (ImpostazioniApplicazione.CanaleRemoto.tipo)
             {
-                case TipoCanale.GenuineTcp:
+                case TipoCanale.GTcp:
                     BinaryServerFormatterSinkProvider GtcpbinarySink = new BinaryServerFormatterSinkProvider();
                     GtcpbinarySink.TypeFilterLevel = TypeFilterLevel.Full;
                     BinaryClientFormatterSinkProvider GtcpclientSinkProvider = new BinaryClientFormatterSinkProvider();
@@ -317,7 +316,7 @@ namespace ComFacadeGUI.FacadeComune
 
                 // set a key for none-level security
                 p = new KeyProvider_Basic();
-                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.None.ToString(), p);
+                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.Disabilitata.ToString(), p);
 
                 // set a key for known symmetric-level security
                 simAlg = new DESCryptoServiceProvider();
@@ -326,11 +325,11 @@ namespace ComFacadeGUI.FacadeComune
                 simAlg.Mode = CipherMode.ECB;
 
                 IKeyProvider p1 = new KeyProvider_KnownSymmetric(simAlg);
-                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.Known.ToString(), p1);
+                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.Media.ToString(), p1);
 
                 // set a key for self-established session level security
                 IKeyProvider p2 = new KeyProvider_SelfEstablishingSymmetric();
-                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.SelfEstablishing.ToString(), p2);
+                ((BasicChannelWithSecurity)canale).ITransportContext.IKeyStore.SetKey(LivelloCriptazione.Alta.ToString(), p2);
 
             }
 

@@ -9,7 +9,7 @@ using System.Xml;
 
 using frwsys;
 
-using Compressione.Zip;
+using ICSharpCode.SharpZipLib.Zip;
 
 
 namespace ComFacadeGUI.Starter
@@ -248,7 +248,7 @@ namespace ComFacadeGUI.Starter
                 //creo lo stream di uscita
                 ZipOutputStream zipOut = new ZipOutputStream(ms);
                 //imposto la compressione
-                zipOut.SetLevel(Compressione.Zip.Compression.Deflater.DEFAULT_COMPRESSION);
+                zipOut.SetLevel(ICSharpCode.SharpZipLib.Zip.Compression.Deflater.DEFAULT_COMPRESSION);
                 //ciclo i file da trasmettere
                 foreach (String f in fileRichiesti)
                 {
@@ -399,7 +399,7 @@ namespace ComFacadeGUI.Starter
                 //creo lo stream di uscita
                 ZipOutputStream zipOut = new ZipOutputStream(ms);
                 //imposto la compressione
-                zipOut.SetLevel(Compressione.Zip.Compression.Deflater.DEFAULT_COMPRESSION);
+                zipOut.SetLevel(ICSharpCode.SharpZipLib.Zip.Compression.Deflater.DEFAULT_COMPRESSION);
                 
                 Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClientStart 1");
 

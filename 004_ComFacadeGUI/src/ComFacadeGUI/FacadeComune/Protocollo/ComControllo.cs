@@ -2,6 +2,8 @@ using System.Collections;
 using ComFacadeGUI.FacadeComune.Protocollo.EventiGenerici;
 using frwsys;
 
+using TipoGui = frwsys.LivelloMeta.TipoGUI2;
+
 namespace ComFacadeGUI.FacadeComune.Protocollo
 {
 	/// <summary>

@@ -91,6 +91,66 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 				return new ValoreStampa[] {};
 		}
 
+		#region IRisposta
+		private int mLeftDiff;
+		private int mTopDiff;
+		private int mWidthDiff;
+		private int mHeightDiff;
+		private string mIdContesto;
+		private string mIdIstanzaFigliaNonCompleta;
+		private string mIdMessaggioOriginario;
+		private IFacade mRispondente;
+		private IFacade mRispondibile;
+
+		public int LeftDiff
+		{
+			get { return mLeftDiff; }
+		}
+
+		public int TopDiff
+		{
+			get { return mTopDiff; }
+		}
+
+		public int WidthDiff
+		{
+			get { return mWidthDiff; }
+		}
+
+		public int HeightDiff
+		{
+			get { return mHeightDiff; }
+		}
+
+		public string IdContesto
+		{
+			get { return mIdContesto; }
+			set { mIdContesto = value; }
+		}
+
+		public string IdIstanzaFigliaNonCompleta
+		{
+			get { return mIdIstanzaFigliaNonCompleta; }
+			set { mIdIstanzaFigliaNonCompleta = value; }
+		}
+
+		public string IdMessaggioOriginario
+		{
+			get { return mIdMessaggioOriginario; }
+			set { mIdMessaggioOriginario = value; }
+		}
+
+		public IFacade Rispondente
+		{
+			get { return mRispondente; }
+		}
+
+		public IFacade Rispondibile
+		{
+			get { return mRispondibile; }
+		}
+		#endregion
+
 		#region Classi annidate
 		/// <summary>
 		/// EsportazioneExcel.
