@@ -165,7 +165,7 @@ namespace Belikov.GenuineChannels.DotNetRemotingLayer
             get { return mTcp.ChannelData; }
         }
 
-        private string ATcp(string url)
+        internal string ATcp(string url)
         {
             return url != null && url.StartsWith(mSchema + "://", StringComparison.OrdinalIgnoreCase)
                 ? "tcp://" + url.Substring(mSchema.Length + 3)
@@ -185,7 +185,42 @@ namespace Belikov.GenuineChannels.DotNetRemotingLayer
             string tcp = ATcp(url);
             if (tcp == null)
                 return null;
-            return mTcp.CreateMessageSink(tcp, null, out objectURI);
+            IMessageSink sink = mTcp.CreateMessageSink(tcp, null, out objectURI);
+            return sink == null ? null : new SinkUrl(this, sink);
+        }
+
+        /// <summary>
+        /// Porta al TcpChannel i messaggi con l'url del canale reso "tcp://".
+        /// </summary>
+        private class SinkUrl : IMessageSink
+        {
+            private readonly BasicChannelWithSecurity mCanale;
+
+            public SinkUrl(BasicChannelWithSecurity canale, IMessageSink next)
+            {
+                mCanale = canale;
+                NextSink = next;
+            }
+
+            public IMessageSink NextSink { get; private set; }
+
+            private IMessage Converti(IMessage msg)
+            {
+                string tcp = mCanale.ATcp(msg.Properties["__Uri"] as string);
+                if (tcp != null)
+                    msg.Properties["__Uri"] = tcp;
+                return msg;
+            }
+
+            public IMessage SyncProcessMessage(IMessage msg)
+            {
+                return NextSink.SyncProcessMessage(Converti(msg));
+            }
+
+            public IMessageCtrl AsyncProcessMessage(IMessage msg, IMessageSink replySink)
+            {
+                return NextSink.AsyncProcessMessage(Converti(msg), replySink);
+            }
         }
 
         public string[] GetUrlsForUri(string objectURI)

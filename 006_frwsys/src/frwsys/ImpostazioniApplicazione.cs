@@ -854,13 +854,13 @@ namespace frwsys
         /// Restituisce il path della cartella Client dove sono contenute le dll che devono essere fornite al client.
         /// </summary>
         public static string CartellaClient
-        { get { return string.Format("{0}\\Client", mCartellaInstallazione); } }
+        { get { return Path.Combine(mCartellaInstallazione, "Client"); } }
 
         /// <summary>
         /// Restituisce il path della cartella ClientStart dove si trova l'applicazione eseguibile Client.exe di avvio dell'aggiornamento remoto delle dll da fornire al client.
         /// </summary>
         public static string CartellaClientStart
-        { get { return string.Format("{0}\\ClientStart", mCartellaInstallazione); } }
+        { get { return Path.Combine(mCartellaInstallazione, "ClientStart"); } }
 
 
         /// <summary>

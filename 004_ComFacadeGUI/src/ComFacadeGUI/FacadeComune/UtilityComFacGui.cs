@@ -227,12 +227,7 @@ namespace ComFacadeGUI.FacadeComune
                 throw new ErroreFileConfigurazione("Il canale remoto non è stato impostato nel file di configurazione");
 
             // Abilita la remotabilità delle soluzioni imposatte sul file cfg
-            Assembly remotingAssembly = Assembly.GetAssembly(typeof(RemotingConfiguration));
-            Type remotingConfigHandlerType = remotingAssembly.GetType("System.Runtime.Remoting.RemotingConfigHandler");
-            Type serverErrorModes = remotingAssembly.GetType("System.Runtime.Remoting.CustomErrorsModes");
-            FieldInfo _errorFi = remotingConfigHandlerType.GetField("_errorMode", BindingFlags.NonPublic | BindingFlags.Static);
-            FieldInfo _errorOffFi = serverErrorModes.GetField("Off");
-            _errorFi.SetValue(null, _errorOffFi.GetValue(null));
+            RemotingConfiguration.CustomErrorsMode = CustomErrorsModes.Off;
 
             IDictionary properties = new Hashtable();
 

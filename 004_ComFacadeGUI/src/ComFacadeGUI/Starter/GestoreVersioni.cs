@@ -119,7 +119,7 @@ namespace ComFacadeGUI.Starter
         {
             string dir = baseDir;
             if (!string.IsNullOrEmpty(subDir))
-                dir = dir + @"\" + subDir;
+                dir = Path.Combine(dir, subDir);
             
             
             Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "Pre GetFiles");
@@ -142,17 +142,17 @@ namespace ComFacadeGUI.Starter
                     ver = null;
                 }
 
-                string f = file.Substring(file.LastIndexOf(@"\") + 1);
+                string f = Path.GetFileName(file);
                 if (string.IsNullOrEmpty(subDir))
                     versioni.Add(f, ver);
                 else
-                    versioni.Add(subDir + @"\" + f, ver);
+                    versioni.Add(Path.Combine(subDir, f), ver);
             }
         }
 
         private static bool IsInCartella(string baseDir, string percorso)
         {
-            string basePath = Path.GetFullPath(baseDir + @"\");
+            string basePath = Path.GetFullPath(baseDir);
             if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 basePath += Path.DirectorySeparatorChar;
             string fullPath = Path.GetFullPath(percorso);
@@ -253,7 +253,7 @@ namespace ComFacadeGUI.Starter
                 foreach (String f in fileRichiesti)
                 {
                     //creo il path calcolato
-                    string a = String.Format(@"{0}\{1}", cartellaClient, f);
+                    string a = Path.Combine(cartellaClient, f);
                     //se il file non è presente nella cartella client sollevo un eccezzione
                     if (!IsInCartella(cartellaClient, a) || !File.Exists(a))
                         throw new Exception("AutoUpdate client: il client ha richiesto un file non presente");
@@ -426,7 +426,7 @@ namespace ComFacadeGUI.Starter
 
                     Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClientStart 4");
 
-                    ZipEntry ent = new ZipEntry(file);
+                    ZipEntry ent = new ZipEntry(Path.GetFileName(file));
                     zipOut.PutNextEntry(ent);
                     
                     Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClientStart 5");
