@@ -104,6 +104,7 @@ namespace garbeTo
       GiornaleEsaurito,
       GiornaleInEsaurimento,
       GiornaleErrore,
+      InizioStampa,
     }
 
     public enum RegCassaSweda

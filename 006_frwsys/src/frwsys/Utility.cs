@@ -62,6 +62,88 @@ namespace frwsys
         }
 
         /// <summary>
+        /// Divide il testo in righe di al piu' numeroColonne caratteri, andando a capo tra le parole; una
+        /// parola piu' lunga della riga viene spezzata.
+        /// </summary>
+        public static string[] SuddividiStringaInRighe(string testo, int numeroColonne)
+        {
+            List<string> righe = new List<string>();
+            string riga = string.Empty;
+            foreach (string parola in (testo ?? string.Empty).Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string resto = parola;
+                while (resto.Length > 0)
+                {
+                    string candidata = riga.Length == 0 ? resto : riga + " " + resto;
+                    if (candidata.Length <= numeroColonne)
+                    {
+                        riga = candidata;
+                        resto = string.Empty;
+                    }
+                    else if (riga.Length > 0)
+                    {
+                        righe.Add(riga);
+                        riga = string.Empty;
+                    }
+                    else
+                    {
+                        righe.Add(resto.Substring(0, numeroColonne));
+                        resto = resto.Substring(numeroColonne);
+                    }
+                }
+            }
+            if (riga.Length > 0 || righe.Count == 0)
+                righe.Add(riga);
+            return righe.ToArray();
+        }
+
+        /// <summary>
+        /// Verifica un codice fiscale di persona fisica: 16 caratteri nel formato previsto e carattere di controllo corretto.
+        /// </summary>
+        public static bool ControllaCodiceFiscale(string codiceFiscale)
+        {
+            if (string.IsNullOrEmpty(codiceFiscale))
+                return false;
+            string cf = codiceFiscale.Trim().ToUpperInvariant();
+            if (!System.Text.RegularExpressions.Regex.IsMatch(cf, "^[A-Z]{6}[0-9LMNPQRSTUV]{2}[A-Z][0-9LMNPQRSTUV]{2}[A-Z][0-9LMNPQRSTUV]{3}[A-Z]$"))
+                return false;
+            int[] dispari = { 1, 0, 5, 7, 9, 13, 15, 17, 19, 21, 2, 4, 18, 20, 11, 3, 6, 8, 12, 14, 16, 10, 22, 25, 24, 23 };
+            int somma = 0;
+            for (int i = 0; i < 15; i++)
+            {
+                char c = cf[i];
+                int valore = char.IsDigit(c) ? c - '0' : c - 'A';
+                somma += i % 2 == 0 ? dispari[valore] : valore;
+            }
+            return cf[15] == (char)('A' + somma % 26);
+        }
+
+        /// <summary>
+        /// Verifica una partita IVA italiana: 11 cifre con cifra di controllo corretta.
+        /// </summary>
+        public static bool ControllaPartitaIva(string partitaIva)
+        {
+            if (string.IsNullOrEmpty(partitaIva))
+                return false;
+            string piva = partitaIva.Trim();
+            if (!System.Text.RegularExpressions.Regex.IsMatch(piva, "^[0-9]{11}$"))
+                return false;
+            int somma = 0;
+            for (int i = 0; i < 10; i++)
+            {
+                int cifra = piva[i] - '0';
+                if (i % 2 == 1)
+                {
+                    cifra *= 2;
+                    if (cifra > 9)
+                        cifra -= 9;
+                }
+                somma += cifra;
+            }
+            return (10 - somma % 10) % 10 == piva[10] - '0';
+        }
+
+        /// <summary>
         /// Protezione delle credenziali scritte nel file di configurazione: Cripta restituisce il testo
         /// cifrato in base64, Decripta lo riporta in chiaro.
         /// </summary>

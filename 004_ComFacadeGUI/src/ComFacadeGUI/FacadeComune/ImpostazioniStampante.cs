@@ -94,7 +94,8 @@ namespace ComFacadeGUI.FacadeComune
 			Modalita1,
 			Modalita2,
 			Modalita3,
-			Modalita4
+			Modalita4,
+			ComeFatturaSenzareso
 		}
 
 		public enum ModalitaFileEsito

@@ -85,7 +85,7 @@ namespace ComFacadeGUI.FacadeComune
                     // Paper width must be set right after construction, before any printing,
                     // because the plain Axon constructor is shared with the standard model.
                     sf = new StampanteAxon(lingFisc);
-                    ((StampanteAxon)sf).SetTipoCarta(StampanteAxon.TipoCarta.Carta57mm);
+                    ((StampanteAxon)sf).SetTipoCarta(StampanteAxon.TipoCarta.Tipo57mm);
                     break;
                 case ImpostazioniStampante.TipoStampanteFiscale.RegCassaMicrelec:
                     sf = new RegCassaMicrelec(lingFisc);
@@ -94,11 +94,11 @@ namespace ComFacadeGUI.FacadeComune
                     // Both Olivetti variants share one class; only the paper width set here tells
                     // them apart.
                     sf = new RegElaOlivetti(lingFisc);
-                    ((RegElaOlivetti)sf).SetTipoCarta(RegElaOlivetti.TipoCarta.Carta57mm);
+                    ((RegElaOlivetti)sf).SetTipoCarta(RegElaOlivetti.TipoCarta.Tipo57mm);
                     break;
                 case ImpostazioniStampante.TipoStampanteFiscale.RegCassaOlivetti80mm:
                     sf = new RegElaOlivetti(lingFisc);
-                    ((RegElaOlivetti)sf).SetTipoCarta(RegElaOlivetti.TipoCarta.Carta80mm);
+                    ((RegElaOlivetti)sf).SetTipoCarta(RegElaOlivetti.TipoCarta.Tipo80mm);
                     break;
                 case ImpostazioniStampante.TipoStampanteFiscale.RegCassaRCH:
                     if (stampante.TipoConnessioneStampante == ImpostazioniStampante.TipoConnessione.Ethernet)
@@ -153,7 +153,7 @@ namespace ComFacadeGUI.FacadeComune
                     // line-by-line sending, and the same value is later assigned to
                     // TimeoutSerialeRigaXRiga.
                     if (stampante.TimeoutInvioRigheXonXoff <= 0)
-                        sf = new StampanteFiscaleXonXoff(lingFisc, tipoInterfaccia, stampante.XmlProtocollo, StampanteFiscaleXonXoff.ModalitaStampaSerialeXonXoff.Standard);
+                        sf = new StampanteFiscaleXonXoff(lingFisc, tipoInterfaccia, stampante.XmlProtocollo, StampanteFiscaleXonXoff.ModalitaStampaSerialeXonXoff.TuttoIlDocumento);
                     else
                         sf = new StampanteFiscaleXonXoff(lingFisc, tipoInterfaccia, stampante.XmlProtocollo, StampanteFiscaleXonXoff.ModalitaStampaSerialeXonXoff.RigaXRiga);
 
@@ -260,7 +260,7 @@ namespace ComFacadeGUI.FacadeComune
                     sf.Tag = usaDitronOCX;
                     // Ditron opens through a logical port and its own closure mode. The serial and
                     // Ethernet settings used by the other drivers are ignored here.
-                    sf.Inizializza(impostazioni.DitronPortaLogica, usaDitronOCX, true, (int)impostazioni.ModalitaChiusuraGiornalieraDitron, impostazioni.InviaNumeroFattura);
+                    sf.Inizializza(new object[] { impostazioni.DitronPortaLogica, usaDitronOCX, true, (int)impostazioni.ModalitaChiusuraGiornalieraDitron, impostazioni.InviaNumeroFattura });
                     break;
                 case ImpostazioniStampante.TipoStampanteFiscale.FiscaleXonXoffDiretto:
                     // The line timeout is assigned on both links. It matters only when a positive

@@ -5,18 +5,11 @@ using System.Data;
 using System.Xml;
 using System.IO;
 using System.Reflection;
-using C1.Win.C1Report;
 using System.Diagnostics;
 using System.Collections.Generic;
-using ComFacadeGUI.Configurazione.Form;
-using frwsys2;
-using ComFacadeGUI.Configurazione;
 using System.Security.Cryptography;
-using StampanteFrw;
 using System.Windows.Forms;
-using C1.Win.C1Report.Design;
 using System.Xml.Linq;
-using ComFacade;
 using System.Threading;
 
 namespace ComFacadeGUI.FacadeComune

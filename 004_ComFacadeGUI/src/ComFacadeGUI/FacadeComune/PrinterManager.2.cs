@@ -1,15 +1,12 @@
 using System;
-using ComFacadeGUI.DataSetComuneTableAdapters;
 using System.Threading;
 using System.Collections;
 using System.Collections.Generic;
 using frwsys;
 using garbeTo;
-using garbeTo.Enumerazioni;
-using ComFacadeGUI.EA;
+using static garbeTo.Enumerazioni;
 
 using System.Xml.XPath;
-using ComFacadeGUI.AutoPrint;
 
 namespace ComFacadeGUI.FacadeComune
 {
@@ -84,6 +81,7 @@ namespace ComFacadeGUI.FacadeComune
                     else
                     {
                         stampanteFiscale = GetStampanteFiscale(impostazioniStampante, mPathInstallazione, mLingua);
+                        stampanteEpson = stampanteFiscale as StampanteEpson;
                         InitStampanteFiscale(stampanteFiscale, impostazioniStampante);
                         stampanteFiscale.InizioComunicazione();
 
@@ -120,13 +118,13 @@ namespace ComFacadeGUI.FacadeComune
                                 // Any document left open on the printer blocks new commands, so it
                                 // is cancelled or closed before the job starts. Only the default
                                 // branch records the starting receipt number.
-                                case StatoScontrino.APERTO:
+                                case StatoScontrino.ScontrinoFiscaleInCorso:
                                     stampanteFiscale.AnnullaScontrino();
                                     break;
-                                case StatoScontrino.NON_FISCALE:
+                                case StatoScontrino.ScontrinoNonFiscaleInCorso:
                                     stampanteFiscale.FineStampaNonFiscale();
                                     break;
-                                case StatoScontrino.FATTURA:
+                                case StatoScontrino.FattureFiscaliInCorso:
                                     stampanteFiscale.AnnullaFattura();
                                     break;
                                 //Se non è in stato definito di scontrino aperto o stampa fiscale uso il numero di scontrino iniziale per eventualmente capire se poi verificando il 
@@ -337,7 +335,7 @@ namespace ComFacadeGUI.FacadeComune
                             }
                             //Se non sono connesso o se non ho un documento fiscale in corso o comunque non ancora stampato, so che non ho stampato nulla, in caso contrario faccio
                             //le opportune verifiche per capire se sono sta o meno stampato qualcosa.
-                            if (!isOK || mStatoScontrino != StatoScontrino.DOCUMENTO_NON_FISCALE || (valore.Comando == ComandoFiscale.StampaDocumentoFiscale && !isPrimoComandoInviato))
+                            if (!isOK || mStatoScontrino != StatoScontrino.ScontrinoNonFiscaleInCorso || (valore.Comando == ComandoFiscale.StampaDocumentoFiscale && !isPrimoComandoInviato))
                             {
                                 isGeneratoValoreAStampanteSconosciuto = false;
                             }
@@ -356,7 +354,7 @@ namespace ComFacadeGUI.FacadeComune
                                 }
                                 //Se il numero non l'ho potuto prendere il documento è aperto vuol dire che di sicuro ho stampato la PV oppure ho fatto un AnnullaScontrino e quindi non ho lasciato 
                                 //nessuna riga fiscale di sicuro.
-                                else if (mStatoScontrino == StatoScontrino.DOCUMENTO_NON_FISCALE)
+                                else if (mStatoScontrino == StatoScontrino.ScontrinoNonFiscaleInCorso)
                                 {
                                     // The number could not be compared, but the printer is in a
                                     // non-fiscal document, so output is assumed to have been

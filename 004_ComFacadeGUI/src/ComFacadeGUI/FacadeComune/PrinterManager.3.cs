@@ -82,7 +82,7 @@ namespace ComFacadeGUI.FacadeComune {
                         // The paper width is set before the credit note is opened, so the opening
                         // command already uses the 57 mm layout.
                         if (valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleAxon57mm)
-                            (stampante as garbeTo.StampanteAxon).SetTipoCarta(garbeTo.StampanteAxon.TipoCarta.Axon57);
+                            (stampante as garbeTo.StampanteAxon).SetTipoCarta(garbeTo.StampanteAxon.TipoCarta.Tipo57mm);
                         // Marks the start of the document; from here on a failure leaves the
                         // printer with an open fiscal document.
                         axon.InizioNotaDiCredito(numeroReso);
@@ -116,7 +116,7 @@ namespace ComFacadeGUI.FacadeComune {
                         if (sconto > 0)
                         {
                             stampanteFiscale.StampaSubtotale();
-                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.metodo1, sconto, Multilingua.GetRisorsa("SCONTO", mLingua));
+                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.ScontoValoreSubtotale, sconto, Multilingua.GetRisorsa("SCONTO", mLingua), string.Empty);
                         }
                         stampanteFiscale.StampaRigheFisse(righeFisse);
                         // Barcode errors are swallowed, so a bad barcode cannot abort a fiscal
@@ -262,7 +262,7 @@ namespace ComFacadeGUI.FacadeComune {
                             // The receipt body gets the whole ValoreStampa, not contenuto, so it
                             // selects its own rows. The fixed lines computed above are not used on
                             // this path.
-                            StampaScontrinoFiscaleInterna(stampanteFiscale, valore);
+                            StampaScontrinoFiscaleInterna(stampanteFiscale, valore, null, null, null);
                             xonxoff.FineStampaFiscale();
                         }
                         else
@@ -330,7 +330,7 @@ namespace ComFacadeGUI.FacadeComune {
                         garbeTo.StampanteCustom custom = stampante as garbeTo.StampanteCustom;
                         custom.InizioNotaDiCredito();
                         isPrimoComandoInviato = true;
-                        StampaScontrinoFiscaleInterna(stampanteFiscale, valore);
+                        StampaScontrinoFiscaleInterna(stampanteFiscale, valore, null, null, null);
                         custom.FineNotaDiCredito((int)cassaRow["NumeroProgressivo"]);
                         custom.FineStampaFiscale();
                         break;
@@ -359,7 +359,7 @@ namespace ComFacadeGUI.FacadeComune {
                             epson.StampaSubtotale();
                             // Unlike the other cases, no discount description is passed to this
                             // overload.
-                            epson.StampaModificatore(garbeTo.Enumerazioni.Modificatori.metodo1, sconto);
+                            epson.StampaModificatore(garbeTo.Enumerazioni.Modificatori.ScontoValoreSubtotale, sconto);
                         }
                         epson.StampaRigheFisse(righeFisse);
                         if (barcode != null && barcode.Length > 0)
@@ -396,7 +396,7 @@ namespace ComFacadeGUI.FacadeComune {
                         if (sconto > 0)
                         {
                             stampanteFiscale.StampaSubtotale();
-                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.metodo1, sconto, Multilingua.GetRisorsa("SCONTO", mLingua));
+                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.ScontoValoreSubtotale, sconto, Multilingua.GetRisorsa("SCONTO", mLingua), string.Empty);
                         }
                         stampanteFiscale.StampaRigheFisse(righeFisse);
                         if (barcode != null && barcode.Length > 0)
@@ -422,7 +422,7 @@ namespace ComFacadeGUI.FacadeComune {
                         // For 57 mm the fiscal print is opened before the paper type is set, while
                         // the 80 mm case below sets the paper first; keep each order as it is.
                         regOlivetti57mm.InizioStampaFiscale();
-                        regOlivetti57mm.SetTipoCarta(garbeTo.RegElaOlivetti.TipoCarta.Carta57);
+                        regOlivetti57mm.SetTipoCarta(garbeTo.RegElaOlivetti.TipoCarta.Tipo57mm);
                         regOlivetti57mm.InizioNotaDiCredito();
 
                         foreach (DataRow rowDett in contenuto.Tabella.Rows)
@@ -446,7 +446,7 @@ namespace ComFacadeGUI.FacadeComune {
                         if (sconto > 0)
                         {
                             stampanteFiscale.StampaSubtotale();
-                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.metodo1, sconto, Multilingua.GetRisorsa("SCONTO", mLingua));
+                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.ScontoValoreSubtotale, sconto, Multilingua.GetRisorsa("SCONTO", mLingua), string.Empty);
                         }
                         // The return total line replaces the zero cash payment the other printers
                         // use, and it precedes the fixed lines.
@@ -465,7 +465,7 @@ namespace ComFacadeGUI.FacadeComune {
                         break;
                     case ImpostazioniStampante.TipoStampanteFiscale.RegCassaOlivetti80mm:
                         garbeTo.RegElaOlivetti regOlivetti80mm = stampante as garbeTo.RegElaOlivetti;
-                        regOlivetti80mm.SetTipoCarta(garbeTo.RegElaOlivetti.TipoCarta.Carta80);
+                        regOlivetti80mm.SetTipoCarta(garbeTo.RegElaOlivetti.TipoCarta.Tipo80mm);
                         regOlivetti80mm.InizioStampaFiscale();
                         regOlivetti80mm.InizioNotaDiCredito();
 
@@ -488,7 +488,7 @@ namespace ComFacadeGUI.FacadeComune {
                         if (sconto > 0)
                         {
                             stampanteFiscale.StampaSubtotale();
-                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.metodo1, sconto, Multilingua.GetRisorsa("SCONTO", mLingua));
+                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.ScontoValoreSubtotale, sconto, Multilingua.GetRisorsa("SCONTO", mLingua), string.Empty);
                         }
                         regOlivetti80mm.StampaPagamentoReso(Multilingua.GetRisorsa("TotReso", mLingua));
                         regOlivetti80mm.StampaRigheFisse(righeFisse);
@@ -528,7 +528,7 @@ namespace ComFacadeGUI.FacadeComune {
                         if (sconto > 0)
                         {
                             stampanteFiscale.StampaSubtotale();
-                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.metodo1, sconto, Multilingua.GetRisorsa("SCONTO", mLingua));
+                            stampanteFiscale.StampaModificatore(garbeTo.Enumerazioni.Modificatori.ScontoValoreSubtotale, sconto, Multilingua.GetRisorsa("SCONTO", mLingua), string.Empty);
                         }
                         regRCH.StampaRigheFisse(righeFisse);
                         regRCH.StampaPagamento(0.0m, garbeTo.Enumerazioni.TipoPagamento.Contanti, "");
@@ -565,7 +565,7 @@ namespace ComFacadeGUI.FacadeComune {
         private void StampaScontrinoFiscale(garbeTo.IStampanteFiscale stampante, ValoreStampa valore)
         {
             stampante.InizioStampaFiscale();
-            StampaScontrinoFiscaleInterna(stampante, valore);
+            StampaScontrinoFiscaleInterna(stampante, valore, null, null, null);
             // The parameter of ChiudiScontrino is the inverse of the partial-cut setting, so
             // partial cutting passes false.
             stampante.ChiudiScontrino(!valore.ImpostazioniStampante.TaglioCartaParziale);

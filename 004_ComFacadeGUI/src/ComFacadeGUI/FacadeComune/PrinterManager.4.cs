@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using frwsys;
-using ComFacadeGUI.Stampe.StampeComune;
-using ComFacadeGUI.FacadeOperScontrino;
-using ComFacadeGUI.Stampe.StampeConti;
 using garbeTo;
-using garbeTo.Enumerazioni;
-using garbeTo.ComuniElettronica;
+using static garbeTo.Enumerazioni;
 
 namespace ComFacadeGUI.FacadeComune
 {
@@ -225,7 +221,7 @@ namespace ComFacadeGUI.FacadeComune
                             stampante.IsLanciaEccezioneInErrore = false;
                             foreach (string bcd in barCodeDaStampare)
                             {
-                                stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN25);
+                                stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN13);
                             }
                             stampante.IsLanciaEccezioneInErrore = true;
                         }
@@ -249,7 +245,7 @@ namespace ComFacadeGUI.FacadeComune
                             stampante.IsLanciaEccezioneInErrore = false;
                             foreach (string bcd in barCodeDaStampare)
                             {
-                                stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN25);
+                                stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN13);
                             }
                             stampante.IsLanciaEccezioneInErrore = true;
                         }
@@ -313,7 +309,7 @@ namespace ComFacadeGUI.FacadeComune
                     stampante.IsLanciaEccezioneInErrore = false;
                     foreach (string bcd in barCodeDaStampare)
                     {
-                        stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN25);
+                        stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN13);
                     }
                     stampante.IsLanciaEccezioneInErrore = true;
                 }
@@ -332,7 +328,7 @@ namespace ComFacadeGUI.FacadeComune
                     stampante.IsLanciaEccezioneInErrore = false;
                     foreach (string bcd in barCodeDaStampare)
                     {
-                        stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN25);
+                        stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN13);
                     }
                     stampante.IsLanciaEccezioneInErrore = true;
                 }
@@ -361,7 +357,7 @@ namespace ComFacadeGUI.FacadeComune
                     stampante.IsLanciaEccezioneInErrore = false;
                     foreach (string bcd in barCodeDaStampare)
                     {
-                        stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN25);
+                        stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN13);
                     }
                     stampante.IsLanciaEccezioneInErrore = true;
                 }
@@ -373,7 +369,7 @@ namespace ComFacadeGUI.FacadeComune
                     stampante.IsLanciaEccezioneInErrore = false;
                     foreach (string bcd in barCodeDaStampare)
                     {
-                        stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN25);
+                        stampante.StampaBarcode(bcd, EnumCodiciABarre.EAN13);
                     }
                     stampante.IsLanciaEccezioneInErrore = true;
                     // The non-fiscal section is closed only if barcodes were printed.
@@ -444,15 +440,15 @@ namespace ComFacadeGUI.FacadeComune
                 {
                     if (totAbbuoni > 0)
                     {
-                        stampante.StampaPagamento(totAbbuoni, TipoPagamento.AltroPagamento, Multilingua.GetRisorsa("ABBUONI",lingua));
+                        stampante.StampaPagamento(totAbbuoni, TipoPagamento.Sospeso, Multilingua.GetRisorsa("ABBUONI",lingua));
                     }
                     if (totSospesoNoBuoniPasto > 0)
                     {
-                        stampante.StampaPagamento(totSospesoNoBuoniPasto, TipoPagamento.AltroPagamento, string.Empty);
+                        stampante.StampaPagamento(totSospesoNoBuoniPasto, TipoPagamento.Sospeso, string.Empty);
                     }
                     if (totBuoniPasto > 0)
                     {
-                        stampante.StampaPagamento(totBuoniPasto, TipoPagamento.TicketRestaurant, string.Empty);
+                        stampante.StampaPagamento(totBuoniPasto, TipoPagamento.BuonoPasto, string.Empty);
                     }
                     // In the summary mode the cash line uses the received amount, not the cash
                     // total.
@@ -472,28 +468,28 @@ namespace ComFacadeGUI.FacadeComune
                 {
                     if (totAbbuoni > 0)
                     {
-                        stampante.StampaPagamento(totAbbuoni, TipoPagamento.AltroPagamento, Multilingua.GetRisorsa("ABBUONI",lingua));
+                        stampante.StampaPagamento(totAbbuoni, TipoPagamento.Sospeso, Multilingua.GetRisorsa("ABBUONI",lingua));
                     }
                     if (totSospesoNoBuoniPasto > 0)
                     {
-                        stampante.StampaPagamento(totSospesoNoBuoniPasto, TipoPagamento.AltroPagamento, string.Empty);
+                        stampante.StampaPagamento(totSospesoNoBuoniPasto, TipoPagamento.Sospeso, string.Empty);
                     }
                     if (totBuoniPasto > 0)
                     {
-                        stampante.StampaPagamento(totBuoniPasto, TipoPagamento.TicketRestaurant, string.Empty);
+                        stampante.StampaPagamento(totBuoniPasto, TipoPagamento.BuonoPasto, string.Empty);
                     }
                     if (totCartaCredito > 0)
                     {
-                        stampante.StampaPagamento(totCartaCredito, TipoPagamento.CartaCredito, string.Empty);
+                        stampante.StampaPagamento(totCartaCredito, TipoPagamento.CartaDiCredito, string.Empty);
                     }
                     if (totAssegni > 0)
                     {
-                        stampante.StampaPagamento(totAssegni, TipoPagamento.Assegni, string.Empty);
+                        stampante.StampaPagamento(totAssegni, TipoPagamento.Assegno, string.Empty);
                     }
                     if (totBancomat > 0)
                     {
                         // Debit card payments are sent as the pay-on-delivery payment type.
-                        stampante.StampaPagamento(totBancomat, TipoPagamento.PagamentoAllaConsegna, string.Empty);
+                        stampante.StampaPagamento(totBancomat, TipoPagamento.Bancomat, string.Empty);
                     }
                     if (totContanti > 0)
                     {
@@ -526,12 +522,12 @@ namespace ComFacadeGUI.FacadeComune
                     if (arrotondamentoScontrino > 0.0M)
                     {
                         descrModificatore = Multilingua.GetRisorsa("ARROTONDAMENTO",lingua);
-                        stampante.StampaModificatore(Modificatori.Sconto, Math.Abs(arrotondamentoScontrino), descrModificatore, string.Empty);
+                        stampante.StampaModificatore(Modificatori.ScontoValoreSubtotale, Math.Abs(arrotondamentoScontrino), descrModificatore, string.Empty);
                     }
                     else
                     {
                         descrModificatore = Multilingua.GetRisorsa("ARROTONDAMENTO",lingua);
-                        stampante.StampaModificatore(Modificatori.Maggiorazione, Math.Abs(arrotondamentoScontrino), descrModificatore, string.Empty);
+                        stampante.StampaModificatore(Modificatori.MaggiorazioneValoreSubtotale, Math.Abs(arrotondamentoScontrino), descrModificatore, string.Empty);
                     }
                 }
                 else if (sconto != 0.0M && servizio == 0.0M)
@@ -543,11 +539,11 @@ namespace ComFacadeGUI.FacadeComune
                     sconto = Math.Abs(sconto) + arrotondamentoScontrino;
                     if (sconto > 0.0M)
                     {
-                        stampante.StampaModificatore(Modificatori.Sconto, sconto, descrModificatore, string.Empty);
+                        stampante.StampaModificatore(Modificatori.ScontoValoreSubtotale, sconto, descrModificatore, string.Empty);
                     }
                     else if (sconto < 0.0M)
                     {
-                        stampante.StampaModificatore(Modificatori.Maggiorazione, Math.Abs(sconto), descrModificatore, string.Empty);
+                        stampante.StampaModificatore(Modificatori.MaggiorazioneValoreSubtotale, Math.Abs(sconto), descrModificatore, string.Empty);
                     }
                 }
                 else if (sconto == 0.0M && servizio != 0.0M)
@@ -559,11 +555,11 @@ namespace ComFacadeGUI.FacadeComune
                     servizio = Math.Abs(servizio) - arrotondamentoScontrino;
                     if (servizio > 0.0M)
                     {
-                        stampante.StampaModificatore(Modificatori.Maggiorazione, servizio, descrModificatore, string.Empty);
+                        stampante.StampaModificatore(Modificatori.MaggiorazioneValoreSubtotale, servizio, descrModificatore, string.Empty);
                     }
                     else if (servizio < 0.0M)
                     {
-                        stampante.StampaModificatore(Modificatori.Sconto, Math.Abs(servizio), descrModificatore, string.Empty);
+                        stampante.StampaModificatore(Modificatori.ScontoValoreSubtotale, Math.Abs(servizio), descrModificatore, string.Empty);
                     }
                 }
                 else if (sconto != 0.0M && servizio != 0.0M)
@@ -573,10 +569,10 @@ namespace ComFacadeGUI.FacadeComune
                     sconto = Math.Abs(sconto) + arrotondamentoScontrino;
                     if (sconto >= 0.0M)
                     {
-                        stampante.StampaModificatore(Modificatori.Maggiorazione, servizio, Multilingua.GetRisorsa("SERVIZIO",lingua), string.Empty);
+                        stampante.StampaModificatore(Modificatori.MaggiorazioneValoreSubtotale, servizio, Multilingua.GetRisorsa("SERVIZIO",lingua), string.Empty);
                         if (sconto != 0.0M)
                         {
-                            stampante.StampaModificatore(Modificatori.Sconto, sconto, Multilingua.GetRisorsa("SCONTO",lingua), string.Empty);
+                            stampante.StampaModificatore(Modificatori.ScontoValoreSubtotale, sconto, Multilingua.GetRisorsa("SCONTO",lingua), string.Empty);
                         }
                     }
                     else if (sconto < 0.0M)
@@ -585,7 +581,7 @@ namespace ComFacadeGUI.FacadeComune
                         // to the service. Example: service 1.00 and adjusted discount -0.20 print
                         // a single 1.20 surcharge and no discount line.
                         servizio = servizio - sconto;
-                        stampante.StampaModificatore(Modificatori.Maggiorazione, servizio, Multilingua.GetRisorsa("SERVIZIO",lingua), string.Empty);
+                        stampante.StampaModificatore(Modificatori.MaggiorazioneValoreSubtotale, servizio, Multilingua.GetRisorsa("SERVIZIO",lingua), string.Empty);
                     }
                 }
             }

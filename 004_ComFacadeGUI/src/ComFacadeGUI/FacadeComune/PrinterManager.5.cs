@@ -284,13 +284,13 @@ namespace ComFacadeGUI.FacadeComune
                                 if (scontoArr > new decimal(0))
                                 {
                                     string descrSconto = GetDescrizioneSconto(riga, Multilingua.GetRisorsa("SCONTO", mLingua));
-                                    stampante.StampaModificatoreRiga(garbeTo.Enumerazioni.Modificatori.Sconto, reparto, scontoArr, descrSconto, aliquotaIva, string.Empty);
+                                    stampante.StampaModificatoreRiga(garbeTo.Enumerazioni.Modificatori.ScontoValoreRiga, reparto, scontoArr, descrSconto, aliquotaIva, string.Empty);
                                     totaleScontrino -= scontoArr;
                                 }
                                 else if (scontoArr < new decimal(0))
                                 {
                                     string descrSconto = GetDescrizioneSconto(riga, Multilingua.GetRisorsa("MAGGIORAZIONE", mLingua));
-                                    stampante.StampaModificatoreRiga(garbeTo.Enumerazioni.Modificatori.Maggiorazione, reparto, scontoArr, descrSconto, aliquotaIva, string.Empty);
+                                    stampante.StampaModificatoreRiga(garbeTo.Enumerazioni.Modificatori.MaggiorazioneValoreRiga, reparto, scontoArr, descrSconto, aliquotaIva, string.Empty);
                                     totaleScontrino += scontoArr;
                                 }
                             }
@@ -509,13 +509,13 @@ namespace ComFacadeGUI.FacadeComune
                                     if (scontoArr > new decimal(0))
                                     {
                                         string descrSconto = GetDescrizioneSconto(riga, Multilingua.GetRisorsa("SCONTO", mLingua));
-                                        stampante.StampaModificatoreRiga(garbeTo.Enumerazioni.Modificatori.Sconto, reparto, scontoArr, descrSconto, aliquotaIva, string.Empty);
+                                        stampante.StampaModificatoreRiga(garbeTo.Enumerazioni.Modificatori.ScontoValoreRiga, reparto, scontoArr, descrSconto, aliquotaIva, string.Empty);
                                         totaleScontrino -= scontoArr;
                                     }
                                     else if (scontoArr < new decimal(0))
                                     {
                                         string descrSconto = GetDescrizioneSconto(riga, Multilingua.GetRisorsa("MAGGIORAZIONE", mLingua));
-                                        stampante.StampaModificatoreRiga(garbeTo.Enumerazioni.Modificatori.Maggiorazione, reparto, scontoArr, descrSconto, aliquotaIva, string.Empty);
+                                        stampante.StampaModificatoreRiga(garbeTo.Enumerazioni.Modificatori.MaggiorazioneValoreRiga, reparto, scontoArr, descrSconto, aliquotaIva, string.Empty);
                                         totaleScontrino += scontoArr;
                                     }
                                     // In this branch the extra description is printed after the
@@ -850,7 +850,7 @@ namespace ComFacadeGUI.FacadeComune
                         else
                         {
                             string codiceArticolo = string.Format(Multilingua.GetRisorsa("REPARTO", lingua), reparto.ToString());
-                            stampante.StampaModificatore(garbeTo.Enumerazioni.Modificatori.Storno, importo, codiceArticolo, descrizione);
+                            stampante.StampaModificatore(garbeTo.Enumerazioni.Modificatori.ScontoValoreSubtotale, importo, codiceArticolo, descrizione);
                         }
                         if ((stampante is garbeTo.RegCassaMicrelec) == false && (stampante is garbeTo.StampanteFiscaleGenerica) == false && (stampante is garbeTo.RegElaOlivetti) == false)
                         {

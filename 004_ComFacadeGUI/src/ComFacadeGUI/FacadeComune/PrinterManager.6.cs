@@ -684,7 +684,7 @@ namespace ComFacadeGUI.FacadeComune
                     StampanteAxon stampanteAx = (StampanteAxon)sf;
                     // The 57 mm paper type must be set before the invoice is opened.
                     if (valore.ImpostazioniStampante.TipoFiscale == ImpostazioniStampante.TipoStampanteFiscale.FiscaleAxon57mm)
-                        (sf as StampanteAxon).SetTipoCarta(StampanteAxon.TipoCarta.tipo57mm);
+                        (sf as StampanteAxon).SetTipoCarta(StampanteAxon.TipoCarta.Tipo57mm);
 
 
                     stampanteAx.InizioFattura(numeroProgressivo, totaleDaPagare);

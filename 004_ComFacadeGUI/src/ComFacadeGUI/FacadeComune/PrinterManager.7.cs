@@ -6,15 +6,12 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 
-using ComFacade.FacadeComune;
 
-using frwComponenti;
 
 using frwsys;
 
 using garbeTo;
 
-using Reporting;
 
 namespace ComFacadeGUI.FacadeComune
 {

@@ -3,12 +3,8 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using Utility = frwsys.Lib.Utility;
-using Utility2 = frwsys2.Lib.Utility;
-using GenuineChannels;
 using frwsys;
 
-using ServerDLL_StampeRemoting;
 #endregion
 
 namespace ComFacadeGUI.FacadeComune

@@ -6,11 +6,9 @@ using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using ComFacadeGUI.mdlFacade;
 using garbeTo;
-using garbeTo.Enumerazioni;
+using static garbeTo.Enumerazioni;
 using frwsys;
-using ProcessCashRegister.GestioneDispositif;
 
 namespace ComFacadeGUI.FacadeComune
 {
@@ -598,7 +596,7 @@ namespace ComFacadeGUI.FacadeComune
                     // prints as UPC-A, length 12 or 13 as EAN-13, and anything else as Code39.
                     if (riga.StartsWith(TagRigaBarcode))
                     {
-                        codiceBarre = EnumCodiciABarre.UPCA;
+                        codiceBarre = EnumCodiciABarre.EAN8;
 
                         bool IsAllDigit = true;
                         string barcodeTest = riga.Replace(TagRigaBarcode, string.Empty);
@@ -616,7 +614,7 @@ namespace ComFacadeGUI.FacadeComune
                                     case 8:
                                     case 7:
                                         //--> stampa UPC-A
-                                        codiceBarre = EnumCodiciABarre.UPCA;
+                                        codiceBarre = EnumCodiciABarre.EAN8;
                                         break;
                                     case 13:
                                     case 12:
@@ -629,12 +627,12 @@ namespace ComFacadeGUI.FacadeComune
                             }
                             else
                             {
-                                codiceBarre = EnumCodiciABarre.Code39;
+                                codiceBarre = EnumCodiciABarre.CODE39;
                             }
                         }
                         else
                         {
-                            codiceBarre = EnumCodiciABarre.Code39;
+                            codiceBarre = EnumCodiciABarre.CODE39;
                         }
                         // Errors do not throw during the barcode attempt. A failed barcode prints
                         // the raw line, tag included, as text. Throwing is switched back on
@@ -661,11 +659,11 @@ namespace ComFacadeGUI.FacadeComune
                                 // These casts assume the configured type matches the printer class
                                 // returned for it.
                                 var stampanteEpson = (StampanteEpson)stampante;
-                                stampanteEpson.StampaStringa(rigaSenzaFlag, FormatoStringaEpson.NonFiscaleTestina2DoppiaAltezza);
+                                stampanteEpson.StampaStringa(rigaSenzaFlag, FormatoStringaEpson.Doppia);
                                 break;
                             case ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom:
                                 var stampanteCustom = (StampanteCustom)stampante;
-                                stampanteCustom.StampaStringa(rigaSenzaFlag, FormatoStringaCustom.Riga2StampanteDoppiaAltezza);
+                                stampanteCustom.StampaStringa(rigaSenzaFlag, FormatoStringaCustom.DoppiaAltezza);
                                 break;
 
                         }
@@ -683,13 +681,13 @@ namespace ComFacadeGUI.FacadeComune
                                 break;
                             case ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom:
                                 var stampanteCustom = (StampanteCustom)stampante;
-                                stampanteCustom.StampaStringa(rigaSenzaFlag, FormatoStringaCustom.Riga3StampanteDoppiaLarghezza);
+                                stampanteCustom.StampaStringa(rigaSenzaFlag, FormatoStringaCustom.DoppiaLarghezza);
                                 break;
                         }
                     }
                     else if (riga.StartsWith("\x7F") && stampante is StampanteEpson)
                     {
-                        ((StampanteEpson)stampante).StampaStringa(riga.Remove(0, 1), FormatoStringaEpson.NonFiscaleTestina2DoppiaAltezza);
+                        ((StampanteEpson)stampante).StampaStringa(riga.Remove(0, 1), FormatoStringaEpson.Doppia);
                     }
                     else
                     {

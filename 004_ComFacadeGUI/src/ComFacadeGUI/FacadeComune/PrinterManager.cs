@@ -23,7 +23,7 @@ namespace ComFacadeGUI.FacadeComune
 
         private bool isDatiScontrinoInviati;
         private bool isPrimoComandoInviato;
-        private Lingua mLingua = Lingua.ItaliaItaliano;
+        private Lingua mLingua = Lingua.ITALIANO;
         private bool mStampaComodato;
         private int mTempoAttesa = 10;
         private int mTempoAttesaDisplay = 3;
@@ -266,8 +266,8 @@ namespace ComFacadeGUI.FacadeComune
             stato = sf.GetStatoStampante();
             // These three states are the ones reported as reachable; any other state is treated as
             // not online.
-            if (stato == garbeTo.Enumerazioni.StatoStampante.StampanteOffline ||
-                stato == garbeTo.Enumerazioni.StatoStampante.StampanteOnline ||
+            if (stato == garbeTo.Enumerazioni.StatoStampante.OffLine ||
+                stato == garbeTo.Enumerazioni.StatoStampante.OnLine ||
                 stato == garbeTo.Enumerazioni.StatoStampante.InizioStampa)
             {
                 isOnline = true;
@@ -278,8 +278,8 @@ namespace ComFacadeGUI.FacadeComune
         private bool IsStampanteFiscaleOnLine(garbeTo.Enumerazioni.StatoStampante stato)
         {
             bool isOnline = false;
-            if (stato == garbeTo.Enumerazioni.StatoStampante.StampanteOffline ||
-                stato == garbeTo.Enumerazioni.StatoStampante.StampanteOnline ||
+            if (stato == garbeTo.Enumerazioni.StatoStampante.OffLine ||
+                stato == garbeTo.Enumerazioni.StatoStampante.OnLine ||
                 stato == garbeTo.Enumerazioni.StatoStampante.InizioStampa)
             {
                 isOnline = true;

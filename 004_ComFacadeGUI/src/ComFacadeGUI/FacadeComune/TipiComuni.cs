@@ -66,6 +66,15 @@ namespace ComFacadeGUI.FacadeComune
 		{
 			get { return mTabella; }
 		}
+
+		/// <summary>Nome del report (o del sottoreport) che stampa la tabella.</summary>
+		public string TitoloStampa { get; set; }
+
+		/// <summary>Colonna del dettaglio che riporta la chiave della riga di testata.</summary>
+		public string NomeColonnaMaster { get; set; }
+
+		/// <summary>Colonna chiave della testata.</summary>
+		public string NomeColonnaChiave { get; set; }
 	}
 
 	/// <summary>
