@@ -28,6 +28,9 @@ namespace Dispositivi
 
         public int NumeroScontrino { get; private set; }
 
+        /// <summary>Stato del rotolo di carta, riportato alla posizione 20 dello stato ('2').</summary>
+        public bool CartaInEsaurimento { get; set; }
+
         protected override byte[] Ricevi(byte dato)
         {
             if (dato == 0x02)
@@ -77,7 +80,7 @@ namespace Dispositivi
                 case "1074":
                     // posizioni 20, 21 e 23 della risposta: stampante, giornale, documento in corso
                     char documento = StatoCorrente == Stato.ScontrinoFiscale ? '0' : StatoCorrente == Stato.NonFiscale ? '2' : '1';
-                    return "0000000000" + "00" + "0" + documento;
+                    return "0000000000" + (CartaInEsaurimento ? '2' : '0') + "0" + "0" + documento;
                 case "1070":
                     return NumeroScontrino.ToString("0000") + "0";
                 case "1080":

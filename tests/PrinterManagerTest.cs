@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using ComFacadeGUI.FacadeComune;
+using frwsys;
+using Microsoft.PointOfService;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("Stampanti")]
+    public class PrinterManagerTest
+    {
+        private static PrinterManager Manager()
+        {
+            return new PrinterManager(AppDomain.CurrentDomain.BaseDirectory, false, Lingua.ITALIANO);
+        }
+
+        private static ImpostazioniStampante Epson(Dispositivi.StampanteEpson dispositivo)
+        {
+            ImpostazioniStampante impostazioni = new ImpostazioniStampante("Epson", ImpostazioniStampante.TipoStampanteFiscale.FiscaleEpsonFP90, (string)null);
+            impostazioni.TipoConnessioneStampante = ImpostazioniStampante.TipoConnessione.Ethernet;
+            impostazioni.IndirizzoIP = "127.0.0.1";
+            impostazioni.PortaEth = dispositivo.Porta;
+            return impostazioni;
+        }
+
+        /// <summary>Testata (una riga) e righe "Articoli" di un conto pagato in contanti.</summary>
+        internal static ValoreStampa Conto(ImpostazioniStampante impostazioni, decimal ricevuto, decimal sconto, params object[][] articoli)
+        {
+            DataTable testata = new DataTable("Testata");
+            foreach (string colonna in new[] { "Ricevuto", "ImportoBuoniPasto", "ImportoSospeso", "ImportoContanti", "ImportoAssegno", "ImportoCartaCredito", "ImportoBancomat", "Sconto", "Servizio", "AbbuonoFinale", "TotaleDocumento", "TotaleDaPagare" })
+                testata.Columns.Add(colonna, typeof(decimal));
+            testata.Columns.Add("UsaModelloDocumento", typeof(bool));
+            testata.Columns.Add("IsReso", typeof(bool));
+            testata.Columns.Add("IdScontrinoParlante", typeof(string));
+            testata.Columns.Add("Nota", typeof(string)).DefaultValue = string.Empty;
+            foreach (string colonna in new[] { "NumeroProgressivo", "PAEsigibilitaIva", "MovimentazionePromozione1", "MovimentazionePromozione2", "MovimentazionePromozione3" })
+                testata.Columns.Add(colonna, typeof(object));
+            for (int i = 1; i <= 3; i++)
+            {
+                testata.Columns.Add("Promozione" + i + ".Nome", typeof(string)).DefaultValue = string.Empty;
+                testata.Columns.Add("Promozione" + i + ".Tipo", typeof(object));
+                testata.Columns.Add("Promozione" + i + ".Valore", typeof(object));
+                testata.Columns.Add("Promozione" + i + ".Descrizione", typeof(object));
+            }
+            decimal totale = 0;
+            DataTable righe = new DataTable("Articoli");
+            righe.Columns.Add("Descrizione", typeof(string));
+            righe.Columns.Add("Quantita", typeof(int));
+            righe.Columns.Add("PrezzoUnitario", typeof(decimal));
+            righe.Columns.Add("TotaleDiRiga", typeof(decimal));
+            righe.Columns.Add("RepartoStampaFiscale", typeof(int));
+            righe.Columns.Add("AliquotaIva.Percentuale", typeof(decimal));
+            righe.Columns.Add("TipoVoce", typeof(string));
+            righe.Columns.Add("IsReso", typeof(bool));
+            righe.Columns.Add("Sconto", typeof(decimal));
+            righe.Columns.Add("Nome", typeof(string));
+            righe.Columns.Add("DescrizionePrimaria", typeof(string));
+            righe.Columns.Add("DescrizioneSecondaria", typeof(string));
+            righe.Columns.Add("QuantitaUM", typeof(decimal));
+            righe.Columns.Add("PrezzoUnitarioNoUM", typeof(decimal));
+            righe.Columns.Add("UDMPrimaria.Nome", typeof(string));
+            righe.Columns.Add("Matricola", typeof(string));
+            righe.Columns.Add("ListaVarianti", typeof(string));
+            foreach (object[] articolo in articoli)
+            {
+                decimal totaleRiga = (int)articolo[1] * (decimal)articolo[2];
+                totale += totaleRiga;
+                righe.Rows.Add(articolo[0], articolo[1], articolo[2], totaleRiga, 1, 22m, "Articolo", false, 0m, articolo[0], articolo[0], string.Empty, null, null, "pz", string.Empty, null);
+            }
+            testata.Rows.Add(ricevuto, 0m, 0m, ricevuto, 0m, 0m, 0m, sconto, 0m, 0m, totale, totale - sconto, false, false, string.Empty);
+            return new ValoreStampa(impostazioni, ComandoFiscale.StampaDocumentoFiscale, null)
+            {
+                Testata = new TableFacade(testata) { TitoloStampa = "Testata" },
+                Detail = new ArrayList { new TableFacade(righe) { TitoloStampa = "Articoli" } },
+                StringaValuta = "EUR"
+            };
+        }
+
+        [Fact]
+        public void ScontrinoFiscaleEpsonDalleTabelle()
+        {
+            using (Dispositivi.StampanteEpson dispositivo = new Dispositivi.StampanteEpson())
+            {
+                Manager().Stampa(Conto(Epson(dispositivo), 20m, 1m, new object[] { "Shampoo", 2, 5m }, new object[] { "Balsamo", 1, 9m }));
+                Assert.Equal(1, dispositivo.NumeroScontrino);
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("1080") && c.Contains("0002000000000500"));
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("1084") && c.Contains("000002000"));
+            }
+        }
+
+        [Fact]
+        public void StatoDellaStampanteFiscaleRiportatoComeErrore()
+        {
+            using (Dispositivi.StampanteEpson dispositivo = new Dispositivi.StampanteEpson { CartaInEsaurimento = true })
+            {
+                Exception errore = Assert.ThrowsAny<Exception>(() => Manager().Stampa(Conto(Epson(dispositivo), 10m, 0m, new object[] { "Shampoo", 1, 10m })));
+                Assert.Contains("Stato della stampante: CartaInEsaurimento", errore.Message);
+                Assert.DoesNotContain(dispositivo.Comandi, c => c.StartsWith("1080"));
+            }
+        }
+
+        [Fact]
+        public void ChiusuraGiornalieraSullaStampanteFiscale()
+        {
+            using (Dispositivi.StampanteEpson dispositivo = new Dispositivi.StampanteEpson())
+            {
+                Manager().Stampa(new ValoreStampa(Epson(dispositivo), ComandoFiscale.ChiusuraGiornaliera, null));
+                Assert.Contains("300101", dispositivo.Comandi);
+            }
+        }
+
+        [Fact]
+        public void ScontrinoNonFiscaleAllaStampanteTestuale()
+        {
+            string nome = "Cassa-" + Guid.NewGuid().ToString("N");
+            ImpostazioniStampante impostazioni = new ImpostazioniStampante(nome, ImpostazioniStampante.TipoStampante.Testuale);
+            Manager().Stampa(new ValoreStampa(impostazioni, ComandoFiscale.StampaDocumentoFiscale, null) { StringaDaStampare = new[] { "Grazie", "Arrivederci" } });
+            string file = Path.Combine(garbeTo.RawPrinterHelper.Cartella, nome + ".prn");
+            Assert.Contains("Grazie", File.ReadAllText(file));
+            Assert.Contains("Arrivederci", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void MessaggioSulDisplayOpos()
+        {
+            LineDisplay display = new LineDisplay();
+            PosExplorer.Dispositivi["Display cassa"] = display;
+            ImpostazioniStampante impostazioni = new ImpostazioniStampante("Display cassa", ImpostazioniStampante.TipoStampanteFiscale.DisplayOPOS, (string)null);
+            Manager().Stampa(new ValoreStampa(impostazioni, ComandoFiscale.VisualizzaMessaggioDisplay, null) { StringaDaStampare = new[] { "Totale 12,50" } });
+            Assert.Equal("Totale 12,50", display.TestoVisualizzato);
+            Assert.False(display.Claimed);
+        }
+    }
+}
