@@ -964,7 +964,7 @@ namespace garbeTo
             CopiaFilePerStampa();
 
           //check stampa andata a buonfine
-          if (!IsLanciaEccezioneInErrore)
+          if (IsLanciaEccezioneInErrore)
             CheckFileEsito();
         }
         catch
