@@ -92,6 +92,50 @@ namespace Tests
         }
 
         [Fact]
+        public void ResoEFatturaSullaStampanteFiscale()
+        {
+            using (Dispositivi.StampanteEpson dispositivo = new Dispositivi.StampanteEpson())
+            {
+                ValoreStampa reso = Conto(Epson(dispositivo), 10m, 0m, new object[] { "Shampoo", 1, 10m });
+                reso.Testata.Tabella.Rows[0]["IsReso"] = true;
+                Manager().Stampa(reso);
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("1081"));
+
+                ValoreStampa fattura = Conto(Epson(dispositivo), 10m, 0m, new object[] { "Shampoo", 1, 10m });
+                DataTable testata = fattura.Testata.Tabella;
+                foreach (string campo in new[] { "RagioneSociale", "Indirizzo", "Cap", "Citta", "Provincia", "PartitaIva", "CodiceFiscale", "CodiceTessera" })
+                    testata.Columns.Add("Cliente.Anagrafica." + campo, typeof(string)).DefaultValue = string.Empty;
+                testata.Columns.Add("Cliente.IsClienteAnonimo", typeof(bool));
+                testata.Columns.Add("ServizioEuro", typeof(decimal));
+                testata.Rows[0]["Cliente.Anagrafica.RagioneSociale"] = "Rossi Srl";
+                testata.Rows[0]["Cliente.Anagrafica.PartitaIva"] = "01234567897";
+                testata.Rows[0]["Cliente.IsClienteAnonimo"] = false;
+                testata.Rows[0]["ServizioEuro"] = 0m;
+                fattura.TipoDocFiscale = TipoDocumentoFiscale.Fattura;
+                fattura.StringaDaStampare = new[] { "Fattura 7", "", "Shampoo 10,00" };
+                Manager().Stampa(fattura);
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("1095"));
+                Assert.Contains(dispositivo.Comandi, c => c.Contains("Fattura 7"));
+            }
+        }
+
+        [Fact]
+        public void ScontrinoFiscaleCustomInEthernet()
+        {
+            using (Dispositivi.StampanteCustom dispositivo = new Dispositivi.StampanteCustom())
+            {
+                ImpostazioniStampante impostazioni = new ImpostazioniStampante("Custom", ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom, (string)null);
+                impostazioni.TipoConnessioneStampante = ImpostazioniStampante.TipoConnessione.Ethernet;
+                impostazioni.IndirizzoIP = "127.0.0.1";
+                impostazioni.PortaEth = dispositivo.Porta;
+                Manager().Stampa(Conto(impostazioni, 20m, 0m, new object[] { "Shampoo", 2, 5m }));
+                Assert.Equal(1, dispositivo.NumeroScontrino);
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3101") && c.EndsWith("000001000"));
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3004") && c.EndsWith("000002000"));
+            }
+        }
+
+        [Fact]
         public void StatoDellaStampanteFiscaleRiportatoComeErrore()
         {
             using (Dispositivi.StampanteEpson dispositivo = new Dispositivi.StampanteEpson { CartaInEsaurimento = true })

@@ -1,4 +1,5 @@
-// Stand-in for an Epson fiscal printer in Ethernet mode (a device these machines lack).
+// Stand-ins for fiscal printers in Ethernet mode (devices these machines lack): Epson, and the common
+// part of the STX/ETX protocols it shares with Custom.
 // Frames: STX, two-digit counter, 'E', command, two-digit checksum, ETX. Each good frame is
 // acknowledged with ACK and answered with STX counter 'E' command "00" data checksum ETX; a frame
 // with a wrong checksum gets NAK; a command that the receipt state does not allow gets error 10
@@ -9,27 +10,34 @@ using System.Text;
 
 namespace Dispositivi
 {
-    public class StampanteEpson : DispositivoTcp
+    /// <summary>
+    /// Parte comune dei protocolli a frame STX ... ETX con contatore, marcatore e checksum (Epson, Custom).
+    /// </summary>
+    public abstract class StampanteFiscaleStx : DispositivoTcp
     {
         public enum Stato { Libera, ScontrinoFiscale, NonFiscale }
 
         private readonly StringBuilder mFrame = new StringBuilder();
         private bool mInFrame;
+        private readonly char mMarcatore;
 
-        public Stato StatoCorrente { get; private set; }
+        protected StampanteFiscaleStx(char marcatore)
+        {
+            mMarcatore = marcatore;
+        }
+
+        public Stato StatoCorrente { get; protected set; }
 
         /// <summary>Comandi ricevuti (senza contatore ne' checksum), in ordine.</summary>
         public List<string> Comandi { get; } = new List<string>();
 
         /// <summary>Totale e pagato dello scontrino in corso, in centesimi.</summary>
-        public long Totale { get; private set; }
+        public long Totale { get; protected set; }
 
-        public long Pagato { get; private set; }
+        public long Pagato { get; protected set; }
 
-        public int NumeroScontrino { get; private set; }
+        public int NumeroScontrino { get; protected set; }
 
-        /// <summary>Stato del rotolo di carta, riportato alla posizione 20 dello stato ('2').</summary>
-        public bool CartaInEsaurimento { get; set; }
 
         protected override byte[] Ricevi(byte dato)
         {
@@ -55,10 +63,27 @@ namespace Dispositivi
             Comandi.Add(comando);
             int errore;
             string dati = Esegui(comando, out errore);
-            string corpo = errore == 0
-                ? contatore + "E" + comando.Substring(0, 4) + "00" + dati
-                : contatore + "E" + "0000" + "0" + errore.ToString("00");
+            string corpo = contatore + mMarcatore + (errore == 0 ? comando.Substring(0, 4) + dati : Errore(errore));
             return Bytes("\x06\x02" + corpo + Checksum(corpo) + "\x03");
+        }
+
+        /// <summary>Risposta (dopo contatore e marcatore) che riporta il codice di errore.</summary>
+        protected abstract string Errore(int codice);
+
+        /// <summary>Esegue il comando; restituisce i dati della risposta o imposta il codice di errore.</summary>
+        protected abstract string Esegui(string comando, out int errore);
+
+        /// <summary>Chiude lo scontrino se il pagato copre il totale.</summary>
+        protected void Paga(long importo)
+        {
+            Pagato += importo;
+            if (Pagato >= Totale)
+            {
+                StatoCorrente = Stato.Libera;
+                NumeroScontrino++;
+                Totale = 0;
+                Pagato = 0;
+            }
         }
 
         private static string Checksum(string testo)
@@ -69,8 +94,24 @@ namespace Dispositivi
             string s = somma.ToString("00");
             return s.Substring(s.Length - 2);
         }
+    }
 
-        private string Esegui(string comando, out int errore)
+    public class StampanteEpson : StampanteFiscaleStx
+    {
+        public StampanteEpson() : base('E')
+        {
+        }
+
+        /// <summary>Stato del rotolo di carta, riportato alla posizione 20 dello stato ('2').</summary>
+        public bool CartaInEsaurimento { get; set; }
+
+        /// <summary>Comando "0000", codice alle posizioni 9 e 10.</summary>
+        protected override string Errore(int codice)
+        {
+            return "0000" + "0" + codice.ToString("00");
+        }
+
+        protected override string Esegui(string comando, out int errore)
         {
             errore = 0;
             // comando: codice (4), operatore (2), parametri
@@ -80,9 +121,9 @@ namespace Dispositivi
                 case "1074":
                     // posizioni 20, 21 e 23 della risposta: stampante, giornale, documento in corso
                     char documento = StatoCorrente == Stato.ScontrinoFiscale ? '0' : StatoCorrente == Stato.NonFiscale ? '2' : '1';
-                    return "0000000000" + (CartaInEsaurimento ? '2' : '0') + "0" + "0" + documento;
+                    return "00" + "0000000000" + (CartaInEsaurimento ? '2' : '0') + "0" + "0" + documento;
                 case "1070":
-                    return NumeroScontrino.ToString("0000") + "0";
+                    return "00" + NumeroScontrino.ToString("0000") + "0";
                 case "1080":
                     if (StatoCorrente == Stato.NonFiscale)
                     {
@@ -95,6 +136,16 @@ namespace Dispositivi
                     StatoCorrente = Stato.ScontrinoFiscale;
                     Totale += quantita * prezzo / 1000;
                     break;
+                case "1081":
+                    if (StatoCorrente == Stato.NonFiscale)
+                    {
+                        errore = 10;
+                        break;
+                    }
+                    // reso: stessi campi della vendita, l'importo si toglie dal totale
+                    StatoCorrente = Stato.ScontrinoFiscale;
+                    Totale -= long.Parse(parametri.Substring(25, 7)) * long.Parse(parametri.Substring(32, 9)) / 1000;
+                    break;
                 case "1084":
                     if (StatoCorrente != Stato.ScontrinoFiscale)
                     {
@@ -102,14 +153,7 @@ namespace Dispositivi
                         break;
                     }
                     // descrizione (25), importo in centesimi (9): il pagamento che copre il totale chiude lo scontrino
-                    Pagato += long.Parse(parametri.Substring(25, 9));
-                    if (Pagato >= Totale)
-                    {
-                        StatoCorrente = Stato.Libera;
-                        NumeroScontrino++;
-                        Totale = 0;
-                        Pagato = 0;
-                    }
+                    Paga(long.Parse(parametri.Substring(25, 9)));
                     break;
                 case "1063":
                     if (StatoCorrente != Stato.Libera)
@@ -124,7 +168,7 @@ namespace Dispositivi
                         StatoCorrente = Stato.Libera;
                     break;
             }
-            return string.Empty;
+            return "00";
         }
     }
 }
