@@ -478,7 +478,7 @@ namespace ClientInstall
             try
             {
                 //Elimino il file se esiste
-                string pathFileRemoting = this.GetPath() + "\\Remoting.config";
+                string pathFileRemoting = Path.Combine(this.GetPath(), "Remoting.config");
 
                 if (File.Exists(pathFileRemoting))
                 {
@@ -515,7 +515,7 @@ namespace ClientInstall
         /// </summary>
         private void CreaFileConfigurazione()
         {
-            string pathFileRemoting = this.GetPath() + "\\Remoting.config";
+            string pathFileRemoting = Path.Combine(this.GetPath(), "Remoting.config");
             FileStream fs = File.Create(pathFileRemoting);
             string cnt = "<Canali>\r\n</Canali>";
             fs.Write(Encoding.Default.GetBytes(cnt), 0, cnt.Length);
@@ -527,7 +527,7 @@ namespace ClientInstall
             bool result = true;
             try
             {
-                string startPath = Path.Combine(GetPath(), "start.exe.config");
+                string startPath = Path.Combine(GetPath(), "Start.exe.config");
                 if (File.Exists(startPath))
                 {
                     XmlDocument doc = new XmlDocument();
@@ -585,7 +585,7 @@ namespace ClientInstall
 
                 if (!string.IsNullOrEmpty(attivaLoginBio) || !string.IsNullOrEmpty(attivaLoginTessera) )
                 {
-                    startPath = Path.Combine(GetPath(), "remoting.config");
+                    startPath = Path.Combine(GetPath(), "Remoting.config");
                     if (File.Exists(startPath))
                     {
                         XmlDocument doc = new XmlDocument();

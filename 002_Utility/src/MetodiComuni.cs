@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Collections;
 using System.IO;
-using C1.Win.C1FlexGrid;
 using System.Media;
 
 

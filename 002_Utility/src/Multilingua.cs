@@ -26,10 +26,10 @@ namespace Utility
         private static Dictionary<string, ResourceManager> mDictionaryResourceManager = new Dictionary<string, ResourceManager>();
 
         public static Lingua linguaDefault;
-        public static readonly Lingua linguaPrimaria = Lingua.italiano;
+        public static readonly Lingua linguaPrimaria = Lingua.ITALIANO;
 
         public static string linguaDefaultString;
-        public static readonly string linguaPrimariaString = Lingua.italiano.ToString();
+        public static readonly string linguaPrimariaString = Lingua.ITALIANO.ToString();
 
         [DllImport("mscoree.dll", CharSet = CharSet.Unicode)]
         private static extern bool StrongNameSignatureVerificationEx(string wszFilePath, bool fForceVerification, ref bool pfWasVerified);

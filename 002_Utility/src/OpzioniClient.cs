@@ -158,7 +158,7 @@ namespace Utility
             // file while it is being read.
             lock (this)
             {
-                string fileName = System.Windows.Forms.Application.StartupPath + "\\" + OpzioniClient.NomeFileSettings;
+                string fileName = Path.Combine(System.Windows.Forms.Application.StartupPath, OpzioniClient.NomeFileSettings);
 
                 bool creaNuovoFile = true;
                 if (File.Exists(fileName))
@@ -1200,7 +1200,7 @@ namespace Utility
             // overlap.
             lock (this)
             {
-                String fileName = System.Windows.Forms.Application.StartupPath + "\\" + OpzioniClient.NomeFileSettings;
+                String fileName = Path.Combine(System.Windows.Forms.Application.StartupPath, OpzioniClient.NomeFileSettings);
 
                 XmlDocument documento = new XmlDocument();
                 // Editing the loaded document keeps nodes this class does not know about.
