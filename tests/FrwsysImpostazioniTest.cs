@@ -57,7 +57,7 @@ namespace Tests
         [Fact]
         public void CredenzialiProtetteDiProxyEDatabase()
         {
-            string permessi = Utility.CryInfo.Cripta("utente" + Utility.SeparatoreCryInfo + "segreta");
+            string permessi = frwsys.Utility.CryInfo.Cripta("utente" + frwsys.Utility.SeparatoreCryInfo + "segreta");
             Assert.DoesNotContain("segreta", permessi);
             ConFile(f => f.Replace("<ConnessioneDB nome=\"locale\">",
                     "<ConnessioneDB nome=\"locale\"><SqlServer server=\"srv\" database=\"db\" commandTimeout=\"30\" connectionTimeout=\"15\" /></ConnessioneDB><ConnessioneDB nome=\"sql\" permessi=\"" + permessi + "\">")
