@@ -16,7 +16,7 @@ namespace Start
 
 		protected void Inizializza()
 		{
-			string appPath = Application.StartupPath + @"\SfondoStart.jpg";
+			string appPath = Path.Combine(Application.StartupPath, "SfondoStart.jpg");
 			if ( File.Exists(appPath) )
 			{
 				Image img = Image.FromFile(appPath);

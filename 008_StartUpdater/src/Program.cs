@@ -39,7 +39,7 @@ namespace StartUpdater
                 Thread.Sleep(1000);
                 {
                     System.Diagnostics.Process process = new System.Diagnostics.Process();
-                    process.StartInfo.FileName = string.Format("{0}\\{1}", path, "Start.exe");
+                    process.StartInfo.FileName = Path.Combine(path, "Start.exe");
                     process.StartInfo.WorkingDirectory = path;
                     process.Start();
                 }

@@ -66,7 +66,7 @@ namespace Start.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Aggiornamento %s.
+        ///   Looks up a localized string similar to Aggiornamento {0}.
         /// </summary>
         internal static string AggiornamentoSF {
             get {
