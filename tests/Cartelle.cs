@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 
 namespace Tests
@@ -25,6 +26,31 @@ namespace Tests
             int porta = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return porta;
+        }
+    }
+}
+
+namespace Tests
+{
+    static class Programmi
+    {
+        /// <summary>Il programma con le librerie della cartella dei test.</summary>
+        public static void Copia(string cartella, string programma)
+        {
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+                if (file.EndsWith(".dll") || Path.GetFileName(file).StartsWith(programma))
+                    File.Copy(file, Path.Combine(cartella, Path.GetFileName(file)), true);
+        }
+
+        /// <summary>ServerHost nella cartella, sulla porta data; ritorna quando e' in ascolto.</summary>
+        public static Process AvviaHost(string cartella, int porta)
+        {
+            Copia(cartella, "ServerHost.exe");
+            File.WriteAllText(Path.Combine(cartella, "ParametriConfigurazione.xml"),
+                File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ParametriConfigurazione.xml")).Replace("porta=\"7600\"", "porta=\"" + porta + "\""));
+            Process host = Process.Start(new ProcessStartInfo(Path.Combine(cartella, "ServerHost.exe")) { UseShellExecute = false, WorkingDirectory = cartella, RedirectStandardOutput = true });
+            host.StandardOutput.ReadLine();
+            return host;
         }
     }
 }

@@ -20,9 +20,6 @@ namespace Tests
 
         public StartTest()
         {
-            Copia(mServer, "ServerHost.exe");
-            File.WriteAllText(Path.Combine(mServer, "ParametriConfigurazione.xml"),
-                File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ParametriConfigurazione.xml")).Replace("porta=\"7600\"", "porta=\"" + mPorta + "\""));
             Directory.CreateDirectory(Path.Combine(mServer, "Client", "sub"));
             Directory.CreateDirectory(Path.Combine(mServer, "ClientStart"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Start.exe"), Path.Combine(mServer, "ClientStart", "Start.exe"));
@@ -31,8 +28,8 @@ namespace Tests
             Compila(Path.Combine(mServer, "Client", "Corrente.dll"), "1.0.0.0", "class C {}");
             Compila(Path.Combine(mClient, "Corrente.dll"), "1.0.0.0", "class C { void Locale() {} }");
 
-            Copia(mClient, "Start.exe");
-            Copia(mClient, "StartUpdater.exe");
+            Programmi.Copia(mClient, "Start.exe");
+            Programmi.Copia(mClient, "StartUpdater.exe");
             File.WriteAllText(Path.Combine(mClient, "Remoting.config"),
                 "<Canali>\r\n<Canale nome=\"Negozio\" ordine=\"0\" url=\"gtcp://127.0.0.1:" + mPorta + "/BrokerFacade\" />\r\n</Canali>");
         }
@@ -95,8 +92,7 @@ namespace Tests
 
         private void AvviaHost()
         {
-            mHost = Process.Start(new ProcessStartInfo(Path.Combine(mServer, "ServerHost.exe")) { UseShellExecute = false, WorkingDirectory = mServer, RedirectStandardOutput = true });
-            mHost.StandardOutput.ReadLine();
+            mHost = Programmi.AvviaHost(mServer, mPorta);
         }
 
         private Process Avvia()
@@ -117,14 +113,6 @@ namespace Tests
             string trovate = xdotool.StandardOutput.ReadToEnd().Trim();
             xdotool.WaitForExit();
             return trovate.Length > 0;
-        }
-
-        /// <summary>Il programma con le librerie della cartella dei test.</summary>
-        private static void Copia(string cartella, string programma)
-        {
-            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
-                if (file.EndsWith(".dll") || Path.GetFileName(file).StartsWith(programma))
-                    File.Copy(file, Path.Combine(cartella, Path.GetFileName(file)), true);
         }
 
         private static void Compila(string file, string versione, string codice)

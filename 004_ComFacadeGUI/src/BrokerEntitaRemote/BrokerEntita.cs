@@ -38,8 +38,9 @@ namespace BrokerEntitaRemote
             String urlServizio = parDatiConnessione.Canale + "://" + parDatiConnessione.Indirizzo + ":" + parDatiConnessione.Porta + "/BrokerFacade";
 
             // The client channel has to be configured before the facade is created, so that the
-            // new BrokerFacade proxy resolves to this URL.
-            UtilityComFacGui.ConfiguraCanaleClient(urlServizio, false);
+            // new BrokerFacade proxy resolves to this URL; it is configured once per process.
+            if (System.Runtime.Remoting.RemotingConfiguration.IsWellKnownClientType(typeof(BrokerFacade)) == null)
+                UtilityComFacGui.ConfiguraCanaleClient(urlServizio, false);
 
             mBrokerFacade = new BrokerFacade();
 

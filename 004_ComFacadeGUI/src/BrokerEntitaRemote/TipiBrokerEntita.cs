@@ -27,6 +27,8 @@ namespace BrokerEntitaRemote
 	[Serializable]
 	public class RichiestaLista
 	{
+		/// <summary>Nome dell'entita' da elencare.</summary>
+		public string Entita;
 	}
 
 	/// <summary>
