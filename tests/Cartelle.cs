@@ -52,5 +52,20 @@ namespace Tests
             host.StandardOutput.ReadLine();
             return host;
         }
+
+        /// <summary>
+        /// Il servizio PreDesk nella cartella, sulla porta data, con gli utenti di Utenti.xml che accedono al server
+        /// su portaServer; ritorna quando e' in ascolto.
+        /// </summary>
+        public static Process AvviaPreDesk(string cartella, int porta, int portaServer)
+        {
+            Copia(cartella, "PreDesk.exe");
+            File.WriteAllText(Path.Combine(cartella, "Utenti.xml"),
+                File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Utenti.xml")).Replace("PortaPubb=\"7600\"", "PortaPubb=\"" + portaServer + "\""));
+            Directory.CreateDirectory(Path.Combine(cartella, "Repository"));
+            Process servizio = Process.Start(new ProcessStartInfo(Path.Combine(cartella, "PreDesk.exe"), porta.ToString()) { UseShellExecute = false, WorkingDirectory = cartella, RedirectStandardOutput = true });
+            servizio.StandardOutput.ReadLine();
+            return servizio;
+        }
     }
 }

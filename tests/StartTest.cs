@@ -73,12 +73,36 @@ namespace Tests
             Assert.False(File.Exists(Path.Combine(mClient, "Applicazione.exe")));
         }
 
+        [Fact]
+        public void ConCanaleLiveAccedeDalPreDeskEAggiornaDalServerIndicato()
+        {
+            int portaPreDesk = Porte.Libera();
+            Process servizio = Programmi.AvviaPreDesk(Cartelle.Nuova(), portaPreDesk, mPorta);
+            try
+            {
+                AvviaHost();
+                // l'url gtcp del canale non porta a nessun server: vale quello indicato dal PreDesk
+                File.WriteAllText(Path.Combine(mClient, "Remoting.config"), "<Canali>\r\n<Canale nome=\"Live\" ordine=\"0\" url=\"gtcp://127.0.0.1:1/BrokerFacade\" server=\"http://127.0.0.1:"
+                    + portaPreDesk + "\" live=\"true\" dominio=\"negozio\" />\r\n</Canali>");
+                string config = Path.Combine(mClient, "Start.exe.config");
+                File.WriteAllText(config, File.ReadAllText(config).Replace("\"UserName\" value=\"\"", "\"UserName\" value=\"mario\"").Replace("\"Password\" value=\"\"", "\"Password\" value=\"segreta\""));
+
+                // dopo l'aggiornamento il client live chiede il repository al server, che qui non ha DNS: errore
+                Assert.True(Errore("Errore aggiornamento"));
+                Assert.Equal(File.ReadAllBytes(Path.Combine(mServer, "Client", "sub", "Libreria.dll")), File.ReadAllBytes(Path.Combine(mClient, "sub", "Libreria.dll")));
+            }
+            finally
+            {
+                servizio.Kill();
+            }
+        }
+
         private bool Errore(string testo)
         {
             Process start = Avvia();
             try
             {
-                for (int i = 0; i < 100; i++)
+                for (Stopwatch attesa = Stopwatch.StartNew(); attesa.Elapsed.TotalSeconds < 30; Thread.Sleep(100))
                     if (Finestra(testo))
                         return true;
                 return false;

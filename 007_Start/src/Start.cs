@@ -69,14 +69,18 @@ namespace Start
             AttendiForm();
             try
             {
+                string utente = ConfigurationManager.AppSettings["UserName"];
+                string password = ConfigurationManager.AppSettings["Password"];
+                // canale live: il servizio PreDesk indica il server dell'installazione
+                string url = canale.Live ? PreDeskUtil.GetUrlLive(canale.Server, canale.Dominio, utente, password).Url : canale.Url;
+
                 // il gestore delle versioni è pubblicato sulla porta del canale remoto + 1
-                Uri uri = new Uri(canale.Url);
+                Uri uri = new Uri(url);
                 ChannelServices.RegisterChannel(new TcpChannel(), false);
                 IGestoreVersioni gv = (IGestoreVersioni)Activator.GetObject(typeof(IGestoreVersioni),
                     string.Format("tcp://{0}:{1}/GestoreVersioni", uri.Host, uri.Port + 1));
                 Version versione = Assembly.GetExecutingAssembly().GetName().Version;
-                byte[] login = UtilityStarter.CriptaMessaggio(gv.GetChiavePubblica(),
-                    ConfigurationManager.AppSettings["UserName"] + "1%&6ym!-" + ConfigurationManager.AppSettings["Password"]);
+                byte[] login = UtilityStarter.CriptaMessaggio(gv.GetChiavePubblica(), utente + "1%&6ym!-" + password);
 
                 // i file di Start sono sostituiti da StartUpdater, che poi riavvia Start
                 ArrayList fileStart = FileDaAggiornare(gv.GetVersioniClientStart(versione), cartella);
@@ -96,6 +100,14 @@ namespace Start
                     AttendiForm();
                     Scompatta(gv.GetAssemblyClient(login, fileClient), cartella, fileClient, string.Empty);
                     FormScaricamento.Chiudi();
+                }
+
+                // client live: Applicazione.exe dal repository se la sua versione è un'altra
+                if (canale.Live)
+                {
+                    Hashtable parametri = UtilityLive.GetParametriLive(gv);
+                    if (!Equals(parametri["Applicazione.exe"], Convert.ToString(VersioneFile(Path.Combine(cartella, "Applicazione.exe")))))
+                        UtilityLive.GetFileRepository("ftp://" + parametri["ftp"], "Applicazione.exe", cartella);
                 }
             }
             catch (Exception e)
@@ -141,6 +153,9 @@ namespace Start
                     CanaleRemoto canale = new CanaleRemoto();
                     canale.Nome = elemento.GetAttribute(CanaleRemoto.Attributi.NOME);
                     canale.Url = elemento.GetAttribute(CanaleRemoto.Attributi.URL);
+                    canale.Server = elemento.GetAttribute(CanaleRemoto.Attributi.SERVER);
+                    canale.Live = elemento.GetAttribute(CanaleRemoto.Attributi.LIVE) == "true";
+                    canale.Dominio = elemento.GetAttribute(CanaleRemoto.Attributi.DOMINIO);
                     canali.Add(int.Parse(elemento.GetAttribute("ordine")) * 1000 + canali.Count, canale);
                 }
             }

@@ -19,7 +19,7 @@ namespace Start.Configurazione
 			urlBase = GetIndirizzoServerFarm(url, dominio);
 			url = url + "/PredeskPBI.aspx?Servizio=QueryLogin&Versione=" + Versione + "&so=windows&Login=" + utente + "&Password=" + password + "&Dominio=" + dominio;
 			if (!url.StartsWith("https") && !url.StartsWith("http"))
-				url = "https" + url;
+				url = "https://" + url;
 			return GetUrlServer(url, dominio, utente, password);
 		}
 
@@ -91,8 +91,8 @@ namespace Start.Configurazione
 				string versione = "1.0";
 
 				urlToken = urlToken + "/PredeskPBI.aspx/?Servizio=CreaToken&Versione=" + versione + "&IDCliente=" + canaleRemoto.IDCliente + "&Login=" + utente + "&Password=" + password + "&IDUser=" + canaleRemoto.IDUser + "&IDInstallazione=" + canaleRemoto.IDInstallazione + "&szAzienda=&IDComando=0";
-				if (!url.StartsWith("https") && !url.StartsWith("http"))
-					urlToken = "https" + urlToken;
+				if (!urlToken.StartsWith("https") && !urlToken.StartsWith("http"))
+					urlToken = "https://" + urlToken;
 
 				string strResponse = GetResponseFromServer(urlToken);
 				XmlDocument docToken = new XmlDocument();
