@@ -181,9 +181,7 @@ namespace Start
             foreach (DictionaryEntry voce in versioni)
             {
                 string percorso = Path.Combine(cartella, (string)voce.Key);
-                if (!File.Exists(percorso))
-                    file.Add(voce.Key);
-                else if (voce.Value != null && !voce.Value.Equals(VersioneFile(percorso)))
+                if (!File.Exists(percorso) || (voce.Value != null && !voce.Value.Equals(VersioneFile(percorso))))
                     file.Add(voce.Key);
             }
             return file;

@@ -181,12 +181,12 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 			PropertyInfo proprieta = tipo.GetProperty(attributo);
 			Type tipoValore = proprieta == null ? typeof(string) : proprieta.PropertyType;
 			IComparable valore = (IComparable)Converti(Valore(record, attributo), tipoValore);
-			string operatore = filtro["OPERATORE"].InnerText;
+			Operatore operatore = (Operatore)Enum.Parse(typeof(Operatore), filtro["OPERATORE"].InnerText);
 
 			if (filtro["PRIMO-VALORE"] != null)
 				return valore != null && valore.CompareTo(Converti(filtro["PRIMO-VALORE"].InnerText, tipoValore)) >= 0
 					&& valore.CompareTo(Converti(filtro["SECONDO-VALORE"].InnerText, tipoValore)) <= 0;
-			if (operatore == Operatore.BETWEEN.ToString())
+			if (operatore == Operatore.BETWEEN)
 				// SelezioneData: lo stesso giorno
 				return valore != null && ((DateTime)valore).Date == ((DateTime)Converti(filtro["VALORE"].InnerText, typeof(DateTime))).Date;
 			if (filtro["VALORI"] != null)
@@ -194,11 +194,11 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 				bool presente = false;
 				foreach (XmlElement elemento in filtro["VALORI"].ChildNodes)
 					presente |= valore != null && valore.CompareTo(Converti(elemento.InnerText, tipoValore)) == 0;
-				return operatore == Operatore.NOTIN.ToString() ? !presente : presente;
+				return operatore == Operatore.NOTIN ? !presente : presente;
 			}
 
 			string testo = filtro["VALORE"].InnerText;
-			switch ((Operatore)Enum.Parse(typeof(Operatore), operatore))
+			switch (operatore)
 			{
 				case Operatore.IS: return valore == null;
 				case Operatore.ISNOT: return valore != null;
@@ -208,7 +208,7 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 			if (valore == null)
 				return false;
 			int confronto = valore.CompareTo(Converti(testo, tipoValore));
-			switch ((Operatore)Enum.Parse(typeof(Operatore), operatore))
+			switch (operatore)
 			{
 				case Operatore.maggiore: return confronto > 0;
 				case Operatore.maggioreUguale: return confronto >= 0;
@@ -285,21 +285,28 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 			return entita;
 		}
 
+		private static readonly Dictionary<string, Type> mTipi = new Dictionary<string, Type>();
+
 		/// <summary>
-		/// Classe EntitaBusiness.nome di un assembly accanto al programma.
+		/// Classe EntitaBusiness.nome di un assembly accanto al programma (cercata una volta per nome).
 		/// </summary>
 		private static Type TipoEntita(string nome)
 		{
-			foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+			lock (mTipi)
 			{
-				try
+				if (mTipi.ContainsKey(nome))
+					return mTipi[nome];
+				foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
 				{
-					Type tipo = Assembly.LoadFrom(file).GetType("EntitaBusiness." + nome);
-					if (tipo != null)
-						return tipo;
-				}
-				catch (BadImageFormatException)
-				{
+					try
+					{
+						Type tipo = Assembly.LoadFrom(file).GetType("EntitaBusiness." + nome);
+						if (tipo != null)
+							return mTipi[nome] = tipo;
+					}
+					catch (BadImageFormatException)
+					{
+					}
 				}
 			}
 			throw new ErroreInterno("Entita' non prevista: " + nome);
