@@ -42,10 +42,15 @@ namespace Tests
                     File.Copy(file, Path.Combine(cartella, Path.GetFileName(file)), true);
         }
 
-        /// <summary>ServerHost nella cartella, sulla porta data; ritorna quando e' in ascolto.</summary>
-        public static Process AvviaHost(string cartella, int porta)
+        /// <summary>
+        /// ServerHost nella cartella, sulla porta data, con il name server dato (o quelli della macchina); ritorna
+        /// quando e' in ascolto.
+        /// </summary>
+        public static Process AvviaHost(string cartella, int porta, string serverDns = "")
         {
             Copia(cartella, "ServerHost.exe");
+            string config = Path.Combine(cartella, "ServerHost.exe.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("\"ServerDns\" value=\"\"", "\"ServerDns\" value=\"" + serverDns + "\""));
             File.WriteAllText(Path.Combine(cartella, "ParametriConfigurazione.xml"),
                 File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ParametriConfigurazione.xml")).Replace("porta=\"7600\"", "porta=\"" + porta + "\""));
             Process host = Process.Start(new ProcessStartInfo(Path.Combine(cartella, "ServerHost.exe")) { UseShellExecute = false, WorkingDirectory = cartella, RedirectStandardOutput = true });

@@ -74,22 +74,35 @@ namespace Tests
         }
 
         [Fact]
-        public void ConCanaleLiveAccedeDalPreDeskEAggiornaDalServerIndicato()
+        public void ConCanaleLiveAccedeDalPreDeskAggiornaDalServerEScaricaApplicazioneDalRepository()
         {
             int portaPreDesk = Porte.Libera();
-            Process servizio = Programmi.AvviaPreDesk(Cartelle.Nuova(), portaPreDesk, mPorta);
+            string cartellaPreDesk = Cartelle.Nuova();
+            Process servizio = Programmi.AvviaPreDesk(cartellaPreDesk, portaPreDesk, mPorta);
             try
             {
-                AvviaHost();
+                // il server dichiara per il client live la versione 2.0.0.0, che sta solo nel repository
+                File.WriteAllText(Path.Combine(mServer, "VersioniClient.xml"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VersioniClient.xml")).Replace("Client=\"1.0.0.0\"", "Client=\"2.0.0.0\""));
+                mHost = Programmi.AvviaHost(mServer, mPorta, "127.0.0.1:" + portaPreDesk);
+                string repository = Path.Combine(cartellaPreDesk, "Repository", "Gestionale", "Client", "1.0");
+                Directory.CreateDirectory(repository);
+                Compila(Path.Combine(repository, "Applicazione.exe"), "2.0.0.0", "class P { static void Main() { System.IO.File.WriteAllText(\"avviato\", \"repository\"); } }");
                 // l'url gtcp del canale non porta a nessun server: vale quello indicato dal PreDesk
                 File.WriteAllText(Path.Combine(mClient, "Remoting.config"), "<Canali>\r\n<Canale nome=\"Live\" ordine=\"0\" url=\"gtcp://127.0.0.1:1/BrokerFacade\" server=\"http://127.0.0.1:"
                     + portaPreDesk + "\" live=\"true\" dominio=\"negozio\" />\r\n</Canali>");
                 string config = Path.Combine(mClient, "Start.exe.config");
                 File.WriteAllText(config, File.ReadAllText(config).Replace("\"UserName\" value=\"\"", "\"UserName\" value=\"mario\"").Replace("\"Password\" value=\"\"", "\"Password\" value=\"segreta\""));
 
-                // dopo l'aggiornamento il client live chiede il repository al server, che qui non ha DNS: errore
+                // senza record SRV del repository: errore, dopo l'aggiornamento dal server
+                File.WriteAllText(Path.Combine(cartellaPreDesk, "RecordSRV.txt"), "_http._tcp.altro.example 10 5 80 127.0.0.1\n");
                 Assert.True(Errore("Errore aggiornamento"));
                 Assert.Equal(File.ReadAllBytes(Path.Combine(mServer, "Client", "sub", "Libreria.dll")), File.ReadAllBytes(Path.Combine(mClient, "sub", "Libreria.dll")));
+
+                // con i record: l'FTP rifiuta, Applicazione.exe arriva via HTTP e parte
+                File.WriteAllText(Path.Combine(cartellaPreDesk, "RecordSRV.txt"), "_ftp._tcp.repo.example 10 5 " + portaPreDesk + " 127.0.0.1\n_http._tcp.repo.example 10 5 " + portaPreDesk + " 127.0.0.1\n");
+                Avvia().WaitForExit();
+                AttendiAvvio();
+                Assert.Equal("repository", File.ReadAllText(Path.Combine(mClient, "avviato")));
             }
             finally
             {

@@ -23,6 +23,7 @@ namespace Utility
 		private readonly ComboBox cmbCanale = new ComboBox { Name = "cmbCanale", DropDownStyle = ComboBoxStyle.DropDownList };
 		private readonly CheckBox chkLive = new CheckBox { Name = "chkLive" };
 		private readonly TextBox txtDominio = new TextBox { Name = "txtDominio" };
+		private readonly TextBox txtServer = new TextBox { Name = "txtServer" };
 		private readonly TextBox txtUtenteMxl = new TextBox { Name = "txtUtenteMxl" };
 		private readonly TextBox txtPasswordMxl = new TextBox { Name = "txtPasswordMxl", UseSystemPasswordChar = true };
 		private readonly TextBox txtAziendaMxl = new TextBox { Name = "txtAziendaMxl" };
@@ -32,7 +33,7 @@ namespace Utility
 
 		/// <param name="installazione">Aperta dall'installazione: Annulla interrompe l'installazione.</param>
 		/// <param name="visualizzaTuttiCanali">Si puo' scegliere il tipo di canale (altrimenti gtcp).</param>
-		/// <param name="visualizzaLive">Mostra gli attributi live (dominio).</param>
+		/// <param name="visualizzaLive">Mostra gli attributi live (dominio, server PreDesk).</param>
 		/// <param name="visualizzaMexal">Mostra le credenziali Mexal.</param>
 		public FormInstall(bool installazione, bool visualizzaTuttiCanali, bool visualizzaLive, bool visualizzaMexal)
 		{
@@ -41,11 +42,11 @@ namespace Utility
 			StartPosition = FormStartPosition.CenterScreen;
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = false;
-			ClientSize = new Size(520, 330);
+			ClientSize = new Size(520, 360);
 
 			cmbCanale.Items.AddRange(new object[] { "gtcp", "tcp", "http" });
 			cmbCanale.SelectedIndex = 0;
-			lstConnessioni.SetBounds(10, 10, 180, 270);
+			lstConnessioni.SetBounds(10, 10, 180, 300);
 			lstConnessioni.SelectedIndexChanged += (s, e) => MostraCanale();
 			Controls.Add(lstConnessioni);
 
@@ -56,6 +57,7 @@ namespace Utility
 			AggiungiCampo("Canale", cmbCanale, visualizzaTuttiCanali, ref y);
 			AggiungiCampo("Live", chkLive, visualizzaLive, ref y);
 			AggiungiCampo("Dominio", txtDominio, visualizzaLive, ref y);
+			AggiungiCampo("Server", txtServer, visualizzaLive, ref y);
 			AggiungiCampo("UtenteMexal", txtUtenteMxl, visualizzaMexal, ref y);
 			AggiungiCampo("PasswordMexal", txtPasswordMxl, visualizzaMexal, ref y);
 			AggiungiCampo("AziendaMexal", txtAziendaMxl, visualizzaMexal, ref y);
@@ -97,7 +99,7 @@ namespace Utility
 
 		private Button Bottone(string nome, string idTitolo, int x, EventHandler click)
 		{
-			Button bottone = new Button { Name = nome, Text = Multilingua.GetRisorsa(idTitolo), Location = new Point(x, 295), Size = new Size(80, 25) };
+			Button bottone = new Button { Name = nome, Text = Multilingua.GetRisorsa(idTitolo), Location = new Point(x, 325), Size = new Size(80, 25) };
 			bottone.Click += click;
 			Controls.Add(bottone);
 			return bottone;
@@ -145,6 +147,7 @@ namespace Utility
 			}
 			chkLive.Checked = canale.GetAttribute("live") == "true";
 			txtDominio.Text = canale.GetAttribute("dominio");
+			txtServer.Text = canale.GetAttribute("server");
 			txtUtenteMxl.Text = canale.GetAttribute("utenteMxl");
 			txtPasswordMxl.Text = canale.GetAttribute("passwordMxl");
 			txtAziendaMxl.Text = canale.GetAttribute("aziendaMxl");
@@ -178,6 +181,7 @@ namespace Utility
 			{
 				canale.SetAttribute("live", chkLive.Checked ? "true" : "false");
 				canale.SetAttribute("dominio", txtDominio.Text.Trim());
+				canale.SetAttribute("server", txtServer.Text.Trim());
 			}
 			if (txtUtenteMxl.Parent != null)
 			{

@@ -2,7 +2,7 @@
 // here. One HTTP server on 127.0.0.1 at the port given as argument: PredeskPBI.aspx answers QueryDominio,
 // QueryLogin and CreaToken from Utenti.xml in the working folder; any other path is a file of the folder
 // Repository. The repository has no FTP: an FTP client, which waits for the server to speak first, gets
-// "421" and the connection closes.
+// "421" and the connection closes. The DNS of the repository's SRV records answers on the same port (Dns.cs).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +20,7 @@ namespace PreDesk
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
             listener.Start();
+            new Thread(delegate () { Dns.Servi(int.Parse(args[0])); }) { IsBackground = true }.Start();
             mIndirizzo = "http://127.0.0.1:" + args[0];
             Console.WriteLine("PreDesk in ascolto sulla porta {0}", args[0]);
             while (true)

@@ -1,4 +1,6 @@
+using System.Configuration;
 using System.Linq;
+using System.Net;
 using DnsClient;
 using DnsClient.Protocol;
 
@@ -10,11 +12,19 @@ namespace frwsys
     public static class nDnsQuery
     {
         /// <summary>
+        /// Chiave appSettings del name server da interrogare ("host:porta"); senza, quelli della macchina.
+        /// </summary>
+        public const string chiaveServerDns = "ServerDns";
+
+        /// <summary>
         /// Primo record SRV del nome indicato come "host:porta" (per priorita'); stringa vuota se non ce ne sono.
         /// </summary>
         public static string GetSRVRecords(string nome)
         {
-            IDnsQueryResponse risposta = new LookupClient().Query(nome, QueryType.SRV);
+            string serverDns = ConfigurationManager.AppSettings[chiaveServerDns];
+            LookupClient client = string.IsNullOrEmpty(serverDns) ? new LookupClient()
+                : new LookupClient(new IPEndPoint(Dns.GetHostAddresses(serverDns.Split(':')[0])[0], int.Parse(serverDns.Split(':')[1])));
+            IDnsQueryResponse risposta = client.Query(nome, QueryType.SRV);
             SrvRecord record = risposta.Answers.SrvRecords().OrderBy(r => r.Priority).ThenByDescending(r => r.Weight).FirstOrDefault();
             return record == null ? string.Empty : record.Target.Value.TrimEnd('.') + ":" + record.Port;
         }
