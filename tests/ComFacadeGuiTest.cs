@@ -69,7 +69,9 @@ namespace Tests
                 Dictionary<string, string> voci = Scompatta(gestore.GetAssemblyClient(login, new ArrayList { "dati.txt", "sub/b.dll" }));
                 Assert.Equal("dati", voci["dati.txt"]);
                 Assert.True(voci.ContainsKey("sub/b.dll"));
-                Assert.Equal(new[] { "Start.exe" }, new List<string>(Scompatta(gestore.GetAssemblyClientStart(login)).Keys).ToArray());
+                // i file dello Start sono spediti con i nomi con cui sono elencati, sottocartelle comprese
+                Assert.Equal(new HashSet<string> { "Start.exe", "lingua/x.dll" }, new HashSet<string>(Scompatta(gestore.GetAssemblyClientStart(login)).Keys));
+                Assert.Equal(typeof(Assert).Assembly.GetName().Version, ImpostazioniApplicazione.VersioneClientAbilitato);
 
                 Exception fuori = Assert.Throws<Exception>(() => gestore.GetAssemblyClient(login, new ArrayList { "../fuori.txt" }));
                 Assert.Contains("file non presente", fuori.Message);
@@ -90,13 +92,14 @@ namespace Tests
             UtilityComFacGui.ConfiguraCanaleServer();
         }
 
-        /// <summary>Il client raggiunge BrokerFacade (gtcp) e GestoreVersioni (tcp, porta + 1).</summary>
-        public string[] Client(int porta)
+        /// <summary>Il client raggiunge BrokerFacade (canale tipo) e GestoreVersioni (tcp, porta + 1).</summary>
+        public string[] Client(int porta, string tipo)
         {
-            UtilityComFacGui.ConfiguraCanaleClient(string.Format("gtcp://127.0.0.1:{0}/BrokerFacade", porta), false);
+            UtilityComFacGui.ConfiguraCanaleClient(string.Format("{0}://127.0.0.1:{1}/BrokerFacade", tipo, porta), false);
             BrokerFacade broker = new BrokerFacade();
             System.Security.Cryptography.RSAParameters chiave = (System.Security.Cryptography.RSAParameters)broker.GetChiavePubblica();
-            ChannelServices.RegisterChannel(new TcpChannel(), false);
+            if (ChannelServices.GetChannel("tcp") == null)
+                ChannelServices.RegisterChannel(new TcpChannel(), false);
             IGestoreVersioni gestore = (IGestoreVersioni)Activator.GetObject(typeof(IGestoreVersioni), string.Format("tcp://127.0.0.1:{0}/GestoreVersioni", porta + 1));
             return new[] { System.Runtime.Remoting.RemotingServices.IsTransparentProxy(broker).ToString(), broker.Errore, Convert.ToBase64String(chiave.Modulus), gestore.GetMessaggioBenvenuto("ciao") };
         }
@@ -105,14 +108,16 @@ namespace Tests
     [Collection("Impostazioni")]
     public class RemotingTest
     {
-        [Fact]
-        public void ServerPubblicaBrokerFacadeEGestoreVersioni()
+        [Theory]
+        [InlineData("gtcp")]
+        [InlineData("tcp")]
+        public void ServerPubblicaBrokerFacadeEGestoreVersioni(string tipo)
         {
             string cartella = Cartelle.Nuova();
             int porta = Porte.Libera();
             string parametri = Path.Combine(cartella, "ParametriConfigurazione.xml");
             File.WriteAllText(parametri, File.ReadAllText(LettoreFileConfigurazione.PathFile)
-                .Replace("porta=\"7600\"", "porta=\"" + porta + "\"").Replace("path=\".\"", "path=\"" + cartella + "\""));
+                .Replace("porta=\"7600\"", "porta=\"" + porta + "\"").Replace("path=\".\"", "path=\"" + cartella + "\"").Replace("tipo=\"gtcp\"", "tipo=\"" + tipo + "\""));
             string config = Path.Combine(cartella, "server.config");
             File.WriteAllText(config, "<configuration><appSettings><add key=\"PathFileConfigurazione\" value=\"" + parametri + "\" /></appSettings></configuration>");
             AppDomain server = AppDomain.CreateDomain("server", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
@@ -120,7 +125,7 @@ namespace Tests
             try
             {
                 Nuovo(server).AvviaServer();
-                string[] risposte = Nuovo(client).Client(porta);
+                string[] risposte = Nuovo(client).Client(porta, tipo);
                 Assert.Equal("True", risposte[0]);
                 Assert.Equal(string.Empty, risposte[1]);
                 Assert.NotEmpty(risposte[2]);
@@ -162,6 +167,7 @@ namespace Tests
             RispostaInterfaccia risposta = Risposta(
                 new DatiElemento(CategoriaFacade.Documento, "F1", ProprietaFinestraDettaglioEntita.TITOLO, "Clienti"),
                 Campo(ProprietaCampo.VALORE, "Rossi"),
+                new DatiElemento(CategoriaFacade.Documento, "F1" + S + "R1" + S + "S1" + S + "C1", "Click", "Cerca", ComponenteOggetto.AzioneDefault),
                 new DatiElemento(CategoriaFacade.BarraStrumenti, "B1" + S + "Salva", "Testo", "Salva"));
 
             ComDocumento documento = (ComDocumento)risposta.FindOggetto("F1");
@@ -176,6 +182,9 @@ namespace Tests
             Assert.NotSame(documento, profonda.FindOggetto("F1"));
             Assert.Equal("Rossi", profonda.FindOggetto("F1" + S + "R1" + S + "S1" + S + "C1").Proprieta[ProprietaCampo.VALORE]);
             Assert.Empty(superficiale.FindOggetto("F1").OggettiInterni);
+            // un'azione aggiunta alla copia non compare nell'originale
+            ((ComControllo)profonda.FindOggetto("F1" + S + "R1" + S + "S1" + S + "C1")).Azioni["Invio"] = "Salva";
+            Assert.False(((ComControllo)risposta.FindOggetto("F1" + S + "R1" + S + "S1" + S + "C1")).Azioni.Contains("Invio"));
 
             risposta.CancellaOggetto("F1" + S + "R1" + S + "S1" + S + "C1");
             Assert.Throws<ErroreInterno>(() => risposta.FindOggetto("F1" + S + "R1" + S + "S1" + S + "C1"));
@@ -268,6 +277,13 @@ namespace Tests
 
             ValorePlanningADV nuovo = new ValorePlanningADV(giorno, giorno.AddDays(7), Appuntamenti());
             Assert.Same(nuovo, ValorePlanningADV.AggiornaValore(planning, nuovo));
+
+            // la colonna di un reparto che segue un altro reparto
+            ColonnaPlanningADV marco = new ColonnaPlanningADV("M", "Marco"), anna = new ColonnaPlanningADV("A", "Anna");
+            ColonnaPlanningADV parrucchieri = new ColonnaPlanningADV("P", "Parrucchieri"), estetica = new ColonnaPlanningADV("E", "Estetica");
+            parrucchieri.SottoAlbero.Add(marco);
+            estetica.SottoAlbero.Add(anna);
+            Assert.Same(anna, ValorePlanningADV.GetColonnaCustom(new List<ColonnaPlanningADV> { parrucchieri, estetica }, "Anna", 2));
         }
 
         [Fact]

@@ -24,6 +24,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ValoriSenzaNomeRifiutatiEAUTConNome()
+        {
+            // un valore che non ha bit in comune con nessun membro non ha nome
+            Assert.Throws<InvalidCastException>(() => ((TipoFile)8).ToNome());
+            Assert.Throws<InvalidCastException>(() => ((TipoSeparatoreSQL)4).ToTitoloScript());
+            Assert.Equal("AUT", TipoScheda.AUT.ToNome());
+            Assert.Equal("AUT", TipoGriglia.AUT.ToNome());
+            Assert.False(MetaFUIScheda.IsTipoSchedaBindabile("AUT"));
+            Assert.False(MetaFUIGriglia.IsTipoGrigliaBindabile("AUT"));
+            Assert.True(MetaFUIGriglia.IsTipoGrigliaBindabile("Detail"));
+        }
+
+        [Fact]
         public void LingueSigleECulture()
         {
             Assert.Equal("ita", Lingua.ITALIANO.GetSigla());
@@ -32,6 +45,9 @@ namespace Tests
             Assert.Equal("it", Lingua.ITALIANO.GetSiglaDueCaratteri());
             Assert.Equal("it-IT", Lingua.ITALIANO.GetCultura().Name);
             Assert.Equal("ITALIANO", LinguaNome.Nomi()[(int)Lingua.ITALIANO - 1]);
+            Assert.Equal("plndeu", Lingua.PLANTEDESCO.GetSigla());
+            Assert.Equal("RetailDeu", Lingua.RETAILTEDESCO.GetNomeInInglese());
+            Assert.Equal("App.Risorse.btydeu.resources", RegoleNomi.Multilingua.GetLogicalNameResxDaLingua("App.Risorse", Lingua.BEAUTYTEDESCO));
         }
 
         [Fact]
@@ -102,6 +118,8 @@ namespace Tests
 
             FileInfo fileData = new FileInfo(Path.Combine(cartella, "data.xml"));
             MetaDataEntita entitaData = MetaDataEntita.CreateMetaEntita("ClienteData", "App.ClienteData", "EntitaData", "Clienti", InizialeNomeFisico.minuscola, null);
+            Assert.Equal(0, entitaData.NumeroAttributiNonDiSistema);
+            Assert.DoesNotContain(entitaData.Attributo, a => a.nomeAttributo == null);
             Xml.ScriviMetadatiFramework(fileData, new MetaData { Entita = new[] { entitaData } });
             MetaData dataLetto = Xml.LeggiMetadatiFramework<MetaData>(fileData);
             Assert.Equal("oID", dataLetto.Entita[0].GetAttributo("OID").nomeFisico);

@@ -66,7 +66,7 @@ namespace frwsys
 
             foreach (var valore in ValoriConvertibili)
             {
-                if ((tipoArrotondamento | valore) != 0)
+                if ((tipoArrotondamento & valore) != 0)
                 {
                     vList.Push(valore);
                 }
@@ -411,7 +411,7 @@ namespace frwsys
 
             foreach (var valore in ValoriConvertibili)
             {
-                if ((operatoriOrdinamento | valore) != 0)
+                if ((operatoriOrdinamento & valore) != 0)
                 {
                     vList.Push(valore);
                 }
@@ -780,7 +780,7 @@ namespace frwsys
 
             foreach (var valore in ValoriConvertibili)
             {
-                if ((prefissoIDRisorse | valore) != 0)
+                if ((prefissoIDRisorse & valore) != 0)
                 {
                     vList.Push(valore);
                 }

@@ -9,8 +9,8 @@ namespace frwsys
 	{
 
 		/// <summary>
-		/// English names in enum order, with index i for value i + 1. The 34 entries cover values
-		/// 1..34.
+		/// English names in enum order, with index i for value i + 1. The 37 entries cover values
+		/// 1..37.
 		/// </summary>
 		private static readonly string[] linguaNomeInInglese = new string[] {
 			"Arabic"
@@ -47,6 +47,9 @@ namespace frwsys
 			, "RetailSpa"
 			, "BeautySpa"
 			, "PlanSpa"
+			, "RetailDeu"
+			, "BeautyDeu"
+			, "PlanDeu"
 		};
 
 		/// <summary>

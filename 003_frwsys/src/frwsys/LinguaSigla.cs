@@ -9,8 +9,8 @@ namespace frwsys
 	public static class LinguaSigla
 	{
 		/// <summary>
-		/// Codes are in enum order, and index i belongs to value i + 1. The table holds 34 codes,
-		/// so lookups by value need a value in 1..34.
+		/// Codes are in enum order, and index i belongs to value i + 1. The table holds 37 codes,
+		/// so lookups by value need a value in 1..37.
 		/// </summary>
 		private static readonly string[] linguaSigle = new string[] {
 			"ara"
@@ -47,6 +47,9 @@ namespace frwsys
 			, "rtlspa"
 			, "btyspa"
 			, "plnspa"
+			, "rtldeu"
+			, "btydeu"
+			, "plndeu"
 		};
 
 		/// <summary>

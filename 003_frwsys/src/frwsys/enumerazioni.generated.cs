@@ -68,7 +68,7 @@ namespace frwsys {
 			    // they are popped in reverse, with the last entry of the array first.
 			    System.Collections.Generic.Stack<TipoSeparatoreSQL> _valoriValidi = new System.Collections.Generic.Stack<TipoSeparatoreSQL>(4);
 				foreach(TipoSeparatoreSQL _valoreConvertibile in ValoriConvertibili)
-					if ((tipoSeparatoreSQL | _valoreConvertibile) != 0)
+					if ((tipoSeparatoreSQL & _valoreConvertibile) != 0)
 						_valoriValidi.Push(_valoreConvertibile);
 				
 				// This throws InvalidCastException and never returns null, so callers get an
@@ -359,7 +359,7 @@ namespace frwsys {
 				// This uses the MySQL array, which has no GO entry, so GO is never pushed as a
 				// candidate here.
 				foreach(TipoSeparatoreSQL _valoreConvertibile in ValoriConvertibili)
-					if ((tipoSeparatoreSQL | _valoreConvertibile) != 0)
+					if ((tipoSeparatoreSQL & _valoreConvertibile) != 0)
 						_valoriValidi.Push(_valoreConvertibile);
 				
 				if (_valoriValidi.Count == 0)
@@ -641,7 +641,7 @@ namespace frwsys {
 			    // the rest joined by "|".
 			    System.Collections.Generic.Stack<TipoFile> _valoriValidi = new System.Collections.Generic.Stack<TipoFile>(8);
 				foreach(TipoFile _valoreConvertibile in ValoriConvertibili)
-					if ((tipoFile | _valoreConvertibile) != 0)
+					if ((tipoFile & _valoreConvertibile) != 0)
 						_valoriValidi.Push(_valoreConvertibile);
 				
 				if (_valoriValidi.Count == 0)

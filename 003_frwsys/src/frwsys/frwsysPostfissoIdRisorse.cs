@@ -86,7 +86,7 @@ namespace frwsys
 
 				foreach (PostfissoIdRisorse valoreConvertibile in ValoriConvertibili)
 				{
-					if ((postfissoIdRisorse | valoreConvertibile) != 0)
+					if ((postfissoIdRisorse & valoreConvertibile) != 0)
 					{
 						stackValori.Push(valoreConvertibile);
 					}

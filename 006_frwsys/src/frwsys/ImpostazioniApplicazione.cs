@@ -897,7 +897,7 @@ namespace frwsys
                     }
                     // Only the assembly metadata is read, so the executable is not loaded into the
                     // current application domain.
-                    return System.Reflection.AssemblyName.GetAssemblyName(String.Format("{0}\\Applicazione.exe", CartellaClient)).Version;
+                    return System.Reflection.AssemblyName.GetAssemblyName(Path.Combine(CartellaClient, "Applicazione.exe")).Version;
                 }
                 catch (Exception e)
                 {
@@ -919,20 +919,20 @@ namespace frwsys
         /// </summary>
         public static string FileLog
         {
-            get { return CartellaInstallazione + "\\TraceServer.log"; }
+            get { return Path.Combine(CartellaInstallazione, "TraceServer.log"); }
         }
 
         /// <summary>
         /// Restituisce il path completo del file dll starter.
         /// </summary>
         public static string AssemblyStarter
-        { get { return CartellaBin + "\\starter.dll"; } }
+        { get { return Path.Combine(CartellaBin, "starter.dll"); } }
 
         /// <summary>
         /// Restituisce il path completo del file dll frwfui.
         /// </summary>
         public static string AssemblyFrwfui
-        { get {return CartellaBin + "\\frwfui.dll"; } }
+        { get {return Path.Combine(CartellaBin, "frwfui.dll"); } }
 
 
         /// <summary>
@@ -948,7 +948,7 @@ namespace frwsys
         /// Restituisce il path della cartella dei metadati dell'applicazione.
         /// </summary>
         public static string CartellaMetadati
-        { get { return mCartellaInstallazione + "\\MetaFrw"; } }
+        { get { return Path.Combine(mCartellaInstallazione, "MetaFrw"); } }
 
         /// <summary>
         /// Restituisce il numero massimo di utenti che possono accedere all'applicazione.

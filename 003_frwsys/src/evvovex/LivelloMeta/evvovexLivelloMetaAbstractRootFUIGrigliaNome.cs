@@ -63,20 +63,18 @@ namespace frwsys.LivelloMeta
             {
                 return toReturn;
             }
-            // This is reached only for a value outside the switch, and such a value is nonzero, so
-            // the test below holds for every entry of ValoriConvertibili. Capacity 1 matches that
-            // array's length.
+            // This is reached only for a value outside the switch; the entries whose bits the value
+            // holds are pushed. Capacity 1 matches that array's length.
             Stack<AbstractRootFUIGriglia> stack = new Stack<AbstractRootFUIGriglia>(1);
             foreach (AbstractRootFUIGriglia _v in ValoriConvertibili)
             {
-                // Example: (AbstractRootFUIGriglia)1 gives 1 | 0 = 1, so Griglia is pushed.
-                if ((abstractRootFUIGriglia | _v) != 0)
+                // Example: (AbstractRootFUIGriglia)1 gives 1 & 0 = 0, so Griglia is not pushed.
+                if ((abstractRootFUIGriglia & _v) != 0)
                 {
                     stack.Push(_v);
                 }
             }
-            // This can fire only if ValoriConvertibili holds no entries. It reports a value with
-            // no name mapping.
+            // A value that shares no bit with any entry has no name mapping.
             if (stack.Count == 0)
             {
                 throw new System.InvalidCastException("Tipo " + abstractRootFUIGriglia.ToString() + " non riconosciuto.");
@@ -107,8 +105,6 @@ namespace frwsys.LivelloMeta
                         toReturnBuilder.Append(result);
                     }
                 }
-                // Example: (AbstractRootFUIGriglia)1 yields "Griglia", which parses back to
-                // Griglia (0).
                 return toReturnBuilder.ToString();
             }
 

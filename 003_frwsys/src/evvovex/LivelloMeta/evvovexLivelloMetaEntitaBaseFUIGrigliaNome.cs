@@ -81,20 +81,18 @@ namespace frwsys.LivelloMeta
             {
                 return toReturn;
             }
-            // This is reached only for values outside 0 to 2, which are all nonzero, so every
-            // entry of ValoriConvertibili gets pushed. Capacity 3 matches that array's length.
+            // This is reached only for values outside 0 to 2; the entries whose bits the value holds
+            // are pushed. Capacity 3 matches that array's length.
             Stack<EntitaBaseFUIGriglia> stack = new Stack<EntitaBaseFUIGriglia>(3);
             foreach (EntitaBaseFUIGriglia _v in ValoriConvertibili)
             {
-                // Example: for (EntitaBaseFUIGriglia)3, the tests 3 | 0, 3 | 1 and 3 | 2 are all
-                // nonzero.
-                if ((entitaBaseFUIGriglia | _v) != 0)
+                // Example: for (EntitaBaseFUIGriglia)3, the tests 3 & 1 and 3 & 2 are nonzero.
+                if ((entitaBaseFUIGriglia & _v) != 0)
                 {
                     stack.Push(_v);
                 }
             }
-            // This can fire only if ValoriConvertibili holds no entries. It reports a value with
-            // no name mapping.
+            // A value that shares no bit with any entry has no name mapping.
             if (stack.Count == 0)
             {
                 throw new System.InvalidCastException("Tipo " + entitaBaseFUIGriglia.ToString() + " non riconosciuto.");
@@ -126,9 +124,8 @@ namespace frwsys.LivelloMeta
                     }
                 }
                 // Example: (EntitaBaseFUIGriglia)3 pops GrigliaAssociativa, then enumerates
-                // GrigliaDetail and GrigliaSemplice, giving
-                // "GrigliaAssociativa|GrigliaDetail|GrigliaSemplice". That text parses back to 2 |
-                // 1 | 0 = 3.
+                // GrigliaDetail, giving "GrigliaAssociativa|GrigliaDetail". That text parses back to
+                // 2 | 1 = 3.
                 return toReturnBuilder.ToString();
             }
 

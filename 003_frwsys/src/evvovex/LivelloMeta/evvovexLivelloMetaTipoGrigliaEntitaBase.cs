@@ -82,18 +82,18 @@ namespace frwsys.LivelloMeta
             {
                 return toReturn;
             }
-            // This is reached only for values outside 0 to 2, which are all nonzero, so every
-            // entry of ValoriConvertibili gets pushed. Capacity 3 matches that array's length.
+            // This is reached only for values outside 0 to 2; the entries whose bits the value holds
+            // are pushed. Capacity 3 matches that array's length.
             Stack<TipoGriglia> stack = new Stack<TipoGriglia>(3);
             foreach (TipoGriglia _v in ValoriConvertibili)
             {
-                // Example: for (TipoGriglia)3, the tests 3 | 0, 3 | 1 and 3 | 2 are all nonzero.
-                if ((tipoGriglia | _v) != 0)
+                // Example: for (TipoGriglia)3, the tests 3 & 1 and 3 & 2 are nonzero.
+                if ((tipoGriglia & _v) != 0)
                 {
                     stack.Push(_v);
                 }
             }
-            // This can fire only if ValoriConvertibili holds no entries.
+            // A value that shares no bit with any entry has no text.
             if (stack.Count == 0)
             {
                 throw new System.InvalidCastException("Tipo " + tipoGriglia.ToString() + " non riconosciuto.");
@@ -124,9 +124,8 @@ namespace frwsys.LivelloMeta
                         toReturnBuilder.Append(result);
                     }
                 }
-                // Example: (TipoGriglia)3 yields
-                // "GrigliaAssociativa|GrigliaDetail|GrigliaSemplice", which parses back to 2 | 1 |
-                // 0 = 3.
+                // Example: (TipoGriglia)3 yields "GrigliaAssociativa|GrigliaDetail", which parses back to
+                // 2 | 1 = 3.
                 return toReturnBuilder.ToString();
             }
 

@@ -18,7 +18,8 @@ namespace frwsys.LivelloMeta
         {
             TipoGriglia.Semplice,
             TipoGriglia.Detail,
-            TipoGriglia.Associativa
+            TipoGriglia.Associativa,
+            TipoGriglia.AUT
         };
 
         /// <summary>
@@ -28,7 +29,8 @@ namespace frwsys.LivelloMeta
         {
             "Semplice",
             "Detail",
-            "Associativa"
+            "Associativa",
+            "AUT"
         };
 
         /// <summary>
@@ -49,9 +51,15 @@ namespace frwsys.LivelloMeta
         /// </summary>
         public const string Associativa = "Associativa";
 
+        /// <summary>
+        /// Costante comprendente, relativamente ai valori di stringa corrispondenti ai valori dell'enumerazione TipoGriglia,
+        /// tutti i valori descrittivi relativi al singolo valore dell'enumerazione TipoGriglia.AUT
+        /// </summary>
+        public const string AUT = "AUT";
+
 
         /// <summary>
-        /// Maps each of the three declared members to its short name. Any other numeric value
+        /// Maps each of the four declared members to its short name. Any other numeric value
         /// returns null, which sends ToNome down its multi-value path.
         /// </summary>
         private static string mToNome(this TipoGriglia tipoGriglia)
@@ -61,6 +69,7 @@ namespace frwsys.LivelloMeta
                 case TipoGriglia.Semplice: return frwsysLivelloMetaTipoGrigliaNome.Semplice;
                 case TipoGriglia.Detail: return frwsysLivelloMetaTipoGrigliaNome.Detail;
                 case TipoGriglia.Associativa: return frwsysLivelloMetaTipoGrigliaNome.Associativa;
+                case TipoGriglia.AUT: return frwsysLivelloMetaTipoGrigliaNome.AUT;
                 default: return null;
             }
         }
@@ -74,24 +83,24 @@ namespace frwsys.LivelloMeta
         /// <returns>Stringa comprendente i vari valori Nome descrittivi associati a ogni singolo valore dell'enumerazione TipoGriglia separato eventualmente da verticali tanne (|) nel caso di valori additivi in enumerazione.</returns>
         public static string ToNome(this TipoGriglia tipoGriglia)
         {
-            // Fast path: Semplice (0), Detail (1) and Associativa (2) return here directly.
+            // Fast path: Semplice (0), Detail (1), Associativa (2) and AUT (3) return here directly.
             string toReturn = tipoGriglia.mToNome();
             if (toReturn != null)
             {
                 return toReturn;
             }
-            // This is reached only for values outside 0 to 2, which are all nonzero, so every
-            // entry of ValoriConvertibili gets pushed. Capacity 3 matches that array's length.
-            Stack<TipoGriglia> stack = new Stack<TipoGriglia>(3);
+            // This is reached only for values outside 0 to 3; the entries whose bits the value
+            // holds are pushed. Capacity 4 matches that array's length.
+            Stack<TipoGriglia> stack = new Stack<TipoGriglia>(4);
             foreach (TipoGriglia _v in ValoriConvertibili)
             {
-                // Example: for (TipoGriglia)5, the tests 5 | 0, 5 | 1 and 5 | 2 are all nonzero.
-                if ((tipoGriglia | _v) != 0)
+                // Example: for (TipoGriglia)5, only 5 & 1 and 5 & 3 are nonzero.
+                if ((tipoGriglia & _v) != 0)
                 {
                     stack.Push(_v);
                 }
             }
-            // This can fire only if ValoriConvertibili holds no entries.
+            // A value that shares no bit with any entry has no name.
             if (stack.Count == 0)
             {
                 throw new System.InvalidCastException("Tipo " + tipoGriglia.ToString() + " non riconosciuto.");
@@ -122,8 +131,7 @@ namespace frwsys.LivelloMeta
                         toReturnBuilder.Append(result);
                     }
                 }
-                // Example: (TipoGriglia)5 yields "Associativa|Detail|Semplice", which parses back
-                // to 2 | 1 | 0 = 3.
+                // Example: (TipoGriglia)5 yields "AUT|Detail", which parses back to 3 | 1 = 3.
                 return toReturnBuilder.ToString();
             }
 
@@ -154,6 +162,7 @@ namespace frwsys.LivelloMeta
             if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Semplice, stringComparison)) return TipoGriglia.Semplice;
             if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Detail, stringComparison)) return TipoGriglia.Detail;
             if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Associativa, stringComparison)) return TipoGriglia.Associativa;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.AUT, stringComparison)) return TipoGriglia.AUT;
             throw new System.InvalidCastException("il valore " + value + " non è un valore di Nome valido per l'enumerazione TipoGriglia.");
         }
 
@@ -168,6 +177,7 @@ namespace frwsys.LivelloMeta
             if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Semplice, stringComparison)) return true;
             if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Detail, stringComparison)) return true;
             if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.Associativa, stringComparison)) return true;
+            if (value.Equals(frwsysLivelloMetaTipoGrigliaNome.AUT, stringComparison)) return true;
             return false;
         }
 

@@ -42,7 +42,7 @@ namespace frwbo.LivelloMeta
 			Stack<EnumCardinalitaEntita> stack = new Stack<EnumCardinalitaEntita>(2);
 			foreach (EnumCardinalitaEntita valore in ValoriConvertibili)
 			{
-				if ((enumCardinalitaEntita | valore) != 0)
+				if ((enumCardinalitaEntita & valore) != 0)
 					stack.Push(valore);
 			}
 

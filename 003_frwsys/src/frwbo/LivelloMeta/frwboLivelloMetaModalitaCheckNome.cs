@@ -49,7 +49,7 @@ namespace frwbo.LivelloMeta
 			Stack<ModalitaCheck> stack = new Stack<ModalitaCheck>(3);
 			foreach (ModalitaCheck valore in ValoriConvertibili)
 			{
-				if ((modalitaCheck | valore) != 0)
+				if ((modalitaCheck & valore) != 0)
 					stack.Push(valore);
 			}
 

@@ -45,7 +45,7 @@ namespace frwbo.LivelloMeta
 			Stack<TipologiaEntita> stack = new Stack<TipologiaEntita>(3);
 			foreach (TipologiaEntita valore in ValoriConvertibili)
 			{
-				if ((tipologiaEntita | valore) != 0)
+				if ((tipologiaEntita & valore) != 0)
 					stack.Push(valore);
 			}
 

@@ -78,8 +78,9 @@ namespace frwsys.LivelloMeta {
 			return !string.IsNullOrEmpty(nome) && Nomi().Contains(nome);
 		}
 
+		/// <summary>Il nome e' quello dell'attributo sul Data (null per StatoEntita, che non ne ha).</summary>
 		public static bool Is(string nome, AttributoDiSistema attributo) {
-			return !string.IsNullOrEmpty(nome) && nome == GetNomeLogicoData(attributo);
+			return nome == GetNomeLogicoData(attributo);
 		}
 	}
 

@@ -74,7 +74,7 @@ namespace frwsys.LivelloMeta
             Stack<AbstractRootBO> _stackMatch = new Stack<AbstractRootBO>(3);
             foreach (var _valConv in ValoriConvertibili)
             {
-                if (((abstractRootBO | _valConv)) != 0)
+                if (((abstractRootBO & _valConv)) != 0)
                 {
                     _stackMatch.Push(_valConv);
                 }

@@ -69,7 +69,7 @@ namespace frwsys.LivelloMeta
             Stack<AbstractRootData> _stackMatch = new Stack<AbstractRootData>(1);
             foreach (var _valConv in ValoriConvertibili)
             {
-                if (((abstractRootData | _valConv)) != 0)
+                if (((abstractRootData & _valConv)) != 0)
                 {
                     _stackMatch.Push(_valConv);
                 }

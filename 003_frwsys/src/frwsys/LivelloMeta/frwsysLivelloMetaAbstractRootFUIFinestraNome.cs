@@ -46,7 +46,7 @@ namespace frwsys.LivelloMeta
             Stack<AbstractRootFUIFinestra> stackValoriSingoli = new Stack<AbstractRootFUIFinestra>(1);
             foreach (AbstractRootFUIFinestra valoriSingoloConvertibile in ValoriConvertibili)
             {
-                if ((abstractRootFUIFinestra | valoriSingoloConvertibile) != default(AbstractRootFUIFinestra))
+                if ((abstractRootFUIFinestra & valoriSingoloConvertibile) != default(AbstractRootFUIFinestra))
                 {
                     stackValoriSingoli.Push(valoriSingoloConvertibile);
                 }

@@ -56,7 +56,7 @@ namespace frwsys.LivelloMeta
 			Stack<AbstractRootFUIScheda> stkAbstractRootFUIScheda = new Stack<AbstractRootFUIScheda>(1);
 			foreach (AbstractRootFUIScheda abstractRootFUISchedaLoop in ValoriConvertibili)
 			{
-				if ((abstractRootFUIScheda | abstractRootFUISchedaLoop) != 0)
+				if ((abstractRootFUIScheda & abstractRootFUISchedaLoop) != 0)
 				{
 					stkAbstractRootFUIScheda.Push(abstractRootFUISchedaLoop);
 				}

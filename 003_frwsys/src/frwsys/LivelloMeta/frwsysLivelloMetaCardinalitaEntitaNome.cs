@@ -51,7 +51,7 @@ namespace frwsys.LivelloMeta
 			Stack<CardinalitaEntita> stack = new Stack<CardinalitaEntita>(2);
 			foreach (CardinalitaEntita valoreEnum in ValoriConvertibili)
 			{
-				if (0 != (cardinalitaEntita | valoreEnum))
+				if (0 != (cardinalitaEntita & valoreEnum))
 					stack.Push(valoreEnum);
 			}
 			if (stack.Count == 0)

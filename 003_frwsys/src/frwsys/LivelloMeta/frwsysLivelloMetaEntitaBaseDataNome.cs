@@ -62,7 +62,7 @@ namespace frwsys.LivelloMeta
             Stack<EntitaBaseData> _stackMatch = new Stack<EntitaBaseData>(1);
             foreach (var _valConv in ValoriConvertibili)
             {
-                if (((entitaBaseData | _valConv)) != 0)
+                if (((entitaBaseData & _valConv)) != 0)
                 {
                     _stackMatch.Push(_valConv);
                 }

@@ -74,7 +74,7 @@ namespace frwsys.LivelloMeta
             Stack<EntitaBaseFUIFinestra> stackValoriSingoli = new Stack<EntitaBaseFUIFinestra>(5);
             foreach (EntitaBaseFUIFinestra valoriSingoloConvertibile in ValoriConvertibili)
             {
-                if ((entitaBaseFUIFinestra | valoriSingoloConvertibile) != default(EntitaBaseFUIFinestra))
+                if ((entitaBaseFUIFinestra & valoriSingoloConvertibile) != default(EntitaBaseFUIFinestra))
                 {
                     stackValoriSingoli.Push(valoriSingoloConvertibile);
                 }

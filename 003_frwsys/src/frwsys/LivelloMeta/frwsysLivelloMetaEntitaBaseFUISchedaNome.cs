@@ -68,7 +68,7 @@ namespace frwsys.LivelloMeta
 			Stack<EntitaBaseFUIScheda> stkEntitaBaseFUIScheda = new Stack<EntitaBaseFUIScheda>(2);
 			foreach (EntitaBaseFUIScheda entitaBaseFUISchedaLoop in ValoriConvertibili)
 			{
-				if ((entitaBaseFUIScheda | entitaBaseFUISchedaLoop) != 0)
+				if ((entitaBaseFUIScheda & entitaBaseFUISchedaLoop) != 0)
 				{
 					stkEntitaBaseFUIScheda.Push(entitaBaseFUISchedaLoop);
 				}

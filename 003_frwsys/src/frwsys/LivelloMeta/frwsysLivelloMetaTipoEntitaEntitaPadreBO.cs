@@ -59,7 +59,7 @@ namespace frwsys.LivelloMeta
 			Stack<TipoEntita> stack = new Stack<TipoEntita>(3);
 			foreach (TipoEntita valoreEnum in ValoriConvertibili)
 			{
-				if (0 != (tipoEntita | valoreEnum))
+				if (0 != (tipoEntita & valoreEnum))
 					stack.Push(valoreEnum);
 			}
 			if (stack.Count == 0)

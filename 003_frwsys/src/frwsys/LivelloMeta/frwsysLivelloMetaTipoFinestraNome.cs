@@ -74,7 +74,7 @@ namespace frwsys.LivelloMeta
             Stack<TipoFinestra> stackValoriSingoli = new Stack<TipoFinestra>(5);
             foreach (TipoFinestra valoriSingoloConvertibile in ValoriConvertibili)
             {
-                if ((tipoFinestra | valoriSingoloConvertibile) != default(TipoFinestra))
+                if ((tipoFinestra & valoriSingoloConvertibile) != default(TipoFinestra))
                 {
                     stackValoriSingoli.Push(valoriSingoloConvertibile);
                 }

@@ -220,7 +220,7 @@ namespace frwsys.LivelloMeta
       Stack<TipoGUI2> facade = new Stack<TipoGUI2>(53);
       foreach (TipoGUI2 value in frwsysLivelloMetaTipoGUI2TitoloGriglia.ValoriConvertibili)
       {
-        if ((tipoGUI2 | value) != 0) facade.Push(value);
+        if ((tipoGUI2 & value) != 0) facade.Push(value);
       }
 
       // If no candidate was collected, the value cannot be described by any title and the

@@ -51,7 +51,7 @@ namespace frwsys.LivelloMeta
 			Stack<TipoGerarchia> stack = new Stack<TipoGerarchia>(2);
 			foreach (TipoGerarchia valoreEnum in ValoriConvertibili)
 			{
-				if (0 != (tipoGerarchia | valoreEnum))
+				if (0 != (tipoGerarchia & valoreEnum))
 					stack.Push(valoreEnum);
 			}
 			if (stack.Count == 0)

@@ -60,7 +60,7 @@ namespace frwsys.LivelloMeta
 			Stack<TipoScheda> stkTipoScheda = new Stack<TipoScheda>(2);
 			foreach (TipoScheda tipoSchedaLoop in ValoriConvertibili)
 			{
-				if ((tipoScheda | tipoSchedaLoop) != 0)
+				if ((tipoScheda & tipoSchedaLoop) != 0)
 				{
 					stkTipoScheda.Push(tipoSchedaLoop);
 				}

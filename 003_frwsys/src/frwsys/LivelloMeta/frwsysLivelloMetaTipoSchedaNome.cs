@@ -25,12 +25,16 @@ namespace frwsys.LivelloMeta
 		/// </summary>
 		public const String DettaglioEntita = "DettaglioEntita";
 		/// <summary>
+		/// Costante stringa corrispondente all'elemento di enumerazione TipoScheda.AUT.
+		/// </summary>
+		public const String AUT = "AUT";
+		/// <summary>
 		/// Estensione che ottiene il corrispondente nome univoco di elemento dell'enumerazione,
 		/// modificabile in generazione.
 		/// </summary>
 		private static String mToNome(TipoScheda tipoScheda)
 		{
-			// Only Semplice and DettaglioEntita return a name. Any other value returns null, which
+			// Only Semplice, DettaglioEntita and AUT return a name. Any other value returns null, which
 			// sends ToNome into its combined-value path.
 			switch (tipoScheda)
 			{
@@ -38,6 +42,8 @@ namespace frwsys.LivelloMeta
 					return Semplice;
 				case TipoScheda.DettaglioEntita:
 					return DettaglioEntita;
+				case TipoScheda.AUT:
+					return AUT;
 				default:
 					return null;
 			}
@@ -55,11 +61,11 @@ namespace frwsys.LivelloMeta
 				return s;
 			}
 			// Each ValoriConvertibili entry that passes the test below is pushed in array order,
-			// so popping yields DettaglioEntita before Semplice.
-			Stack<TipoScheda> stkTipoScheda = new Stack<TipoScheda>(2);
+			// so popping yields the later entries first.
+			Stack<TipoScheda> stkTipoScheda = new Stack<TipoScheda>(3);
 			foreach (TipoScheda tipoSchedaLoop in ValoriConvertibili)
 			{
-				if ((tipoScheda | tipoSchedaLoop) != 0)
+				if ((tipoScheda & tipoSchedaLoop) != 0)
 				{
 					stkTipoScheda.Push(tipoSchedaLoop);
 				}
@@ -122,6 +128,7 @@ namespace frwsys.LivelloMeta
 			}
 			if (String.Equals(value, Semplice, stringComparison)) return TipoScheda.Semplice;
 			if (String.Equals(value, DettaglioEntita, stringComparison)) return TipoScheda.DettaglioEntita;
+			if (String.Equals(value, AUT, stringComparison)) return TipoScheda.AUT;
 			throw new System.InvalidCastException("il valore " + value + " non è un valore di Nome valido per l'enumerazione TipoScheda.");
 		}
 		/// <summary>
@@ -138,6 +145,10 @@ namespace frwsys.LivelloMeta
 				return true;
 			}
 			if (String.Equals(value, DettaglioEntita, stringComparison))
+			{
+				return true;
+			}
+			if (String.Equals(value, AUT, stringComparison))
 			{
 				return true;
 			}
@@ -278,10 +289,10 @@ namespace frwsys.LivelloMeta
 		/// <summary>
 		/// Collezione contenente tutti i valori dell'enumerazione <see cref="TipoScheda" />.
 		/// </summary>
-		public static TipoScheda[] ValoriConvertibili = new TipoScheda[] { TipoScheda.Semplice, TipoScheda.DettaglioEntita };
+		public static TipoScheda[] ValoriConvertibili = new TipoScheda[] { TipoScheda.Semplice, TipoScheda.DettaglioEntita, TipoScheda.AUT };
 		/// <summary>
 		/// Collezione contenente tutti i nomi dell'enumerazione <see cref="TipoScheda" />.
 		/// </summary>
-		public static String[] Nome = new String[] { "Semplice", "DettaglioEntita" };
+		public static String[] Nome = new String[] { "Semplice", "DettaglioEntita", "AUT" };
 	}
 }

@@ -340,6 +340,7 @@ namespace ComFacadeGUI.FacadeComune
             properties = new Hashtable();
             int portaGestoreVersioni = ImpostazioniApplicazione.CanaleRemoto.porta + 1;
             properties["port"] = portaGestoreVersioni.ToString();
+            properties["name"] = "GestoreVersioni";
             BinaryServerFormatterSinkProvider binarySink2 = new BinaryServerFormatterSinkProvider();
             binarySink2.TypeFilterLevel = TypeFilterLevel.Full;
             BinaryClientFormatterSinkProvider clientSinkProvider2 = new BinaryClientFormatterSinkProvider();

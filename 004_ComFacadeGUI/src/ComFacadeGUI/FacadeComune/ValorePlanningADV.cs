@@ -675,14 +675,13 @@ namespace ComFacadeGUI.FacadeComune
                 }
                 else if (col.SottoAlbero.Count > 0 && livelloAttuale < livelloStop)
                 {
-                    livelloAttuale++;
                     if (camminoAlbero != string.Empty)
                         camminoAlbero = camminoAlbero + "(t%64&jh" + col.Testo;
                     else
                         camminoAlbero = col.Testo;
                     // The child call extends a copy of the path; it is written back to cammino
                     // only when the column is found below.
-                    colonna = GetColonnaCustom(col.SottoAlbero, nomeColonna, livelloStop, livelloAttuale, ref camminoAlbero);
+                    colonna = GetColonnaCustom(col.SottoAlbero, nomeColonna, livelloStop, livelloAttuale + 1, ref camminoAlbero);
                     if (colonna != null)
                     {
                         cammino = camminoAlbero;

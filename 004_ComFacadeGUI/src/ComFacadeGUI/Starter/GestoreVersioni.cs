@@ -403,14 +403,15 @@ namespace ComFacadeGUI.Starter
                 
                 Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClientStart 1");
 
-                string[] files = Directory.GetFiles(cartellaClientStart);
+                // i file elencati da GetVersioniClientStart, sottocartelle comprese, con il nome relativo
+                ICollection files = this.GetVersioniClientStart(null).Keys;
 
                 Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClientStart 2");
 
                 foreach (string file in files)
                 {
                     //creo il path calcolato
-                    string a = file;
+                    string a = Path.Combine(cartellaClientStart, file);
                     //se il file non è presente sollevo un eccezzione
                     if (!File.Exists(a))
                         throw new Exception("AutoUpdate client start: il client ha richiesto un file non presente");
@@ -426,7 +427,7 @@ namespace ComFacadeGUI.Starter
 
                     Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClientStart 4");
 
-                    ZipEntry ent = new ZipEntry(Path.GetFileName(file));
+                    ZipEntry ent = new ZipEntry(file);
                     zipOut.PutNextEntry(ent);
                     
                     Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClientStart 5");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Reflection;
 using frwsys;
 
 namespace ComFacadeGUI.FacadeComune.Protocollo
@@ -122,13 +123,17 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 		}
 
 		/// <summary>
-		/// Copia dell'oggetto con le sue proprieta'; gli oggetti interni sono clonati solo se
-		/// propagaOggettiInterni, altrimenti la copia non ne ha.
+		/// Copia dell'oggetto con le sue tabelle (proprieta', azioni delle sottoclassi), nessuna condivisa
+		/// con l'originale; gli oggetti interni sono clonati solo se propagaOggettiInterni, altrimenti la
+		/// copia non ne ha.
 		/// </summary>
 		public virtual Oggetto Clone(bool propagaOggettiInterni)
 		{
 			Oggetto copia = (Oggetto)MemberwiseClone();
-			copia.proprieta = proprieta == null ? null : Copia(proprieta);
+			for (Type tipo = GetType(); tipo != typeof(object); tipo = tipo.BaseType)
+				foreach (FieldInfo campo in tipo.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (campo.FieldType == typeof(HybridDictionary))
+						campo.SetValue(copia, Copia((IDictionary)campo.GetValue(this)));
 			if (oggettiInterni != null)
 			{
 				copia.oggettiInterni = new HybridDictionary();
