@@ -171,6 +171,10 @@ namespace Tests
                 broker.Leggi("Articolo", new ISelezione[] { new Selezione { NomeAttributo = "Codice", Operatore = Operatore.uguale, Valore = "NESSUNO" } }, out entita, out lista);
                 Assert.Null(entita);
                 Assert.Null(lista);
+
+                // un'entita' che il server non conosce: il suo messaggio arriva al client
+                Exception errore = Assert.ThrowsAny<Exception>(() => broker.Leggi("Sconosciuta", new ISelezione[0], out entita, out lista));
+                Assert.Contains("Entita' non prevista: Sconosciuta", errore.ToString());
             });
         }
 

@@ -84,10 +84,12 @@ namespace Tests
         {
             using (Dispositivi.StampanteEpson dispositivo = new Dispositivi.StampanteEpson())
             {
-                Manager().Stampa(Conto(Epson(dispositivo), 20m, 1m, new object[] { "Shampoo", 2, 5m }, new object[] { "Balsamo", 1, 9m }));
+                // 19,55 con uno sconto di 1,55 pagato al netto: lo scontrino si chiude
+                Manager().Stampa(Conto(Epson(dispositivo), 18m, 1.55m, new object[] { "Shampoo", 2, 5m }, new object[] { "Balsamo", 1, 9.55m }));
                 Assert.Equal(1, dispositivo.NumeroScontrino);
                 Assert.Contains(dispositivo.Comandi, c => c.StartsWith("1080") && c.Contains("0002000000000500"));
-                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("1084") && c.Contains("000002000"));
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("1083") && c.Contains("000000155"));
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("1084") && c.Contains("000001800"));
             }
         }
 
@@ -128,10 +130,11 @@ namespace Tests
                 impostazioni.TipoConnessioneStampante = ImpostazioniStampante.TipoConnessione.Ethernet;
                 impostazioni.IndirizzoIP = "127.0.0.1";
                 impostazioni.PortaEth = dispositivo.Porta;
-                Manager().Stampa(Conto(impostazioni, 20m, 0m, new object[] { "Shampoo", 2, 5m }));
+                Manager().Stampa(Conto(impostazioni, 18m, 1.55m, new object[] { "Shampoo", 1, 19.55m }));
                 Assert.Equal(1, dispositivo.NumeroScontrino);
-                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3101") && c.EndsWith("000001000"));
-                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3004") && c.EndsWith("000002000"));
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3101") && c.EndsWith("000001955"));
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3001") && c.EndsWith("000000155"));
+                Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3004") && c.EndsWith("000001800"));
             }
         }
 

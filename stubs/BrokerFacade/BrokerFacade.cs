@@ -125,7 +125,7 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 						}
 						break;
 					default:
-						throw new ErroreInterno("Servizio non previsto: " + doc.DocumentElement["Servizio"].InnerText);
+						throw new ErroreServizioBrokerFacade("Servizio non previsto: " + doc.DocumentElement["Servizio"].InnerText);
 				}
 			}
 			return risposta.OuterXml;
@@ -216,7 +216,7 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 				case Operatore.minoreUguale: return confronto <= 0;
 				case Operatore.uguale: return confronto == 0;
 				case Operatore.diverso: return confronto != 0;
-				default: throw new ErroreInterno("Operatore non previsto: " + operatore);
+				default: throw new ErroreServizioBrokerFacade("Operatore non previsto: " + operatore);
 			}
 		}
 
@@ -309,7 +309,7 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 					}
 				}
 			}
-			throw new ErroreInterno("Entita' non prevista: " + nome);
+			throw new ErroreServizioBrokerFacade("Entita' non prevista: " + nome);
 		}
 	}
 }

@@ -1,8 +1,9 @@
 // Stand-in for a Custom fiscal printer in Ethernet mode (a device these machines lack): frames as the
 // Epson one with '0' as marker; the reply data follow the echoed command and an error is a reply whose
-// positions 7 and 8 hold the code. It keeps the receipt: sale lines (3101) add to the total, payments
-// (3004/3005) to the paid amount, and closing (3011) prints the receipt when the paid amount covers
-// the total, or answers error 10.
+// positions 7 and 8 hold the code. It keeps the receipt: sale lines (3101, 5th character 1) add to the
+// total, discounts (3101 on a line, 3001 on the subtotal; 5th character 3) take from it and surcharges
+// (5th character 2) add, payments (3004/3005) go to the paid amount, and closing (3011) prints the
+// receipt when the paid amount covers the total, or answers error 10.
 namespace Dispositivi
 {
     public class StampanteCustom : StampanteFiscaleStx
@@ -33,13 +34,15 @@ namespace Dispositivi
                     // posizioni 18-21: numero dell'ultimo scontrino
                     return "0000000000" + NumeroScontrino.ToString("0000") + "0000000000000";
                 case "3101":
-                    if (StatoCorrente == Stato.NonFiscale)
+                case "3001":
+                    if (StatoCorrente == Stato.NonFiscale || codice == "3001" && StatoCorrente != Stato.ScontrinoFiscale)
                     {
                         errore = 10;
                         break;
                     }
                     StatoCorrente = Stato.ScontrinoFiscale;
-                    Totale += long.Parse(comando.Substring(comando.Length - 9));
+                    long importo = long.Parse(comando.Substring(comando.Length - 9));
+                    Totale += comando[4] == '3' ? -importo : importo;
                     break;
                 case "3004":
                 case "3005":

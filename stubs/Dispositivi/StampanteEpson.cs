@@ -146,6 +146,25 @@ namespace Dispositivi
                     StatoCorrente = Stato.ScontrinoFiscale;
                     Totale -= long.Parse(parametri.Substring(25, 7)) * long.Parse(parametri.Substring(32, 9)) / 1000;
                     break;
+                case "1083":
+                    if (StatoCorrente != Stato.ScontrinoFiscale)
+                    {
+                        errore = 10;
+                        break;
+                    }
+                    // descrizione (25), importo in centesimi (9), operazione: 0 e 2 sconto (riga, subtotale), 3 e 7 maggiorazione
+                    long modifica = long.Parse(parametri.Substring(25, 9));
+                    Totale += parametri[34] == '0' || parametri[34] == '2' ? -modifica : modifica;
+                    break;
+                case "1028":
+                    // annullo dello scontrino in corso
+                    if (StatoCorrente == Stato.ScontrinoFiscale)
+                    {
+                        StatoCorrente = Stato.Libera;
+                        Totale = 0;
+                        Pagato = 0;
+                    }
+                    break;
                 case "1084":
                     if (StatoCorrente != Stato.ScontrinoFiscale)
                     {
