@@ -17,13 +17,19 @@ namespace Tests
             return new PrinterManager(AppDomain.CurrentDomain.BaseDirectory, false, Lingua.ITALIANO);
         }
 
-        private static ImpostazioniStampante Epson(Dispositivi.StampanteEpson dispositivo)
+        /// <summary>Stampante fiscale in Ethernet verso il dispositivo su 127.0.0.1.</summary>
+        private static ImpostazioniStampante Ethernet(string nome, ImpostazioniStampante.TipoStampanteFiscale tipo, Dispositivi.DispositivoTcp dispositivo)
         {
-            ImpostazioniStampante impostazioni = new ImpostazioniStampante("Epson", ImpostazioniStampante.TipoStampanteFiscale.FiscaleEpsonFP90, (string)null);
+            ImpostazioniStampante impostazioni = new ImpostazioniStampante(nome, tipo, (string)null);
             impostazioni.TipoConnessioneStampante = ImpostazioniStampante.TipoConnessione.Ethernet;
             impostazioni.IndirizzoIP = "127.0.0.1";
             impostazioni.PortaEth = dispositivo.Porta;
             return impostazioni;
+        }
+
+        private static ImpostazioniStampante Epson(Dispositivi.StampanteEpson dispositivo)
+        {
+            return Ethernet("Epson", ImpostazioniStampante.TipoStampanteFiscale.FiscaleEpsonFP90, dispositivo);
         }
 
         /// <summary>Testata (una riga) e righe "Articoli" di un conto pagato in contanti.</summary>
@@ -126,11 +132,7 @@ namespace Tests
         {
             using (Dispositivi.StampanteCustom dispositivo = new Dispositivi.StampanteCustom())
             {
-                ImpostazioniStampante impostazioni = new ImpostazioniStampante("Custom", ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom, (string)null);
-                impostazioni.TipoConnessioneStampante = ImpostazioniStampante.TipoConnessione.Ethernet;
-                impostazioni.IndirizzoIP = "127.0.0.1";
-                impostazioni.PortaEth = dispositivo.Porta;
-                Manager().Stampa(Conto(impostazioni, 18m, 1.55m, new object[] { "Shampoo", 1, 19.55m }));
+                Manager().Stampa(Conto(Ethernet("Custom", ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom, dispositivo), 18m, 1.55m, new object[] { "Shampoo", 1, 19.55m }));
                 Assert.Equal(1, dispositivo.NumeroScontrino);
                 Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3101") && c.EndsWith("000001955"));
                 Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3001") && c.EndsWith("000000155"));

@@ -22,8 +22,9 @@ namespace frwsys
         public static string GetSRVRecords(string nome)
         {
             string serverDns = ConfigurationManager.AppSettings[chiaveServerDns];
-            LookupClient client = string.IsNullOrEmpty(serverDns) ? new LookupClient()
-                : new LookupClient(new IPEndPoint(Dns.GetHostAddresses(serverDns.Split(':')[0])[0], int.Parse(serverDns.Split(':')[1])));
+            string[] hostPorta = string.IsNullOrEmpty(serverDns) ? null : serverDns.Split(':');
+            LookupClient client = hostPorta == null ? new LookupClient()
+                : new LookupClient(new IPEndPoint(Dns.GetHostAddresses(hostPorta[0])[0], int.Parse(hostPorta[1])));
             IDnsQueryResponse risposta = client.Query(nome, QueryType.SRV);
             SrvRecord record = risposta.Answers.SrvRecords().OrderBy(r => r.Priority).ThenByDescending(r => r.Weight).FirstOrDefault();
             return record == null ? string.Empty : record.Target.Value.TrimEnd('.') + ":" + record.Port;
