@@ -326,7 +326,7 @@ namespace ClientInstall
                     {
                         throw new Exception(Utility.Multilingua.GetRisorsa("InstallazioneInterrotta"));
                     }
-                    if(!string.IsNullOrEmpty(utenteDefault) || !string.IsNullOrEmpty(passwordDefault))
+                    if(!string.IsNullOrEmpty(utenteDefault) || !string.IsNullOrEmpty(passwordDefault) || Context.Parameters.ContainsKey(ParUsaPalmSecure) || Context.Parameters.ContainsKey(ParUsaCodiceTessera) || Context.Parameters.ContainsKey(ParAttivaLoginBio) || Context.Parameters.ContainsKey(ParAttivaLoginTessera))
                     {
                         this.SalvaFileConfigStart(usaPalmSecure, usaCodiceTessera, attivaLoginBio, attivaLoginTessera, utenteDefault, passwordDefault);
                     }
