@@ -31,8 +31,7 @@ namespace Utility
         /// </summary>
         private static OpzioniClient mOpzioni = null;
         /// <summary>
-        /// Bare file name; it is checked with File.Exists as given, and CaricaMappaCaratteri
-        /// combines it with the program folder when loading.
+        /// Bare file name; it is checked and loaded (CaricaMappaCaratteri) in the program folder.
         /// </summary>
         private string mNomeFileXmlMappaCaratteri = "XMLMappaCaratteri.xml";
         /// <summary>
@@ -122,7 +121,7 @@ namespace Utility
             }
 
             // Caricamento delle informazioni della mappa listino caratteri
-            if (File.Exists(this.mNomeFileXmlMappaCaratteri))
+            if (File.Exists(Path.Combine(System.Windows.Forms.Application.StartupPath, this.mNomeFileXmlMappaCaratteri)))
             {
                 // The character map is loaded even when RimappaTastiera is false; if the file was
                 // read with RimappaTastiera true, the setter has already loaded it once and this
@@ -725,7 +724,7 @@ namespace Utility
             set
             {
                 this.mRimappaTastiera = value;
-                if (value && File.Exists(this.mNomeFileXmlMappaCaratteri))
+                if (value && File.Exists(Path.Combine(System.Windows.Forms.Application.StartupPath, this.mNomeFileXmlMappaCaratteri)))
                 {
                     this.CaricaMappaCaratteri(this.mNomeFileXmlMappaCaratteri);
                 }
