@@ -206,7 +206,7 @@ namespace frwsys.LivelloMeta {
 				throw new System.InvalidOperationException("Impossibile caricare il Raggruppamento " + nomeRaggruppamento + ". Il file non contiene finestre.");
 			}
 
-			if (metaFUI.Finestra[0].Raggruppamento == null) {
+			if (metaFUI.Finestra.All(f => f.Raggruppamento == null)) {
 				return null;
 			}
 
