@@ -6,19 +6,19 @@ namespace frwsys
     public static class DateTimeExtension
     {
         /// <summary>
-        /// Components are appended without zero padding. 2021-01-05 03:04:05 becomes "202115T345",
-        /// so different moments can give the same text and the result cannot be parsed back.
+        /// Components are zero padded. 2021-01-05 03:04:05 becomes "20210105T030405",
+        /// so each moment gives a distinct text that can be parsed back.
         /// </summary>
         public static string ToTimeStamp(this System.DateTime dateTime)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append(dateTime.Year);
-            sb.Append(dateTime.Month);
-            sb.Append(dateTime.Day);
+            sb.Append(dateTime.Year.ToString("D4"));
+            sb.Append(dateTime.Month.ToString("D2"));
+            sb.Append(dateTime.Day.ToString("D2"));
             sb.Append('T');
-            sb.Append(dateTime.Hour);
-            sb.Append(dateTime.Minute);
-            sb.Append(dateTime.Second);
+            sb.Append(dateTime.Hour.ToString("D2"));
+            sb.Append(dateTime.Minute.ToString("D2"));
+            sb.Append(dateTime.Second.ToString("D2"));
             return sb.ToString();
         }
     }
