@@ -60,7 +60,9 @@ namespace frwsys
 		/// <returns></returns>
 		public static bool Is(string linguaSiglaDueCaratteri, Lingua tipoAttributo)
 		{
-			return String.Equals(linguaSiglaDueCaratteri, linguaSigla2Char[(int)tipoAttributo - 1], StringComparison.OrdinalIgnoreCase);
+			int indice = (int)tipoAttributo - 1;
+			return indice >= 0 && indice < linguaSigla2Char.Length
+				&& String.Equals(linguaSiglaDueCaratteri, linguaSigla2Char[indice], StringComparison.OrdinalIgnoreCase);
 		}
 
 		/// <summary>
