@@ -413,7 +413,7 @@ namespace frwsys.LivelloMeta
             }
 
             //Visto che posso avere delle gerarchie padre devo aggiugere anche tutti gli attributi dati utilizzati dalle sue entità.
-            foreach (MetaBOEntita metaEntPadre in gerarchiaPadriEntita)
+            foreach (MetaBOEntita metaEntPadre in gerarchiaPadriEntita ?? new MetaBOEntita[0])
             {
                 foreach (MetaAbstractAttributo item in metaEntPadre.Attributi)
                 {
