@@ -202,6 +202,7 @@ namespace frwsys.LivelloMeta {
             metaEntita.tipoEntita = frwsysLivelloMetaTipoEntitaNome.ToNome(tipoEntita);
             metaEntita.cardinalita = frwsysLivelloMetaCardinalitaEntitaNome.ToNome(CardinalitaEntita.Alta);
             metaEntita.tabella = nomeTabella;
+            metaEntita.TipoGerarchia = tipoGerarchia;
 
             if (!IsGerarchiaPersistente(gerarchiaEntitaPadre))
                 AddAttributiSistema(metaEntita, inizialeNomeFisico,lunghezzaStringaVincoloSelettore);
