@@ -7,7 +7,7 @@ namespace ComFacadeGUI.FacadeComune
 	{
 		public const string idTipigui = "#@!!cm";
 		public const string idSchede = "#??!ecm";
-		public const string idSchedeEsistenti = "#??!ecm";
+		public const string idSchedeEsistenti = "#??!ecmE";
 		public const string idRaggruppamti = "()%(PLa";
 		public const string idColonne = "]$%234";
 		public const string pathNuovoElementoInserito = "$%FDS4";
