@@ -774,7 +774,7 @@ namespace garbeTo
 
       Process processo = new Process();
       processo.StartInfo.FileName = eseguibile;
-      processo.StartInfo.WorkingDirectory = Path.GetDirectoryName(pathApplicazione);
+      processo.StartInfo.WorkingDirectory = Path.GetDirectoryName(eseguibile);
       if (argomenti.IndexOf("[NomeFile]") >= 0)
         processo.StartInfo.Arguments = string.Format(argomenti.Replace("[NomeFile]", "{0}"), pathFile);
       else

@@ -171,9 +171,8 @@ namespace ComFacadeGUI.FacadeComune
 			string parametri = pathApplicazione.Remove(0, pathApplicazione.IndexOf(".exe") + 4).Trim();
 			Process proc = new Process();
 			proc.StartInfo.FileName = pathEseguibile;
-			// The working directory comes from the whole command string, including arguments. It
-			// is therefore the folder before the last path separator anywhere in that string.
-			proc.StartInfo.WorkingDirectory = Path.GetDirectoryName(pathApplicazione);
+			// The working directory is the folder that holds the executable.
+			proc.StartInfo.WorkingDirectory = Path.GetDirectoryName(pathEseguibile);
 			if (parametri.IndexOf("[NomeFile]") >= 0)
 			{
 				// Every "[NomeFile]" becomes {0} and is then filled with the file path. Any other
