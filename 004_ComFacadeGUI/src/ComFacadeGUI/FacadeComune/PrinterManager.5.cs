@@ -230,6 +230,7 @@ namespace ComFacadeGUI.FacadeComune
                                         // printing it a second time.
                                         descrizioneArticolo = string.Empty;
                                     }
+                                    isPrimoComandoInviato = true;
                                 }
                                 else
                                 {
@@ -264,8 +265,8 @@ namespace ComFacadeGUI.FacadeComune
                                         stampante.StampaRigaArticolo(codiceArticolo, reparto, prezzoArr, quantita,
                                                                     totaleSconto, aliquotaIva);
                                     }
-                                    // This flag is set only on this branch; the Micrelec branch
-                                    // above leaves it unchanged.
+                                    // This flag is set here and in the Micrelec branch
+                                    // above.
                                     isPrimoComandoInviato = true;
                                 }
                                 if (isStampaRigaAggiuntivaScontrino && string.IsNullOrEmpty(descrizioneArticolo) == false)
