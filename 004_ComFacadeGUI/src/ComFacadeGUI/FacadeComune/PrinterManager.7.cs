@@ -134,9 +134,11 @@ namespace ComFacadeGUI.FacadeComune
                     // QuantitaUM null or 1 the result is empty.
                     break;
                 case FormatoDescrizioneRigaScontrino.TipoSpesaSanitaria: {
-                        // This cast is unguarded, unlike the DBNull checks in the two formats
+                        // This cast is guarded, like the DBNull checks in the two formats
                         // below.
-                        descrizione = (string)rigaVendita["TipoSpesaSpesaSanitaria"];
+                        if (rigaVendita["TipoSpesaSpesaSanitaria"] != DBNull.Value) {
+                            descrizione = (string)rigaVendita["TipoSpesaSpesaSanitaria"];
+                        }
                         if (!string.IsNullOrEmpty(descrizione)) {
                             descrizioneArticoloFormattato = descrizione;
                         }
