@@ -207,9 +207,9 @@ namespace Tests
             Assert.Equal("Rossi", campo.Proprieta[ProprietaCampo.VALORE]);
             Assert.Equal(new Coordinate(1, 2), campo.Proprieta[ProprietaCampo.POSIZIONE]);
             Assert.Equal(TipoRisposta.Dati | TipoRisposta.GuiStatica | TipoRisposta.GuiDinamica, Interno.Leggi<TipoRisposta>(documento, "TipoRisposta"));
-            // un raggruppamento nuovo entra nella finestra; una scheda nuova non entra nel raggruppamento
+            // un raggruppamento nuovo entra nella finestra, una scheda nuova nel raggruppamento
             Assert.Equal("R2", cache.FindOggetto("F1" + S + "R2").Proprieta[ProprietaRaggruppamento.NOME]);
-            Assert.Throws<ErroreInterno>(() => cache.FindOggetto("F1" + S + "R1" + S + "S2"));
+            Assert.Equal("Altro", cache.FindOggetto("F1" + S + "R1" + S + "S2").Proprieta[ProprietaScheda.TITOLO]);
 
             documento.Merge(delta.FindOggetto("F1"), true, true);
             Assert.Equal("Bianchi", campo.Proprieta[ProprietaCampo.VALORE]);

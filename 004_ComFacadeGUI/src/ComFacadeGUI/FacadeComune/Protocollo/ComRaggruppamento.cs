@@ -122,7 +122,7 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 				MergeCollection(risposta2.Proprieta, ref this.proprieta, sovrascriviProprieta);
 
 					// Child objects are matched by base name through GetNomeDinamico, not by key.
-					// Source children with no match are skipped, even when aggiungiOggettiInterni
+					// Source children with no match are added only when aggiungiOggettiInterni
 					// is true.
 					if (risposta2.OggettiInterni != null)
 					{
@@ -141,6 +141,10 @@ namespace ComFacadeGUI.FacadeComune.Protocollo
 							    if (nomeDinamicoH != string.Empty)
 							    {
 								    ((Oggetto)oggettiInterni[nomeDinamicoH]).Merge((Oggetto)enume.Value, sovrascriviProprieta, aggiungiOggettiInterni);
+							    }
+							    else if (aggiungiOggettiInterni)
+							    {
+								    oggettiInterni[enume.Key] = ((Oggetto)enume.Value).Clone(true);
 							    }
 							}
 					}
