@@ -29,7 +29,7 @@ namespace ComFacadeGUI.FacadeComune
             {
                 if (embedImages && Directory.Exists(imagesFolder))
                 {
-                    string fileContent = EmbedImages(File.ReadAllText(fileName), imagesFolder);
+                    string fileContent = EmbedImages(File.ReadAllText(fileName), Path.Combine(fi.Directory.FullName, fi.Name));
 
                     File.WriteAllText(fileName, fileContent);
                 }
