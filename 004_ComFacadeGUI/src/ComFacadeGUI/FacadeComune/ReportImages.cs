@@ -50,6 +50,7 @@ namespace ComFacadeGUI.FacadeComune
                 {
                     graph.DrawImage(mf, 0, 0, dim.Width, dim.Height);
                     bmp.Save(ret, format);
+                    ret.Position = 0;
 
                     return ret;
                 }
