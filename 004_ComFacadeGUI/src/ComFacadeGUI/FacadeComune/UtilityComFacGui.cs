@@ -274,7 +274,7 @@ namespace ComFacadeGUI.FacadeComune
             {
                 case TipoCanale.GTcp:
                     BinaryServerFormatterSinkProvider GtcpbinarySink = new BinaryServerFormatterSinkProvider();
-                    GtcpbinarySink.TypeFilterLevel = TypeFilterLevel.Full;
+                    GtcpbinarySink.TypeFilterLevel = TypeFilterLevel.Low;
                     BinaryClientFormatterSinkProvider GtcpclientSinkProvider = new BinaryClientFormatterSinkProvider();
                     canale = new GenuineTcpChannel(properties, GtcpclientSinkProvider, GtcpbinarySink);
 
@@ -287,13 +287,13 @@ namespace ComFacadeGUI.FacadeComune
                     break;
                 case TipoCanale.Tcp:
                     BinaryServerFormatterSinkProvider binarySink = new BinaryServerFormatterSinkProvider();
-                    binarySink.TypeFilterLevel = TypeFilterLevel.Full;
+                    binarySink.TypeFilterLevel = TypeFilterLevel.Low;
                     BinaryClientFormatterSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider();
                     canale = new TcpChannel(properties, clientSinkProvider, binarySink);
                     break;
                 case TipoCanale.Http:
                     BinaryServerFormatterSinkProvider binarySink1 = new BinaryServerFormatterSinkProvider();
-                    binarySink1.TypeFilterLevel = TypeFilterLevel.Full;
+                    binarySink1.TypeFilterLevel = TypeFilterLevel.Low;
                     BinaryClientFormatterSinkProvider clientSinkProvider1 = new BinaryClientFormatterSinkProvider();
                     canale = new HttpChannel(properties, clientSinkProvider1, binarySink1);
                     break;
@@ -342,7 +342,7 @@ namespace ComFacadeGUI.FacadeComune
             properties["port"] = portaGestoreVersioni.ToString();
             properties["name"] = "GestoreVersioni";
             BinaryServerFormatterSinkProvider binarySink2 = new BinaryServerFormatterSinkProvider();
-            binarySink2.TypeFilterLevel = TypeFilterLevel.Full;
+            binarySink2.TypeFilterLevel = TypeFilterLevel.Low;
             BinaryClientFormatterSinkProvider clientSinkProvider2 = new BinaryClientFormatterSinkProvider();
             canale = new TcpChannel(properties, clientSinkProvider2, binarySink2);
             ChannelServices.RegisterChannel(canale, false);
