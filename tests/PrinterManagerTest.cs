@@ -2,6 +2,9 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using ComFacadeGUI.FacadeComune;
 using frwsys;
 using Microsoft.PointOfService;
@@ -138,6 +141,29 @@ namespace Tests
                 Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3001") && c.EndsWith("000000155"));
                 Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3004") && c.EndsWith("000001800"));
             }
+        }
+
+        [Fact]
+        public void ConnessioneChiusaDallaStampanteDaErrore()
+        {
+            // la stampante legge il primo comando e chiude la connessione senza rispondere
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            listener.BeginAcceptTcpClient(r =>
+            {
+                using (TcpClient client = listener.EndAcceptTcpClient(r))
+                    while (client.GetStream().ReadByte() != 3)
+                    {
+                    }
+            }, null);
+            ImpostazioniStampante impostazioni = new ImpostazioniStampante("Epson", ImpostazioniStampante.TipoStampanteFiscale.FiscaleEpsonFP90, (string)null);
+            impostazioni.TipoConnessioneStampante = ImpostazioniStampante.TipoConnessione.Ethernet;
+            impostazioni.IndirizzoIP = "127.0.0.1";
+            impostazioni.PortaEth = ((IPEndPoint)listener.LocalEndpoint).Port;
+            Task stampa = Task.Run(() => Manager().Stampa(Conto(impostazioni, 10m, 0m, new object[] { "Shampoo", 1, 10m })));
+            Assert.True(((IAsyncResult)stampa).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.NotNull(stampa.Exception);
+            listener.Stop();
         }
 
         [Fact]

@@ -790,7 +790,7 @@ namespace garbeTo
                 char[] dato = ReadFromSerial();
 
                 // Controlla che ci sia almeno un carattere
-                if (dato != null && dato.Length >= carattereFine.Length)
+                if (dato != null && dato.Length > 0)
                 {
                     // Concatena gli array di char
                     char[] buffer = new char[resp.Length + dato.Length];
@@ -799,13 +799,13 @@ namespace garbeTo
 
                     resp = buffer;
 
-                    for (int i = 0; i < carattereFine.Length; i++)
+                    for (int i = 0; i < carattereFine.Length && resp.Length >= carattereFine.Length; i++)
                     {
-                        // Aligns the terminator with the end of the chunk. For example, a chunk of
-                        // 5 and a terminator of 2 compare positions 3 and 4.
-                        int posDato = dato.Length - carattereFine.Length + i;
+                        // Aligns the terminator with the end of the data read so far. For example,
+                        // 5 characters and a terminator of 2 compare positions 3 and 4.
+                        int posDato = resp.Length - carattereFine.Length + i;
 
-                        if (dato[posDato] != carattereFine[i])
+                        if (resp[posDato] != carattereFine[i])
                         {
                             // La stringa continua
                             continua = true;
@@ -950,6 +950,10 @@ namespace garbeTo
                     // decoding.
                     buffer.Append(Convert.ToChar(dato[0]));
                 }
+                else
+                {
+                    throw new IOException("Connessione chiusa prima della fine della risposta");
+                }
 
 
             } while (!(buffer.ToString().EndsWith(carattereFineStringa)));
@@ -995,6 +999,10 @@ namespace garbeTo
                 {
                     buffer.Append(Convert.ToChar(dato[0]));
                 }
+                else
+                {
+                    throw new IOException("Connessione chiusa prima della fine della risposta");
+                }
 
 
             } while (buffer.Length < numCarToRead);
@@ -1018,8 +1026,7 @@ namespace garbeTo
             //  modification has to be synchronized
             lock (this.NetworkStream)
             {
-                // A non-readable stream yields 0. The calling loops then append nothing and try
-                // again.
+                // A non-readable stream yields 0, and the calling loops then stop with an IOException.
                 if (NetworkStream.CanRead)
                 {
                     // ********** Attenzione ********** 
