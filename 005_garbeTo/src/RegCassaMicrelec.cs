@@ -599,14 +599,16 @@ namespace garbeTo
             string valoreRitorno;
             string[] valoriRitorno;
 
-            if (EseguiComando("9/", out data))
+            if (EseguiComando("9/", out data) && data != null)
             {
                 valoreRitorno = new string(data);
                 valoriRitorno = valoreRitorno.Split('/');
-                // Reply field 8 is the receipt number. If the reply has fewer fields this throws.
-                // If parsing fails, numero becomes 0, which is not rejected by the numero > -1
-                // check that follows.
-                Int32.TryParse(valoriRitorno[8], out numero); //Numero scontrino
+                // Reply field 8 is the receipt number. A missing or non-numeric field leaves
+                // numero at -1, so the reprint is not attempted.
+                if (valoriRitorno.Length <= 8 || !Int32.TryParse(valoriRitorno[8], out numero)) //Numero scontrino
+                {
+                    numero = -1;
+                }
             }
             if (numero > -1)
             {
@@ -681,9 +683,9 @@ namespace garbeTo
             bool ret = true;
 
             // Cash out and deposit open with "6/", then send the amount as a cash payment followed
-            // by a zero payment. Only the result of the first command is returned.
+            // by a zero payment. A failure of the opening or of the amount is returned.
             ret = EseguiComando("6/1/"); ;
-            StampaPagamento(importo, Enumerazioni.TipoPagamento.Contanti, string.Empty);
+            ret = ret && StampaPagamento(importo, Enumerazioni.TipoPagamento.Contanti, string.Empty);
             StampaPagamento(0, Enumerazioni.TipoPagamento.Contanti, string.Empty);
             return ret;
         }
@@ -693,7 +695,7 @@ namespace garbeTo
             bool ret = true;
 
             ret = EseguiComando("6/0/");
-            StampaPagamento(importo, Enumerazioni.TipoPagamento.Contanti, string.Empty);
+            ret = ret && StampaPagamento(importo, Enumerazioni.TipoPagamento.Contanti, string.Empty);
             StampaPagamento(0, Enumerazioni.TipoPagamento.Contanti, string.Empty);
             return ret;
         }
@@ -897,21 +899,24 @@ namespace garbeTo
                 CancelWaiting();
                 isStampaPronta = StartCommand();
                 // A refused handshake counts a try but leaves isBusy as it was. On the first pass
-                // isBusy is false, so the loop ends and ret stays true even though nothing was
-                // sent.
+                // isBusy is false, so the loop ends and the command fails.
                 if (!isStampaPronta)
                 {
+                    ret = false;
                     Thread.Sleep(50);
                     numeroTentativi++;
                 }
                 else if (SendToSerial(buffer))
                 {
                     risposta = LeggiSeriale(timeout);
-                    // A null reply comes from a NAK or a failed read. It leaves ret unchanged, so
-                    // the command can still report success.
+                    // A null reply comes from a NAK or a failed read, and the command fails.
                     if (risposta != null)
                     {
                         ret = GestioneBufferRicevuto(risposta, out isBusy);
+                    }
+                    else
+                    {
+                        ret = false;
                     }
                     if (isBusy)
                     {
@@ -926,6 +931,10 @@ namespace garbeTo
                 }
             }
             while (numeroTentativi < 40 && isBusy != false);
+            if (isBusy)
+            {
+                ret = false;
+            }
             return ret;
         }
 
@@ -1143,7 +1152,7 @@ namespace garbeTo
             Enumerazioni.StatoStampante ret = Enumerazioni.StatoStampante.OnLine;
 
             char[] data = null;
-            if (EseguiComando("?/", out data))
+            if (EseguiComando("?/", out data) && data != null)
             {
                 string hexDevStatus = new string(new char[] {data[4], data[5]});
 
@@ -1184,7 +1193,7 @@ namespace garbeTo
             Enumerazioni.StatoScontrino ret = Enumerazioni.StatoScontrino.ScontriniNonInCorso;
 
             char[] data = null;
-            if (EseguiComando("?/", out data))
+            if (EseguiComando("?/", out data) && data != null)
             {
                 string hexFiscalStatus = new string(new char[] { data[7], data[8] });
 
