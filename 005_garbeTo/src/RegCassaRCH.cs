@@ -882,12 +882,11 @@ namespace garbeTo
                     }
                     else
                     {
-                        // For 20 or more characters, row one gets the first 19 characters and row
-                        // two starts at index 20, so the character at index 19 and the last
-                        // character are not shown; a message of exactly 20 characters gives an
+                        // For 20 or more characters, row one gets the first 20 characters and row
+                        // two the rest; a message of exactly 20 characters gives an
                         // empty second row.
-                        string rigauno = messaggio.Substring(0, GetNumeroColonneDisplay()-1);
-                        string rigadue = messaggio.Substring(GetNumeroColonneDisplay(), messaggio.Length - rigauno.Length - 1);
+                        string rigauno = messaggio.Substring(0, GetNumeroColonneDisplay());
+                        string rigadue = messaggio.Substring(GetNumeroColonneDisplay(), messaggio.Length - rigauno.Length);
                         rigauno = string.Format("=D1/({0})", rigauno);
                         rigadue = string.Format("=D2/({0})", rigadue);
                         ris = EseguiComando(rigauno);
@@ -1163,7 +1162,7 @@ namespace garbeTo
        
         /// <summary>
         /// A command succeeds when the write succeeds and a reply other than NAK arrives; a null
-        /// reply after a good write still counts as success in the three-argument overload.
+        /// reply after a good write counts as failure in the three-argument overload.
         /// </summary>
         protected bool EseguiComando(string messaggio)
         {
@@ -1186,6 +1185,8 @@ namespace garbeTo
                 {
                     ok = GestioneBufferRicevuto(risposta);
                 }
+                else
+                    ok = false;
             }
             else
                 ok = false;
