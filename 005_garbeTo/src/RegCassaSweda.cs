@@ -1688,8 +1688,8 @@ namespace garbeTo
         }
 
         /// <summary>
-        /// Scans a reply for a device error. A reply containing "DE" followed by two digits, such
-        /// as "...DE12...", gives the code "E12". That code is looked up with
+        /// Scans a reply for a device error. A reply containing "DE" followed by a code of one or
+        /// two letters or digits, such as "...DE12...", gives the code "E12". That code is looked up with
         /// GetErroreStampanteFromCodice, stored in Errore, and the command counts as failed. A null
         /// buffer, or a reply without "DE", counts as success.
         /// </summary>
@@ -1701,15 +1701,17 @@ namespace garbeTo
                 String risposta = new String(bufferRicevuto);
                 if (risposta.IndexOf("DE") >= 0)
                 {
-                    // Starts one character after the 'D', so the code keeps its leading 'E' and is
-                    // three characters long. This throws if fewer than three characters follow the
-                    // "DE".
-                    string strErrore = risposta.Substring(risposta.IndexOf("DE") + 1, 3);
-                    int tmp;
+                    // Starts one character after the 'D', so the code keeps its leading 'E' and
+                    // takes up to two following letters or digits.
+                    int inizio = risposta.IndexOf("DE") + 1;
+                    int fine = inizio + 1;
+                    while (fine < risposta.Length && fine < inizio + 3 && char.IsLetterOrDigit(risposta[fine]))
+                        fine++;
+                    string strErrore = risposta.Substring(inizio, fine - inizio);
 
-                    // Only a numeric tail marks the reply as an error. When the two characters
-                    // after 'E' are not digits, the result stays true.
-                    if (int.TryParse(strErrore.Substring(1, 2), out tmp))
+                    // A code after the 'E' marks the reply as an error. A bare "DE" leaves the
+                    // result true.
+                    if (strErrore.Length > 1)
                     {
                         Errore = GetErroreStampanteFromCodice(strErrore);
                         result = false;
@@ -1723,8 +1725,8 @@ namespace garbeTo
         #region Metodi di Stato
 
         /// <summary>
-        /// Polls with "KXCL". Only an error code in the reply yields Errore; otherwise the result
-        /// is OnLine.
+        /// Polls with "KXCL". An error code in the reply, or no reply, yields Errore; otherwise the
+        /// result is OnLine.
         /// </summary>
         public override Enumerazioni.StatoStampante GetStatoStampante()
         {
@@ -1737,6 +1739,8 @@ namespace garbeTo
                 if(!GestioneBufferRicevuto(buffer))
                     result = Enumerazioni.StatoStampante.Errore;
             }
+            else
+                result = Enumerazioni.StatoStampante.Errore;
             return result;
         }
 
