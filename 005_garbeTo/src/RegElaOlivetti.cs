@@ -227,7 +227,7 @@ namespace garbeTo
             // The quantity field is sent only for more than one unit, as "qty*unit price", for
             // example "3*1.50". For a single unit it is empty.
             if (quantita > 1)
-                campoQuantita = quantita.ToString("#0.###") + "*" + prezzoUnitario.ToString("#0.00");
+                campoQuantita = quantita.ToString("#0.###") + "*" + prezzoUnitario.ToString("#0.00").Replace(',', '.');
             
 
             if (descrizione != string.Empty)
@@ -860,10 +860,13 @@ namespace garbeTo
                     {
                         // An ACK reply is parsed here. The printer's status code in the first
                         // field decides whether ACK or NAK is sent back, and whether Errore is
-                        // set. esito stays true even when the printer reports an error code, so
-                        // callers must check Errore.
+                        // set. esito is false when the printer reports an error code.
                         this.GestioneBufferRicevuto(comando, risposta);
-                        esito = true;
+                        string[] campiRisposta = this.GetCampiRisposta(risposta, comando);
+                        bool isErroreStampante = false;
+                        if (campiRisposta.Length > 0)
+                            this.GetMessaggioStampanteFromCodice(campiRisposta[0], out isErroreStampante);
+                        esito = !isErroreStampante;
                     }
                     else
                     {
