@@ -43,13 +43,13 @@ namespace garbeTo
 			int numero = 0;
 			if (stringa == null || stringa.Length == 0)
 			{
-				// Empty input still sends five blank customer rows (indices 00 to 04), so the
+				// Empty input still sends five blank customer rows (indices 01 to 05), so the
 				// invoice header is cleared rather than left with earlier data.
 				for (int i = 0; i < 5; i++)
 				{
 					// Each row is padded to NumeroColonne with spaces so the command keeps a fixed
 					// length.
-					string comando = "1078" + this.SOperatore + "5" + i.ToString("00").Substring(0, 2) + "01" + new string(' ', this.NumeroColonne);
+					string comando = "1078" + this.SOperatore + "6" + (i + 1).ToString("00").Substring(0, 2) + "01" + new string(' ', this.NumeroColonne);
 					ritorno = this.EseguiComando(comando, false);
 				}
 			}
@@ -57,8 +57,7 @@ namespace garbeTo
 			{
 				foreach (string s in stringa)
 				{
-					// Row numbers start at 01, while the empty case above starts at 00 and uses
-					// selector "5" rather than "6".
+					// Row numbers start at 01, as in the empty case above, with selector "6".
 					numero += 1;
 					string n = numero.ToString("00");
 					string str = this.GetStringaFormattata(s);

@@ -314,14 +314,14 @@ namespace garbeTo
         {
             bool ritorno = true;
             int rig = 0;
-            // With no customer lines, 5 blank lines numbered 00-04 are sent. Otherwise the lines
+            // With no customer lines, 5 blank lines numbered 01-05 are sent. Otherwise the lines
             // are numbered from 01 and each is cut or padded to the column count. Only the last
             // command's result is returned.
             if (stringa == null || stringa.Length == 0)
             {
                 for (int i = 0; i < 5; i++)
                 {
-                    string test = "1078" + this.SOperatore + "5" + i.ToString("00").Substring(0, 2) + "01" + new string(' ', this.NumeroColonne);
+                    string test = "1078" + this.SOperatore + "6" + (i + 1).ToString("00").Substring(0, 2) + "01" + new string(' ', this.NumeroColonne);
                     ritorno = EseguiComando(test, false);
                 }      
             }
