@@ -135,8 +135,14 @@ namespace Tests
         {
             using (Dispositivi.StampanteCustom dispositivo = new Dispositivi.StampanteCustom())
             {
-                Manager().Stampa(Conto(Ethernet("Custom", ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom, dispositivo), 18m, 1.55m, new object[] { "Shampoo", 1, 19.55m }));
+                ImpostazioniStampante impostazioni = Ethernet("Custom", ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom, dispositivo);
+                // rotolo da 48 colonne: la riga aggiuntiva resta nei 32 caratteri del comando
+                impostazioni.NumeroColonne = 48;
+                impostazioni.IsStampaRigaAggiuntivaScontrino = true;
+                impostazioni.FormatoRigaAggiuntivaScontrino = FormatoDescrizioneRigaScontrino.Descrizione;
+                Manager().Stampa(Conto(impostazioni, 18m, 1.55m, new object[] { "Shampoo", 1, 19.55m }));
                 Assert.Equal(1, dispositivo.NumeroScontrino);
+                Assert.Contains("3002132" + "Shampoo".PadRight(32), dispositivo.Comandi);
                 Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3101") && c.EndsWith("000001955"));
                 Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3001") && c.EndsWith("000000155"));
                 Assert.Contains(dispositivo.Comandi, c => c.StartsWith("3004") && c.EndsWith("000001800"));

@@ -548,8 +548,8 @@ namespace garbeTo
                     tipoCarattere = '1';
                     break;
             }
-            // Seven header characters plus 32 text characters. The text is fitted to
-            // NumeroColonne, so the array holds the whole line only when NumeroColonne is 32.
+            // Seven header characters plus 32 text characters. The text is fitted to the 32
+            // characters left after the header.
             char[] arrayMess = new char[39];
             arrayMess[0] = '3';
             arrayMess[1] = '0';
@@ -561,7 +561,7 @@ namespace garbeTo
             arrayMess[6] = '2';
             int num = 7;
             descrizione = GetStringaFormattata(descrizione);
-            int numCol = NumeroColonne;
+            int numCol = arrayMess.Length - num;
             if (descrizione.Length > numCol)
                 descrizione = descrizione.Substring(0, numCol);
             else
@@ -766,6 +766,7 @@ namespace garbeTo
             }
             foreach (char c in impStr)
                 arrayMess[num++] = c;
+            Array.Resize(ref arrayMess, num);
             CreaBuffer(arrayMess);
             return EseguiComando(arrayMess);
         }
@@ -950,7 +951,7 @@ namespace garbeTo
             arrayMess[5] = '3';
             arrayMess[6] = '2';
             int num = 7;
-            int numCol = NumeroColonne;
+            int numCol = arrayMess.Length - num;
 
             descrizione = GetStringaFormattata(descrizione);
             if (descrizione.Length > numCol)
@@ -1523,7 +1524,8 @@ namespace garbeTo
         {
             Enumerazioni.StatoStampante ret = Enumerazioni.StatoStampante.OnLine;
             char[] bufferRicevuto = null;
-            EseguiComando("1009".ToCharArray(), out bufferRicevuto);
+            if (!EseguiComando("1009".ToCharArray(), out bufferRicevuto))
+                return ret;
 
             // Status code in reply positions 8 and 9. Unknown codes count as on-line.
             switch (new string(new char[] { bufferRicevuto[8], bufferRicevuto[9] }))
@@ -1553,7 +1555,8 @@ namespace garbeTo
         {
             Enumerazioni.StatoScontrino ret = Enumerazioni.StatoScontrino.ScontriniNonInCorso;
             char[] bufferRicevuto = null;
-            EseguiComando("1011".ToCharArray(), out bufferRicevuto);
+            if (!EseguiComando("1011".ToCharArray(), out bufferRicevuto))
+                return ret;
 
             // Position 8 flags a fiscal receipt and position 9 a non-fiscal one. When both are
             // set, the non-fiscal state wins because it is checked last.
