@@ -124,7 +124,7 @@ namespace garbeTo
 
         /// <summary>
         /// Sends a framed command and reads the reply. If the write fails, the result is false and
-        /// risposta stays null. If the write succeeds but no reply is read, the result stays true
+        /// risposta stays null. If the write succeeds but no reply is read, the result is false
         /// and risposta is null.
         /// </summary>
         private bool EseguiComando(char[] comando, out char[] risposta, bool timeout)
@@ -142,6 +142,10 @@ namespace garbeTo
                     // The result depends only on the reply check. The reply is returned to callers
                     // such as the status readers, which index into it directly.
                     ritorno = GestioneBufferRicevuto(risposta, comando);
+                }
+                else
+                {
+                    ritorno = false;
                 }
             }
             else
