@@ -108,7 +108,7 @@ public class ObjectDumper
                 foreach (MemberInfo o in members) {
                     FieldInfo fieldInfo = o as FieldInfo;
                     PropertyInfo propertyInfo = o as PropertyInfo;
-                    if (fieldInfo != null || propertyInfo != null) {
+                    if (fieldInfo != null || (propertyInfo != null && propertyInfo.GetIndexParameters().Length == 0)) {
                         // A tab separator goes before every pair except the first, so no separator
                         // trails at the end of the line.
                         if (flag)
@@ -144,7 +144,7 @@ public class ObjectDumper
                 foreach (MemberInfo o in members) {
                     FieldInfo fieldInfo = o as FieldInfo;
                     PropertyInfo propertyInfo = o as PropertyInfo;
-                    if (fieldInfo != null || propertyInfo != null) {
+                    if (fieldInfo != null || (propertyInfo != null && propertyInfo.GetIndexParameters().Length == 0)) {
                         Type type = fieldInfo != null ? fieldInfo.FieldType : propertyInfo.PropertyType;
                         if (!type.IsValueType && type != typeof (string)) {
                             object obj = fieldInfo != null ? fieldInfo.GetValue(element) : propertyInfo.GetValue(element, null);
