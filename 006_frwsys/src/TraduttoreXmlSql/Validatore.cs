@@ -12,8 +12,7 @@ namespace TraduttoreXmlSql
 	{
 	    internal string mXml;
 	    /// <summary>
-	    /// This flag starts true and only ever goes false. Reusing the same instance leaves it
-	    /// false after any earlier failure.
+	    /// This flag is reset to true by each IsValido call and cleared by a validation error.
 	    /// </summary>
 	    internal bool mValido = true;
 		
@@ -85,6 +84,7 @@ namespace TraduttoreXmlSql
 		/// </summary>
 		public bool IsValido(string sXML, string schemaUri)
 		{
+			mValido = true;
 			XmlSchemaCollection formXMLSchemas = new XmlSchemaCollection();
 			try
 			{
@@ -107,6 +107,7 @@ namespace TraduttoreXmlSql
 		/// </summary>
 		public bool IsValido(string schemaUri)
 		{
+			mValido = true;
 			XmlSchemaCollection formXMLSchemas = new XmlSchemaCollection();
 			try
 			{
