@@ -223,7 +223,13 @@ namespace frwsys {
 				if (!String.IsNullOrEmpty(fullName) && dataset != null) {
 					HashSet<String> listaColonne;
 
-					if (mColonneDataset.TryGetValue(fullName, out listaColonne)) {
+					bool trovato;
+
+					lock (mColonneDataset) {
+						trovato = mColonneDataset.TryGetValue(fullName, out listaColonne);
+					}
+
+					if (trovato) {
 						DataTable dt = dataset.Tables[0];
 
 						dt.Clear();
