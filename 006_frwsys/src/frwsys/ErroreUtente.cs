@@ -19,9 +19,8 @@ namespace frwsys
 	public class ErroreUtente : Exception
 	{
 		/// <summary>
-		/// Holds the message id as given. The serialization constructor never restores it and no
-		/// GetObjectData here writes it, so after deserialization it is null unless a derived class
-		/// carries it itself.
+		/// Holds the message id as given. GetObjectData writes it and the serialization constructor
+		/// restores it.
 		/// </summary>
 		private string mIdMessaggio;
 		/// <summary>
@@ -32,6 +31,18 @@ namespace frwsys
 		/// <param name="context">Informazioni riguardanti l'origine o la destinazione.</param>
 		protected ErroreUtente(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
+			mIdMessaggio = info.GetString("IdMessaggio");
+		}
+
+		/// <summary>
+		/// Scrive i dati dell'oggetto, compreso l'identificativo del messaggio.
+		/// </summary>
+		/// <param name="info">Parametri serializzati dell'oggetto.</param>
+		/// <param name="context">Informazioni riguardanti l'origine o la destinazione.</param>
+		public override void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			base.GetObjectData(info, context);
+			info.AddValue("IdMessaggio", mIdMessaggio);
 		}
 
 
