@@ -30,6 +30,11 @@ namespace Tests
 
             Exception errore = Assert.Throws<Exception>(() => PreDeskUtil.GetUrlLive("http://127.0.0.1:" + mPorta, "negozio", "mario", "sbagliata"));
             Assert.Equal("Utente o password errati", errore.Message);
+
+            // una password con caratteri riservati negli URL
+            string utenti = Path.Combine(mCartella, "Utenti.xml");
+            File.WriteAllText(utenti, File.ReadAllText(utenti).Replace("password=\"segreta\"", "password=\"sole&amp;luna+1\""));
+            Assert.NotEmpty(PreDeskUtil.GetUrlLive("http://127.0.0.1:" + mPorta, "negozio", "mario", "sole&luna+1").Token);
         }
 
         [Fact]

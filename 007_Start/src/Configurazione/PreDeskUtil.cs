@@ -17,7 +17,7 @@ namespace Start.Configurazione
 		public static CanaleRemotoLive GetUrlLive(string url, string dominio, string utente, string password)
 		{
 			urlBase = GetIndirizzoServerFarm(url, dominio);
-			url = url + "/PredeskPBI.aspx?Servizio=QueryLogin&Versione=" + Versione + "&so=windows&Login=" + utente + "&Password=" + password + "&Dominio=" + dominio;
+			url = url + "/PredeskPBI.aspx?Servizio=QueryLogin&Versione=" + Versione + "&so=windows&Login=" + Uri.EscapeDataString(utente) + "&Password=" + Uri.EscapeDataString(password) + "&Dominio=" + Uri.EscapeDataString(dominio);
 			if (!url.StartsWith("https") && !url.StartsWith("http"))
 				url = "https://" + url;
 			return GetUrlServer(url, dominio, utente, password);
@@ -26,7 +26,7 @@ namespace Start.Configurazione
 		private static string GetIndirizzoServerFarm(string url, string dominio)
 		{
 			string strRetVal = string.Empty;
-			url = url + "/PredeskPBI.aspx?Servizio=QueryDominio&Versione=" + Versione + "&Dominio=" + dominio;
+			url = url + "/PredeskPBI.aspx?Servizio=QueryDominio&Versione=" + Versione + "&Dominio=" + Uri.EscapeDataString(dominio);
 			string esito = GetResponseFromServer(url);
 			if (!string.IsNullOrEmpty(esito))
 			{
@@ -90,7 +90,7 @@ namespace Start.Configurazione
 				string urlToken = urlBase;
 				string versione = "1.0";
 
-				urlToken = urlToken + "/PredeskPBI.aspx/?Servizio=CreaToken&Versione=" + versione + "&IDCliente=" + canaleRemoto.IDCliente + "&Login=" + utente + "&Password=" + password + "&IDUser=" + canaleRemoto.IDUser + "&IDInstallazione=" + canaleRemoto.IDInstallazione + "&szAzienda=&IDComando=0";
+				urlToken = urlToken + "/PredeskPBI.aspx/?Servizio=CreaToken&Versione=" + versione + "&IDCliente=" + canaleRemoto.IDCliente + "&Login=" + Uri.EscapeDataString(utente) + "&Password=" + Uri.EscapeDataString(password) + "&IDUser=" + canaleRemoto.IDUser + "&IDInstallazione=" + canaleRemoto.IDInstallazione + "&szAzienda=&IDComando=0";
 				if (!urlToken.StartsWith("https") && !urlToken.StartsWith("http"))
 					urlToken = "https://" + urlToken;
 
