@@ -15,6 +15,7 @@ namespace Start
         private DelegateChiudi chiudi;
         private Label mLControlloVersione;
         private static Thread mThread;
+        private static ManualResetEvent mPronta = new ManualResetEvent(false);
         private delegate void DelegateGenerico();
         private ProgressBar progressBar1;
 
@@ -59,8 +60,16 @@ namespace Start
         /// <param name="chiudi">delegato invocato alla pressione di Annulla</param>
         private static void Mostra(DelegateChiudi chiudi)
         {
-            fa = new FormAggiornamento(chiudi);
-            Application.Run(fa);
+            try
+            {
+                fa = new FormAggiornamento(chiudi);
+                fa.Load += delegate { mPronta.Set(); };
+                Application.Run(fa);
+            }
+            finally
+            {
+                mPronta.Set();
+            }
         }
 
         #endregion  metodi privati
@@ -90,6 +99,7 @@ namespace Start
             // constructor resolve in this language; null or empty keeps the default.
             if (!string.IsNullOrEmpty(lingua))
                 mThread.CurrentUICulture = CultureInfo.CreateSpecificCulture(lingua);
+            mPronta.Reset();
             mThread.Start();
         }
 
@@ -102,11 +112,14 @@ namespace Start
             // the caller.
             try
             {
-                if (mThread != null && fa != null)
+                if (mThread != null)
                 {
+                    // Waits until the form is loaded (or its thread has ended) before closing it.
+                    mPronta.WaitOne();
                     // The form is closed first, then the references are cleared, so a later
                     // Visualizza can open a new window.
-                    fa.ChiudiForm();
+                    if (fa != null)
+                        fa.ChiudiForm();
                     fa = null;
                     mThread.Abort();
                     mThread = null;
