@@ -163,6 +163,11 @@ namespace Start
         /// </summary>
         public static void Chiudi()
         {
+            // Waits until the worker thread has created the form and its window, so it can be closed.
+            Thread t = mThread;
+            while (t != null && t.IsAlive && (fs == null || !fs.IsHandleCreated))
+                Thread.Sleep(1);
+
             if (fs != null)
             {
                 // The form is closed before the thread is aborted, otherwise the window would stay
