@@ -12,7 +12,7 @@ namespace StartUpdater
             try
             {
                 // The pause gives the process that started this helper time to exit and release
-                // its files; no handshake is made, so a slower exit leaves the target locked.
+                // its files; no handshake is made, so a target still locked is retried below.
                 Thread.Sleep(2000);
                 string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 if (args != null && args.Length > 0)
@@ -25,14 +25,32 @@ namespace StartUpdater
                         string text2 = Path.Combine(path, current + ".new");
                         if (File.Exists(text2))
                         {
-                            if (File.Exists(text))
-                            {
-                                // File.Move throws if the destination exists, so the old file is
-                                // deleted first.
-                                File.Delete(text);
-                            }
                             Thread.Sleep(500);
-                            File.Move(text2, text);
+                            while (true)
+                            {
+                                try
+                                {
+                                    if (File.Exists(text))
+                                    {
+                                        // File.Move throws if the destination exists, so the old file is
+                                        // replaced in one step instead.
+                                        File.Replace(text2, text, null);
+                                    }
+                                    else
+                                    {
+                                        File.Move(text2, text);
+                                    }
+                                    break;
+                                }
+                                catch (IOException)
+                                {
+                                    Thread.Sleep(500);
+                                }
+                                catch (UnauthorizedAccessException)
+                                {
+                                    Thread.Sleep(500);
+                                }
+                            }
                         }
                     }
                 }
