@@ -29,7 +29,7 @@ namespace ComFacadeGUI.FacadeComune
             {
                 if (embedImages && Directory.Exists(imagesFolder))
                 {
-                    string fileContent = EmbedImages(File.ReadAllText(fileName), Path.Combine(fi.Directory.FullName, fi.Name));
+                    string fileContent = EmbedImages(File.ReadAllText(fileName), fi.FullName);
 
                     File.WriteAllText(fileName, fileContent);
                 }

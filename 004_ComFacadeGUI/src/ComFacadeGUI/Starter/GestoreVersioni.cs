@@ -253,15 +253,15 @@ namespace ComFacadeGUI.Starter
                 foreach (String f in fileRichiesti)
                 {
                     //creo il path calcolato
-                    string a = Path.Combine(cartellaClient, f);
+                    string percorso = Path.Combine(cartellaClient, f);
                     //se il file non è presente nella cartella client sollevo un eccezzione
-                    if (!IsInCartella(cartellaClient, a) || !File.Exists(a))
+                    if (!IsInCartella(cartellaClient, percorso) || !File.Exists(percorso))
                         throw new Exception("AutoUpdate client: il client ha richiesto un file non presente");
 
                     Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClient 2");
 
                     //apro i file e lo copio nel buffer gestito dallo strem di uscita
-                    FileStream fs = File.Open(a, FileMode.Open, FileAccess.Read, FileShare.Read);
+                    FileStream fs = File.Open(percorso, FileMode.Open, FileAccess.Read, FileShare.Read);
                     
                     Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClient 3");
 
@@ -411,13 +411,13 @@ namespace ComFacadeGUI.Starter
                 foreach (string file in files)
                 {
                     //creo il path calcolato
-                    string a = Path.Combine(cartellaClientStart, file);
+                    string percorso = Path.Combine(cartellaClientStart, file);
                     //se il file non è presente sollevo un eccezzione
-                    if (!File.Exists(a))
+                    if (!File.Exists(percorso))
                         throw new Exception("AutoUpdate client start: il client ha richiesto un file non presente");
 
                     //apro i file e lo copio nel buffer gestito dallo strem di uscita
-                    FileStream fs = File.Open(a, FileMode.Open, FileAccess.Read, FileShare.Read);
+                    FileStream fs = File.Open(percorso, FileMode.Open, FileAccess.Read, FileShare.Read);
 
                     Trace.WriteLineIf(Diagnostica.traceSwitch.TraceVerbose, "GetAssemblyClientStart 3");
 
