@@ -736,8 +736,8 @@ namespace garbeTo
         {
             string repStr = reparto.ToString("00");
             string impStr = (prezzoUnitario * (new decimal(100))).ToString("000000000");
-            // 40 characters fit the longest form, 7 + 2 + 22 + 9. With no description only 18
-            // positions are filled.
+            // 40 characters fit the longest form, 7 + 2 + 22 + 9. With no description the frame is
+            // cut to the 18 positions filled.
             char[] arrayMess = new char[40];
             arrayMess[0] = '3';
             arrayMess[1] = '1';
