@@ -861,12 +861,7 @@ namespace garbeTo
                         // An ACK reply is parsed here. The printer's status code in the first
                         // field decides whether ACK or NAK is sent back, and whether Errore is
                         // set. esito is false when the printer reports an error code.
-                        this.GestioneBufferRicevuto(comando, risposta);
-                        string[] campiRisposta = this.GetCampiRisposta(risposta, comando);
-                        bool isErroreStampante = false;
-                        if (campiRisposta.Length > 0)
-                            this.GetMessaggioStampanteFromCodice(campiRisposta[0], out isErroreStampante);
-                        esito = !isErroreStampante;
+                        esito = this.GestioneBufferRicevuto(comando, risposta);
                     }
                     else
                     {
@@ -1101,13 +1096,13 @@ namespace garbeTo
             return campiRicevuti.ToArray();
         }
 
-        private void GestioneBufferRicevuto(string comando, char[] risposta)
+        private bool GestioneBufferRicevuto(string comando, char[] risposta)
         {
             string[] campi = this.GetCampiRisposta(risposta, comando);
+            bool esitoProcedura = false;
 
             if (campi.Length > 0)
             {
-                bool esitoProcedura;
                 string codiceRitornato = this.GetMessaggioStampanteFromCodice(campi[0], out esitoProcedura);
 
                 if (esitoProcedura) // Impostazione messaggio di errore
@@ -1133,7 +1128,7 @@ namespace garbeTo
                 this.SendToSerial(buffer, false);
             }
 
-       
+            return !esitoProcedura;
         }
 
         #endregion
