@@ -599,7 +599,7 @@ namespace garbeTo
             string valoreRitorno;
             string[] valoriRitorno;
 
-            if (EseguiComando("9/", out data) && data != null)
+            if (EseguiComando("9/", out data))
             {
                 valoreRitorno = new string(data);
                 valoriRitorno = valoreRitorno.Split('/');
@@ -1152,7 +1152,7 @@ namespace garbeTo
             Enumerazioni.StatoStampante ret = Enumerazioni.StatoStampante.OnLine;
 
             char[] data = null;
-            if (EseguiComando("?/", out data) && data != null)
+            if (EseguiComando("?/", out data))
             {
                 string hexDevStatus = new string(new char[] {data[4], data[5]});
 
@@ -1193,7 +1193,7 @@ namespace garbeTo
             Enumerazioni.StatoScontrino ret = Enumerazioni.StatoScontrino.ScontriniNonInCorso;
 
             char[] data = null;
-            if (EseguiComando("?/", out data) && data != null)
+            if (EseguiComando("?/", out data))
             {
                 string hexFiscalStatus = new string(new char[] { data[7], data[8] });
 
