@@ -230,7 +230,6 @@ namespace ComFacadeGUI.FacadeComune
                                         // printing it a second time.
                                         descrizioneArticolo = string.Empty;
                                     }
-                                    isPrimoComandoInviato = true;
                                 }
                                 else
                                 {
@@ -265,10 +264,8 @@ namespace ComFacadeGUI.FacadeComune
                                         stampante.StampaRigaArticolo(codiceArticolo, reparto, prezzoArr, quantita,
                                                                     totaleSconto, aliquotaIva);
                                     }
-                                    // This flag is set here and in the Micrelec branch
-                                    // above.
-                                    isPrimoComandoInviato = true;
                                 }
+                                isPrimoComandoInviato = true;
                                 if (isStampaRigaAggiuntivaScontrino && string.IsNullOrEmpty(descrizioneArticolo) == false)
                                 {
                                     bool isOld = stampante.IsLanciaEccezioneInErrore;
