@@ -21,18 +21,18 @@ namespace Tests
         }
 
         /// <summary>Stampante fiscale in Ethernet verso il dispositivo su 127.0.0.1.</summary>
-        private static ImpostazioniStampante Ethernet(string nome, ImpostazioniStampante.TipoStampanteFiscale tipo, Dispositivi.DispositivoTcp dispositivo)
+        private static ImpostazioniStampante Ethernet(string nome, ImpostazioniStampante.TipoStampanteFiscale tipo, int porta)
         {
             ImpostazioniStampante impostazioni = new ImpostazioniStampante(nome, tipo, (string)null);
             impostazioni.TipoConnessioneStampante = ImpostazioniStampante.TipoConnessione.Ethernet;
             impostazioni.IndirizzoIP = "127.0.0.1";
-            impostazioni.PortaEth = dispositivo.Porta;
+            impostazioni.PortaEth = porta;
             return impostazioni;
         }
 
         private static ImpostazioniStampante Epson(Dispositivi.StampanteEpson dispositivo)
         {
-            return Ethernet("Epson", ImpostazioniStampante.TipoStampanteFiscale.FiscaleEpsonFP90, dispositivo);
+            return Ethernet("Epson", ImpostazioniStampante.TipoStampanteFiscale.FiscaleEpsonFP90, dispositivo.Porta);
         }
 
         /// <summary>Testata (una riga) e righe "Articoli" di un conto pagato in contanti.</summary>
@@ -135,7 +135,7 @@ namespace Tests
         {
             using (Dispositivi.StampanteCustom dispositivo = new Dispositivi.StampanteCustom())
             {
-                ImpostazioniStampante impostazioni = Ethernet("Custom", ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom, dispositivo);
+                ImpostazioniStampante impostazioni = Ethernet("Custom", ImpostazioniStampante.TipoStampanteFiscale.FiscaleCustom, dispositivo.Porta);
                 // rotolo da 48 colonne: la riga aggiuntiva resta nei 32 caratteri del comando
                 impostazioni.NumeroColonne = 48;
                 impostazioni.IsStampaRigaAggiuntivaScontrino = true;
@@ -162,10 +162,7 @@ namespace Tests
                     {
                     }
             }, null);
-            ImpostazioniStampante impostazioni = new ImpostazioniStampante("Epson", ImpostazioniStampante.TipoStampanteFiscale.FiscaleEpsonFP90, (string)null);
-            impostazioni.TipoConnessioneStampante = ImpostazioniStampante.TipoConnessione.Ethernet;
-            impostazioni.IndirizzoIP = "127.0.0.1";
-            impostazioni.PortaEth = ((IPEndPoint)listener.LocalEndpoint).Port;
+            ImpostazioniStampante impostazioni = Ethernet("Epson", ImpostazioniStampante.TipoStampanteFiscale.FiscaleEpsonFP90, ((IPEndPoint)listener.LocalEndpoint).Port);
             Task stampa = Task.Run(() => Manager().Stampa(Conto(impostazioni, 10m, 0m, new object[] { "Shampoo", 1, 10m })));
             Assert.True(((IAsyncResult)stampa).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30)));
             Assert.NotNull(stampa.Exception);
