@@ -22,9 +22,6 @@ namespace ComFacadeGUI.FacadeComune
         private void StampaFiscale(ValoreStampa valore)
         {
             Boolean isGiaInviatoValoriASconz = false;
-            // Reset per job. The print routines set it once the first command is sent, and the
-            // catch block uses it to tell whether a fiscal document had started.
-            isPrimoComandoInviato = false;
             ImpostazioniStampante impostazioniStampante = valore.ImpostazioniStampante;
             // A value of -1 means no starting receipt number was read.
             int numeroScontrinoIniziale = -1;
@@ -33,6 +30,10 @@ namespace ComFacadeGUI.FacadeComune
             // as "printer busy" without touching the device.
             if (sem.WaitOne(mTempoAttesa * 1000, true))
             {
+                // Reset per job, once the semaphore is held. The print routines set it once the
+                // first command is sent, and the catch block uses it to tell whether a fiscal
+                // document had started.
+                isPrimoComandoInviato = false;
                 StatoStampante mStatoStampante;
                 IStampanteFiscale stampanteFiscale = null;
                 Boolean isOK = false;
