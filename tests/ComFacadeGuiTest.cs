@@ -277,6 +277,12 @@ namespace Tests
 
             ValorePlanningADV nuovo = new ValorePlanningADV(giorno, giorno.AddDays(7), Appuntamenti());
             Assert.Same(nuovo, ValorePlanningADV.AggiornaValore(planning, nuovo));
+            ValorePlanningADV.AggiornaValore(nuovo, new ValorePlanningADV(new ValoreRiga(valori, 7), TipoValorePlanningADV.CancellaAppuntamento));
+            Assert.Equal(0, nuovo.Appuntamenti.Rows.Count);
+
+            DateTime inizioMese, fineMese;
+            ValorePlanningADV.GetIntervalloMese(giorno, out inizioMese, out fineMese);
+            Assert.Equal(new DateTime(2026, 12, 31, 23, 59, 59), fineMese);
 
             // la colonna di un reparto che segue un altro reparto
             ColonnaPlanningADV marco = new ColonnaPlanningADV("M", "Marco"), anna = new ColonnaPlanningADV("A", "Anna");

@@ -560,8 +560,9 @@ namespace ComFacadeGUI.FacadeComune
                     break;
 
                 case TipoValorePlanningADV.CancellaAppuntamento:
-                    // Ids with no match, or with more than one match, are skipped silently.
-                    foreach (int o in nuovo.mSelezioneAppuntamenti)
+                    // Ids with no match, or with more than one match, are skipped silently. A value
+                    // built for a single appointment deletes that one.
+                    foreach (int o in nuovo.mSelezioneAppuntamenti ?? new List<int> { nuovo.mAppuntamentoModificato.XOIDRiga })
                     {
                         DataRow[] drCancella = vecchio.Appuntamenti.Select("XOID = " + o);
                         if (drCancella.Length == 1)
@@ -611,10 +612,10 @@ namespace ComFacadeGUI.FacadeComune
         /// </summary>
         public static void GetIntervalloMese(DateTime dataInput, out DateTime inizio, out DateTime fine)
         {
-            // The end is the last calendar day of the month at 00:00, for example the 30th in a
+            // The end is the last calendar day of the month at 23:59:59, for example the 30th in a
             // 30-day month.
             inizio = new DateTime(dataInput.Year, dataInput.Month, 1, 0, 0, 0);
-            fine = new DateTime(dataInput.Year, dataInput.Month, DateTime.DaysInMonth(dataInput.Year, dataInput.Month));
+            fine = new DateTime(dataInput.Year, dataInput.Month, DateTime.DaysInMonth(dataInput.Year, dataInput.Month), 23, 59, 59);
         }
 
         /// <summary>
