@@ -195,7 +195,7 @@ namespace garbeTo
                 comando = "J/";
                 foreach (var item in righeCliente)
                 {
-                    comando += string.Format("{0}/", item);
+                    comando += string.Format("{0}/", GetStringaFormattata(item));
                 }
                 ret = EseguiComando(comando);
             }
@@ -1127,9 +1127,9 @@ namespace garbeTo
                     {
                         //Calcolo del'errore
                         int esito = 0;
-                        // The error text is stored in Errore, but ret stays true. Callers that see
-                        // true must check Errore for device errors.
+                        // The error text is stored in Errore and the command fails.
                         Errore = GetErroreStampanteFromCodice(ricevutoSub, out esito);
+                        ret = false;
                     }
                 }
                 #endregion
