@@ -61,6 +61,8 @@ namespace Tests
             Assert.True(stampante.InizioComunicazione());
             stampante.InizioStampa();
             stampante.StampaRigaArticolo("Shampoo", 1, 2.5m, 2, 5m, 22m);
+            stampante.StampaRigaReparto(3, 4m, 1, 4m, 22m);
+            stampante.StampaModificatoreRiga(Enumerazioni.Modificatori.ScontoPercentualeRiga, 3, 10m, "Sconto", 22m, "");
             stampante.StampaPagamento(5m, Enumerazioni.TipoPagamento.Contanti, "");
             Exception errore = Assert.Throws<Exception>(() => stampante.FineStampa());
             programma.Join();
@@ -68,6 +70,8 @@ namespace Tests
             string scritto = File.ReadAllText(comandi);
             Assert.StartsWith("INIZIO", scritto);
             Assert.Contains("\"Shampoo\"2*250H1R", scritto);
+            Assert.Contains("1*400H3R", scritto);
+            Assert.Contains("1000*1M", scritto);
             Assert.Contains("H1T", scritto);
         }
 

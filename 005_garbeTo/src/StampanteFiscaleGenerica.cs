@@ -1676,10 +1676,8 @@ namespace garbeTo
         string sAliquotario = GetFormatoImportoFiscale(aliquotaIva, mVirgolaImporti);
         if (!string.IsNullOrEmpty(mStampaRigaReparto))
         {
-          // The parameter order and lenDescrizione come from the StampaRigaArticolo node, not
-          // StampaRigaReparto. Both templates must therefore share the same attribute layout.
-          string[] parametriOrdinati = GetParametriOrdinati("StampaRigaArticolo");
-          string lenRep = GetValoreParametro("StampaRigaArticolo", "lenDescrizione");
+          string[] parametriOrdinati = GetParametriOrdinati("StampaRigaReparto");
+          string lenRep = GetValoreParametro("StampaRigaReparto", "lenDescrizione");
           int tlenRep = 0;
           string repS = reparto.ToString();
           if (!string.IsNullOrEmpty(lenRep) && int.TryParse(lenRep, out tlenRep) && tlenRep > 0)
@@ -1918,6 +1916,7 @@ namespace garbeTo
             switch (parametro)
             {
               case "importo":
+              case "percentuale":
                 valori[k++] = sImporto;
                 break;
               case "reparto":
